@@ -1,0 +1,243 @@
+using System;
+using System.Windows.Forms;
+using Telnorel.EnhancedControls;
+using Telnorel;
+using System.Data.Common;
+using System.Data.CEDB40;
+using System.Security;
+using System.Data.SQLite;
+using B4PSQL;
+using FMOD;
+using BytesConverter;
+using Phone;
+using NotifyIcon;
+using GPS;
+using DecodeGPS;
+using hssNET;
+using dzHW;
+namespace Telnorel {
+public partial class b4p {
+private string __main_btnmemorizar_click() {
+string localVar0="";string localVar1="";string localVar2="";string localVar3="";string localVar4="";string localVar5="";
+int i__ = 0;
+try {
+if (err__main_btnmemorizar_click > 0) {
+localVar5 = localVars[5];
+localVar4 = localVars[4];
+localVar3 = localVars[3];
+localVar2 = localVars[2];
+localVar1 = localVars[1];
+localVar0 = localVars[0];
+
+if (err__main_btnmemorizar_click == 1) {
+err__main_btnmemorizar_click=0;
+__main_timer2.Enabled=bool.Parse(localVar3.ToLower(cul));
+__main_timer3.Enabled=bool.Parse(localVar0.ToLower(cul));
+__main_btnmemorizar.Enabled=bool.Parse("true".ToLower(cul));
+MessageBox.Show("Error en la grabacion","",MessageBoxButtons.OK,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1).ToString();
+return "";
+}
+}
+if (LCompareEqual(var__main_gpsexterno,"true")) {
+if (__main_gps1.CourseOverGround == "") {
+return "";}
+} else {
+if (((float)__main_gpsdrv.Heading).ToString(cul) == ((int)__main_gpsdrv.InvalidData).ToString(cul)) {
+return "";}
+}
+i__ = (int)(1);
+localVar3=((bool)__main_timer2.Enabled).ToString(cul).ToLower(cul);
+localVar0=((bool)__main_timer3.Enabled).ToString(cul).ToLower(cul);
+__main_timer2.Enabled=bool.Parse("false".ToLower(cul));
+__main_timer3.Enabled=bool.Parse("false".ToLower(cul));
+__main_btnmemorizar.Enabled=bool.Parse("false".ToLower(cul));
+if (LCompareEqual(var__main_gpsexterno,"true")) {
+localVar5=((double)__main_gps1.DecimalLatitude).ToString(cul);
+localVar1=((double)__main_gps1.DecimalLongitude).ToString(cul);
+localVar4=__main_gps1.CourseOverGround;} else {
+localVar5=((double)__main_gpsdrv.Latitude).ToString(cul);
+localVar1=((double)__main_gpsdrv.Longitude).ToString(cul);
+localVar4=((float)__main_gpsdrv.Heading).ToString(cul);}
+localVar2=DateTime.Now.Year.ToString(cul) + "-" + __funciones_lpad((string)DateTime.Now.Month.ToString(cul),"0","2") + "-" + __funciones_lpad((string)DateTime.Now.Day.ToString(cul),"0","2") + " " + __funciones_lpad((string)DateTime.Now.Hour.ToString(cul),"0","2") + ":" + __funciones_lpad((string)DateTime.Now.Minute.ToString(cul),"0","2") + ":" + __funciones_lpad((string)DateTime.Now.Second.ToString(cul),"0","2");
+if (LCompareEqual(var__main_estoysonando,"false")) {
+var__main_estoysonando="true";
+__main_timer10.Enabled=bool.Parse("true".ToLower(cul));
+__main_fmod1.Play(b4pdir + "\\" + "guardar" + var__main_lang + ".wav");}
+if (LCompareEqual(var__main_datos_online,"true")) {
+__main_mnuenviarposicion(localVar5,localVar1,localVar4);}
+__main_dbconfig.BeginTransaction();
+if (htControls[(object)"__main_qryconfig"]!=null) CEnhancedObject.htShemotAzamim.Remove(htControls[(object)"__main_qryconfig"]);
+__main_qryconfig=new B4PSQL.Command("",__main_dbconfig.Value);
+htControls[(object)"__main_qryconfig"]=(object)__main_qryconfig;CEnhancedObject.htShemotAzamim[(object)__main_qryconfig]="__main_qryconfig";
+__main_qryconfig.AddParameter("p1");
+__main_qryconfig.AddParameter("p2");
+__main_qryconfig.AddParameter("p3");
+__main_qryconfig.AddParameter("p4");
+__main_qryconfig.AddParameter("p5");
+__main_qryconfig.AddParameter("p7");
+__main_qryconfig.SetParameter("p1",localVar5);
+__main_qryconfig.SetParameter("p2",localVar1);
+__main_qryconfig.SetParameter("p3",localVar4);
+__main_qryconfig.SetParameter("p4","16");
+__main_qryconfig.SetParameter("p5","");
+__main_qryconfig.SetParameter("p7",localVar2);
+__main_qryconfig.CommandText="INSERT INTO DATOS_USUARIO ( LATITUD, LONGITUD, RUMBO, TIPO, CARRETERA, FECHA) VALUES " + "( @p1, @p2, @p3, @p4, @p5, @p7)";
+__main_qryconfig.ExecuteNonQuery();
+__main_dbconfig.EndTransaction();
+__main_timer2.Enabled=bool.Parse(localVar3.ToLower(cul));
+__main_timer3.Enabled=bool.Parse(localVar0.ToLower(cul));
+__main_btnmemorizar.Enabled=bool.Parse("true".ToLower(cul));
+return "";
+}
+catch (Exception _e0) {
+if (i__ > 0) {
+lastError=_e0;
+err__main_btnmemorizar_click=i__;
+localVars=new String [] {localVar0,localVar1,localVar2,localVar3,localVar4,localVar5};
+return __main_btnmemorizar_click();
+}
+ShowError(_e0,"__main_btnmemorizar_click");
+return "";}
+}
+private string __main_btnnmealimpiar_click() {
+try {
+__main_txtnmea.Text="";
+return "";
+}
+catch (Exception _e0) {
+ShowError(_e0,"__main_btnnmealimpiar_click");
+return "";}
+}
+private string __veralarmas_veralarmasbtnlimpiar_click() {
+try {
+if (((int)MessageBox.Show(__main_msg_box(var__main_lang,"11"),__main_msg_box(var__main_lang,"12"),MessageBoxButtons.YesNo,MessageBoxIcon.Exclamation,MessageBoxDefaultButton.Button1)).ToString(cul) == "6") {
+__veralarmas_veralarmastable.dataTable.Clear();
+__veralarmas_veralarmastable.dataTable.AcceptChanges();
+__veralarmas_veralarmastable.SaveCSV(b4pdir + "\\" + "AvisosRD.txt",";"[0],bool.Parse("false".ToLower(cul)));}
+return "";
+}
+catch (Exception _e0) {
+ShowError(_e0,"__veralarmas_veralarmasbtnlimpiar_click");
+return "";}
+}
+private string __main_imagebutton35_click() {
+string localVar10="";
+try {
+if (__main_tabledu.dataTable.DefaultView.Count.ToString(cul) == "0") {
+return "";}
+__main_update_du();
+localVar10=((double)(__main_tabledu.CurrentCell.RowNumber + (1))).ToString(cul);
+if ((double)(localVar10 == "" ? 0 : double.Parse(localVar10,cul)) > (double)(__main_tabledu.dataTable.DefaultView.Count - (1))) {
+MessageBox.Show(__main_msg_box(var__main_lang,"7"),"",MessageBoxButtons.OK,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1).ToString();
+return "";
+}
+__main_tabledu.CurrentCell=new System.Windows.Forms.DataGridCell((int)(localVar10 == "" ? 0 : double.Parse(localVar10,cul)),__main_tabledu.dataTable.Columns["LATITUD"].Ordinal);
+__main_ver_registro_du(((int)__main_tabledu.CurrentCell.RowNumber).ToString(cul));
+return "";
+}
+catch (Exception _e0) {
+ShowError(_e0,"__main_imagebutton35_click");
+return "";}
+}
+private string __main_calcular_distancia(string var__main_lat1,string var__main_lon1,string var__main_lat2,string var__main_lon2) {
+string localVar0="";string localVar1="";string localVar2="";string localVar3="";string localVar4="";string localVar5="";
+int i__ = 0;
+try {
+if (err__main_calcular_distancia > 0) {
+localVar5 = localVars[5];
+localVar4 = localVars[4];
+localVar3 = localVars[3];
+localVar2 = localVars[2];
+localVar1 = localVars[1];
+localVar0 = localVars[0];
+
+if (err__main_calcular_distancia == 1) {
+err__main_calcular_distancia=0;
+MessageBox.Show(__main_msg_box(var__main_lang,"14"),"",MessageBoxButtons.OK,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1).ToString();
+return "";
+}
+}
+i__ = (int)(1);
+localVar1=var__main_lat1;
+localVar4=var__main_lon1;
+((double[])var__main_ll)[0]=(double)(var__main_lat2 == "" ? 0 : double.Parse(var__main_lat2,cul));
+((double[])var__main_ll)[1]=(double)(var__main_lon2 == "" ? 0 : double.Parse(var__main_lon2,cul));
+__main_distance_course(localVar1,localVar4,((double[])var__main_ll)[0].ToString(cul),((double[])var__main_ll)[1].ToString(cul));
+var__main_dis=var__main_res;
+if (LCompareEqual(var__main_tipo_vel,"1")) {
+localVar0=((string[])var__main_dis)[0];
+localVar2=((double)System.Math.Round((localVar0==null?0:Double.Parse(localVar0 == "" ? "0":localVar0,cul))*(1.852d),(int)(3))).ToString(cul);} else {
+if (LCompareEqual(var__main_tipo_vel,"2")) {
+localVar3=((string[])var__main_dis)[0];
+localVar2=((double)System.Math.Round((localVar3==null?0:Double.Parse(localVar3 == "" ? "0":localVar3,cul))*(1.151d),(int)(3))).ToString(cul);} else {
+localVar5=((string[])var__main_dis)[0];
+localVar2=((double)System.Math.Round((localVar5==null?0:Double.Parse(localVar5 == "" ? "0":localVar5,cul)),(int)(3))).ToString(cul);}}
+return localVar2;
+}
+catch (Exception _e0) {
+if (i__ > 0) {
+lastError=_e0;
+err__main_calcular_distancia=i__;
+localVars=new String [] {localVar0,localVar1,localVar2,localVar3,localVar4,localVar5};
+return __main_calcular_distancia(var__main_lat1,var__main_lon1,var__main_lat2,var__main_lon2);
+}
+ShowError(_e0,"__main_calcular_distancia");
+return "";}
+}
+private string __main_mid(string var__main_str,string var__main_x,string var__main_n) {
+try {
+return this.Other.SubString(var__main_str,(int)((double)(var__main_x == "" ? 0 : double.Parse(var__main_x,cul)) - (1)),(int)(var__main_n == "" ? 0 : double.Parse(var__main_n,cul)));
+}
+catch (Exception _e0) {
+ShowError(_e0,"__main_mid");
+return "";}
+}
+private string __main_imglimitegps_click() {
+try {
+if ((double)__main_temp.dataTable.DefaultView.Count > (0)) {
+__main_temp.SetCell("Mute",(int)(var__main_tempi == "" ? 0 : double.Parse(var__main_tempi,cul)),"S");
+}
+if (LCompareEqual(var__main_estoysonando,"true")) {
+if (((string)__main_temp.GetCell("Nivel",(int)(var__main_tempi == "" ? 0 : double.Parse(var__main_tempi,cul)),(bool)true)) == "3" || (((string)__main_temp.GetCell("Nivel",(int)(var__main_tempi == "" ? 0 : double.Parse(var__main_tempi,cul)),(bool)true)) == "4" || ((string)__main_temp.GetCell("Nivel",(int)(var__main_tempi == "" ? 0 : double.Parse(var__main_tempi,cul)),(bool)true)) == "1")) {
+
+var__main_estoysonando="false";
+if (LCompareEqual(var__main_hekkusvar,"2")) {
+__main_canalprox.LoopChannel=bool.Parse("false".ToLower(cul));
+__main_speaker.close();
+__main_speaker.open((uint)(44100),(uint)(16),bool.Parse("true".ToLower(cul)),(uint)(0),(uint)(16));}
+if (LCompareEqual(var__main_hekkusvar,"1")) {
+__main_canalexceso.LoopChannel=bool.Parse("false".ToLower(cul));
+__main_speaker.close();
+__main_speaker.open((uint)(44100),(uint)(16),bool.Parse("true".ToLower(cul)),(uint)(0),(uint)(16));}
+var__main_hekkusvar="0";
+}
+}
+__main_desactivar_alarma_gps();
+return "";
+}
+catch (Exception _e0) {
+ShowError(_e0,"__main_imglimitegps_click");
+return "";}
+}
+private string __main_cat_click() {
+try {
+__main_sel_lang("2");
+__main_cambiar_idioma("2");
+return "";
+}
+catch (Exception _e0) {
+ShowError(_e0,"__main_cat_click");
+return "";}
+}
+private string __main_mnulimitador_click() {
+try {
+__main_flimitador.show();
+__main_numlimitadorvel.Focus();
+return "";
+}
+catch (Exception _e0) {
+ShowError(_e0,"__main_mnulimitador_click");
+return "";}
+}
+}
+}
