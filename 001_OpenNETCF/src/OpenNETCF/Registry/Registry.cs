@@ -36,8 +36,8 @@ namespace Registry
 
 		[DllImport("coredll.dll", SetLastError=true)] private static extern int RegOpenKeyEx(uint hKey, string lpSubKey, int ulOptions, int samDesired,ref uint phkResult);
 		[DllImport("coredll.dll", SetLastError=true)]private static extern int RegCreateKeyEx(uint hKey, string lpSubKey, int lpReserved, string lpClass,RegOptions dwOptions, int samDesired,IntPtr lpSecurityAttributes,ref uint phkResult, ref KeyDisposition lpdwDisposition);
-		[DllImport("coredll.dll", SetLastError=true)] private static extern  int RegEnumKeyEx(uint hKey,int iIndex,char[]  sKeyName,ref int iKeyNameLen,int  iReservedZero,byte[]  sClassName,int  iClassNameLenZero,int  iFiletimeZero);
-		[DllImport("coredll.dll", SetLastError=true)]private static extern  int RegEnumValue(uint hKey,int iIndex,char[] sValueName,ref int iValueNameLen,int iReservedZero,int iTypeZero,byte[] byData,int iDataLenZero);
+		[DllImport("coredll.dll", SetLastError=true, CharSet=CharSet.Unicode)] private static extern  int RegEnumKeyEx(uint hKey,int iIndex,char[]  sKeyName,ref int iKeyNameLen,int  iReservedZero,byte[]  sClassName,int  iClassNameLenZero,int  iFiletimeZero);
+		[DllImport("coredll.dll", SetLastError=true, CharSet=CharSet.Unicode)]private static extern  int RegEnumValue(uint hKey,int iIndex,char[] sValueName,ref int iValueNameLen,int iReservedZero,int iTypeZero,byte[] byData,int iDataLenZero);
 		[DllImport("coredll.dll", SetLastError=true)] private static extern  int RegQueryInfoKey(uint hKey,char[] lpClass,ref int lpcbClass,int reservedZero,out int cSubkey,out int iMaxSubkeyLen,out int lpcbMaxSubkeyClassLen,out int cValueNames,out int iMaxValueNameLen,out int iMaxValueLen,int securityDescriptorZero,int lastWriteTimeZero);
 		[DllImport("coredll.dll", SetLastError=true)] private static extern  int RegQueryValueEx(uint hKey, string lpValueName, int lpReserved, ref RegistryValueKind lpType, byte[] lpData, ref int lpcbData);
 		[DllImport("coredll.dll", EntryPoint="RegSetValueExW", SetLastError=true)] private static extern int RegSetValueEx(uint hKey, string lpValueName, int lpReserved, RegistryValueKind lpType, byte[] lpData, int lpcbData);
