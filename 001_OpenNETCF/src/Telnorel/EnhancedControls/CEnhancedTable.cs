@@ -30,7 +30,12 @@ namespace Telnorel.EnhancedControls
 
 		public DataTable dataTable
 		{
-			get { return table; }
+			get
+			{
+				if (DataSource is DataTable && DataSource != table)
+					Bind((DataTable)DataSource);
+				return table;
+			}
 		}
 
 		private void Bind(DataTable t)
