@@ -62,10 +62,7 @@ namespace Telnorel.EnhancedControls
 		{
 			if (owner.quitFlag)
 				return;
-			string key = subName.ToLower(CultureInfo.InvariantCulture);
-			if (!owner.htSubs.ContainsKey(key))
-				owner.htSubs[key] = typeof(Telnorel.b4p).GetMethod(subName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.IgnoreCase, null, Type.EmptyTypes, null);
-			MethodInfo mi = (MethodInfo)owner.htSubs[key];
+			MethodInfo mi = FindSub(owner, subName);
 			if (mi == null)
 				return;
 			try
@@ -76,6 +73,14 @@ namespace Telnorel.EnhancedControls
 			{
 				ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
 			}
+		}
+
+		private static MethodInfo FindSub(Telnorel.b4p owner, string subName)
+		{
+			string key = subName.ToLower(CultureInfo.InvariantCulture);
+			if (!owner.htSubs.ContainsKey(key))
+				owner.htSubs[key] = typeof(Telnorel.b4p).GetMethod(subName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.IgnoreCase, null, Type.EmptyTypes, null);
+			return (MethodInfo)owner.htSubs[key];
 		}
 
 		private class EventSink
@@ -121,7 +126,8 @@ namespace Telnorel.EnhancedControls
 
 		/// <summary>
 		/// The handler of library-object events: calls the sub "object name_event" of the object that raised it (sender).
-		/// The event is the only one of the sender's type, or the one named in the sender's method that raised it.
+		/// The event is the only one of the sender's type, or the one named in the sender's method that raised it,
+		/// or else the only one of its events that has a sub.
 		/// </summary>
 		public void MetapelEruim(object sender, EventArgs e)
 		{
@@ -150,7 +156,19 @@ namespace Telnorel.EnhancedControls
 				}
 			}
 			if (ev == null)
-				return;
+			{
+				// Otherwise the only event of the sender that has a sub.
+				foreach (EventInfo ei in events)
+				{
+					if (FindSub(owner, objName + "_" + ei.Name) == null)
+						continue;
+					if (ev != null)
+						return;
+					ev = ei.Name;
+				}
+				if (ev == null)
+					return;
+			}
 			string subName = objName + "_" + ev.ToLower(CultureInfo.InvariantCulture);
 			if (owner.mainForm != null && owner.mainForm.InvokeRequired)
 				owner.mainForm.Invoke((MethodInvoker)delegate { CallSub(owner, subName); });
