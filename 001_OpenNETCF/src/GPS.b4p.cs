@@ -1,8 +1,6 @@
-using Outlook;
-using AdaptorsInfo;
+using AdaptorsInfoDevice;
 using System;
 using System.Collections.Generic;
-using System.Data.SQLite;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.IO;

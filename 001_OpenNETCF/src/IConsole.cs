@@ -6,8 +6,6 @@ namespace Telnorel
 	using System.Resources;
 	using System.Windows.Forms;
 
-        using BA;
-        using B4PInterface;
 
           public partial class b4p
           {

@@ -151,7 +151,7 @@ namespace Telnorel {
 						((byte[])var__main_enviord)[1] = ((byte)(__main_bitwise1.AND(((((byte[])var__main_enviord)[1])), (int)(127))));
 					}
 					((byte[])var__main_enviord)[1] = ((byte)(__main_bitwise1.OR(((((byte[])var__main_enviord)[1])), (int)(64))));
-					if(((__main_serial2.PortOpen).ToString(cul)).ToLower(cul) == "true") ((__main_serial2).Output(((byte[])var__main_enviord)));
+					if(((__main_serial2.PortOpen).ToString(cul)).ToLower(cul) == "true") (__main_serial2).Output(((byte[])var__main_enviord));
 					ret = ""; 
 					return ret;
 				}
@@ -197,15 +197,15 @@ namespace Telnorel {
 				__main_httprequest = new HTTP.WebRequest(var__main_vhttp+"checkversion.php");
 				htControls["__main_httprequest"] = __main_httprequest;
 				CEnhancedObject.htShemotAzamim[__main_httprequest] = "__main_httprequest";
-				((__main_httprequest).Method = "GET");
-				((__main_httprequest).TimeOut = 30000);
+				(__main_httprequest).Method = "GET";
+				(__main_httprequest).TimeOut = 30000;
 				if(htControls["__main_httpresponse"] != null) CEnhancedObject.htShemotAzamim.Remove(htControls["__main_httpresponse"]);
 				__main_httpresponse = new HTTP.WebResponse();
 				htControls["__main_httpresponse"] = __main_httpresponse;
 				CEnhancedObject.htShemotAzamim[__main_httpresponse] = "__main_httpresponse";
-				((__main_httpresponse).Value = (__main_httprequest).GetResponse());
+				(__main_httpresponse).Value = (__main_httprequest).GetResponse();
 				var__main_pagina = ((__main_httpresponse).GetString());
-				((__main_httpresponse).Close());
+				(__main_httpresponse).Close();
 				System.Windows.Forms.Cursor.Current = (bool.Parse("false".ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default);
 				var__main_words = var__main_pagina.Split("-".ToCharArray());
 				var__main_remoteversion = ((string[])var__main_words)[0];
@@ -223,14 +223,14 @@ namespace Telnorel {
 				__main_qrysystem = new B4PSQL.Command("", __main_dbsystem.Value);
 				htControls["__main_qrysystem"] = __main_qrysystem;
 				CEnhancedObject.htShemotAzamim[__main_qrysystem] = "__main_qrysystem";
-				((__main_qrysystem).CommandText = "SELECT * FROM VERSION");
+				(__main_qrysystem).CommandText = "SELECT * FROM VERSION";
 				if(htControls["__main_dssystem"] != null) CEnhancedObject.htShemotAzamim.Remove(htControls["__main_dssystem"]);
 				__main_dssystem = new B4PSQL.DataReader();
 				htControls["__main_dssystem"] = __main_dssystem;
 				CEnhancedObject.htShemotAzamim[__main_dssystem] = "__main_dssystem";
-				((__main_dssystem).Value = (__main_qrysystem).ExecuteReader());
+				(__main_dssystem).Value = (__main_qrysystem).ExecuteReader();
 				var__main_dbversion = ((__main_dssystem).GetValue(0));
-				((__main_dssystem).Close());
+				(__main_dssystem).Close();
 				var__main_dbversion = __funciones_trim(var__main_dbversion);
 				if(!CompareEqual(var__main_dbversion, var__main_remotedbversion)){
 					var__main_msg = Convert.ToString(var__main_msg)+((__main_msg_box(var__main_lang, "48"))+(var__main_remotedbversion));}
@@ -254,9 +254,9 @@ namespace Telnorel {
 			try {
 				var__main_vmedia = ((__main_vel).Text);
 				var__main_tmedia = "1";
-				((__main_formlib).TextAlignment((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "LblTCCGpsVelActual")), (Int32)(__main_formlib.alRight)));
-				((__main_formlib).TextAlignment((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "LblTCCGpsVMedia")), (Int32)(__main_formlib.alRight)));
-				((__main_timer5).Enabled = bool.Parse("true".ToLower(cul)));
+				(__main_formlib).TextAlignment((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "LblTCCGpsVelActual")), (Int32)(__main_formlib.alRight));
+				(__main_formlib).TextAlignment((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "LblTCCGpsVMedia")), (Int32)(__main_formlib.alRight));
+				(__main_timer5).Enabled = bool.Parse("true".ToLower(cul));
 				return "";
 			}
 			catch (System.Exception e) {

@@ -1,7 +1,6 @@
 using System;
 using Telnorel;
 
-using Telnorel.Ado;
 using System.Windows.Forms;
 namespace Telnorel
 {

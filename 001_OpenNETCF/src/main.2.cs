@@ -4,19 +4,9 @@ using System.IO;
 using System.Net.Sockets;
 using System.Text;
 using System.Windows.Forms;
-using B4PForms = B4PForms1;
-using Outlook;
 using FTP;
-using CEShellApi;
-using DWIDZMod;
-using EnhancedControls;
-using DataSetMod;
-using NeuLibFTP;
-using WsLib;
-using CtlWebBrowser;
 using System.Drawing;
-using SQL;
-using BytesConverterLib;
+using BytesConverter;
 using GPS;
 namespace Telnorel {
 public partial class b4p{

@@ -1,20 +1,9 @@
-using B4PForms = B4PForms1;
-using Outlook;
 using FTP;
-using CEShellApi;
-using DWIDZMod;
-using EnhancedControls;
 using Microsoft.WindowsCE.Forms;
-using DataSetMod;
 using PopUp2;
-using PopUp;
 using System.Net.Sockets;
-using NeuLibFTP;
-using WsLib;
-using CtlWebBrowser;
 using System.Windows.Forms;
-using SQL;
 using FMOD;
-using BytesConverterLib;
+using BytesConverter;
 using GPS;
 namespace Telnorel { }

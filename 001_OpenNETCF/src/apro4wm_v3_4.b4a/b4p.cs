@@ -1,6 +1,6 @@
 namespace Telnorel
 {
-  public class b4p
+  public partial class b4p
   {
     private string __datosonline_descargarinfo()
     {

@@ -1,17 +1,13 @@
 namespace Telnorel
 {
     using System;
-    using System.Data.SQLite;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
     using Microsoft.WindowsCE.Forms;
 
     using Common;
     using dzHW;
-    using FMODDevice;
-    using FTPDevice;
     using GPS;
-    using hssNETDevice;
     using PopUp2;
     using Phone;
     using ProgressBar;

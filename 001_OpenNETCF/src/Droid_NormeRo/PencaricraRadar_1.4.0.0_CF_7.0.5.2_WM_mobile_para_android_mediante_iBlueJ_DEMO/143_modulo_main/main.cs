@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Microsoft.WindowsCE.Forms;
 using Microsoft.Win32;
 using Telnorel.EnhancedControls;
-using Telnorel.EnhancedObjects;
 using Telnorel;
 
 // Telnorel namespace

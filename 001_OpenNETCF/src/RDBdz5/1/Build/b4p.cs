@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Telnorel.EnhancedControls;
-using Telnorel.Interfaces;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Drawing;
