@@ -200,12 +200,14 @@ static void load(void)
 		free_key(&roots[r]);
 	free(loaded);
 	loaded = strdup(path);
+	int created;
+	for (int r = 0; r < 4; r++) /* as on the device, each root has its Software key */
+		find(&roots[r], "Software", 1, &created);
 	FILE *f = fopen(loaded, "r");
 	if (!f)
 		return;
 	static char line[1 << 20];
 	key *k = NULL;
-	int created;
 	while (fgets(line, sizeof line, f)) {
 		line[strcspn(line, "\n")] = 0;
 		unsigned root;
