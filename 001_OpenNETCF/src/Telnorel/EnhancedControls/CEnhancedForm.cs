@@ -23,6 +23,9 @@ namespace Telnorel.EnhancedControls
 			this.owner = owner;
 			events = new CRunTimeEvents(owner);
 			DoubleBuffered = true;
+			// as on a Pocket PC, every form fills the screen
+			StartPosition = FormStartPosition.Manual;
+			Bounds = Screen.PrimaryScreen.Bounds;
 		}
 
 		public void AddRunTimeEvent(string eventName, string subName)
