@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -141,6 +142,20 @@ namespace Apro4Wm.Tests
 		public T Get<T>(string field)
 		{
 			return (T)typeof(b4p).GetField(field, Any).GetValue(P);
+		}
+
+		// sqlite3 on one of the program's databases (config.tsi, System.tsi): the output's lines, fields split by '|'.
+		public static string[] Sql(string db, string sql)
+		{
+			var psi = new ProcessStartInfo("sqlite3", "\"" + Path.Combine(Dir, db) + "\"") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
+			using (var p = Process.Start(psi))
+			{
+				p.StandardInput.WriteLine(sql);
+				p.StandardInput.Close();
+				string output = p.StandardOutput.ReadToEnd();
+				p.WaitForExit();
+				return output.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+			}
 		}
 
 		// A global of a module: Var("main_actgps") is var__main_actgps.
