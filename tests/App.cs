@@ -34,12 +34,31 @@ namespace Apro4Wm.Tests
 				File.Copy(Path.Combine(Dir, "pristine", db), Path.Combine(Dir, db), true);
 			foreach (string f in new[] { "AvisosRD.txt", "NMEA.txt", "licencia.lic" })
 				File.Delete(Path.Combine(Dir, f));
-			string reg = Path.Combine(Dir, "registry.test.txt");
-			File.Delete(reg);
-			Environment.SetEnvironmentVariable("APRO4WM_REGISTRY", reg);
+			NewRegistry(false);
 			if (prepare != null)
 				prepare();
 			return new App(args);
+		}
+
+		// Starts the program again on what the last run left (databases, files, the registry as saved to its file).
+		public static App Restart(Action prepare = null, params string[] args)
+		{
+			NewRegistry(true);
+			if (prepare != null)
+				prepare();
+			return new App(args);
+		}
+
+		// The registry stand-in keeps its tree in memory while its file name stays the same: each start gets a new name.
+		static int starts;
+		static void NewRegistry(bool keep)
+		{
+			string last = Environment.GetEnvironmentVariable("APRO4WM_REGISTRY");
+			string reg = Path.Combine(Dir, "registry.test" + (++starts % 2) + ".txt");
+			File.Delete(reg);
+			if (keep && File.Exists(last))
+				File.Copy(last, reg);
+			Environment.SetEnvironmentVariable("APRO4WM_REGISTRY", reg);
 		}
 
 		App(string[] args)

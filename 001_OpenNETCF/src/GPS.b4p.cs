@@ -518,6 +518,8 @@ namespace Telnorel
                 }
                 var__main_largo_escaneo = __main_numgpslargo.Value.ToString(cul);
                 var__main_ancho_escaneo = __main_numgpsancho.Value.ToString(cul);
+                var__main_filtro1_escaneo = __main_numgpsangulolow.Value.ToString(cul);
+                var__main_filtro2_escaneo = __main_numgpsangulohigh.Value.ToString(cul);
                 __main_rumbo.Text = "";
                 __main_lat.Text = "";
                 __main_lon.Text = "";
