@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -9,7 +10,7 @@ using Xunit;
 
 namespace Apro4Wm.Tests
 {
-	// What the sound stand-ins (FMOD, hssNET) print on standard error while a test runs: one line a sound.
+	// What the device stand-ins (FMOD, hssNET, Hardware) print on standard error while a test runs: one line a sound or a change.
 	sealed class Sounds : IDisposable
 	{
 		readonly TextWriter old = Console.Error;
@@ -20,9 +21,14 @@ namespace Apro4Wm.Tests
 			Console.SetError(TextWriter.Synchronized(lines));
 		}
 
+		public string[] Lines
+		{
+			get { return lines.ToString().Split('\n').Select(l => l.Trim()).ToArray(); }
+		}
+
 		public string[] Played
 		{
-			get { return lines.ToString().Split('\n').Where(l => l.Contains(": play ")).Select(l => l.Trim()).ToArray(); }
+			get { return Lines.Where(l => l.Contains(": play ")).ToArray(); }
 		}
 
 		public void Dispose()
@@ -78,6 +84,44 @@ namespace Apro4Wm.Tests
 					Assert.Empty(app.Errors);
 				}
 			}
+		}
+
+		// P10: the sound file chosen in the file dialog (as the program's own folder names it), or left as it was when the dialog is cancelled.
+		[Fact]
+		public void SoundFileFromTheDialogOrLeftWhenCancelled()
+		{
+			using (var sounds = new Sounds())
+			using (var app = App.Start())
+			{
+				app.Call("__main_mnulimitador_click");
+				app.UI(() => app.C<Control>("__main_txtficheroavisolimitador").Text = "\\fintramo.wav");
+				Choose(app, null);
+				Assert.Equal("\\fintramo.wav", app.Text("__main_txtficheroavisolimitador"));
+				Choose(app, Path.Combine(App.Dir, "x.wav"));
+				Assert.Equal(Path.DirectorySeparatorChar + "x.wav", app.Text("__main_txtficheroavisolimitador"));
+				app.Call("__main_imglimitadorvel_click");
+				Assert.Empty(app.Errors);
+				Assert.Contains(sounds.Played, l => l.EndsWith("/x.wav"));
+			}
+		}
+
+		// Answers the file dialog that the browse button opens: with a file, or cancelled (null).
+		static void Choose(App app, string file)
+		{
+			var dialog = app.Get<OpenFileDialog>("__main_opendialog1");
+			Func<string, object> field = n => typeof(FileDialog).GetField(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dialog);
+			new Thread(() =>
+			{
+				Form form = null;
+				App.Wait(() => (form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible)) != null);
+				form.BeginInvoke((MethodInvoker)delegate
+				{
+					if (file != null)
+						((ComboBox)field("fileNameComboBox")).Text = file;
+					((Button)field(file != null ? "openSaveButton" : "cancelButton")).PerformClick();
+				});
+			}) { IsBackground = true }.Start();
+			app.Call("__main_imgbtnabrirfichero_click");
 		}
 
 		// P10: each quick button selects its own speed.
@@ -224,6 +268,8 @@ namespace Apro4Wm.Tests
 					Assert.Empty(app.Errors);
 					Assert.Equal(new[] { "2|-3|1|1|\\x.wav" }, App.Sql("config.tsi", "SELECT UNIDADES_VELOCIDAD, HUSO_HORARIO, AVISO_HORA, LIGHTON, SOUND_FILE FROM GPS"));
 					Assert.Equal("Millas", app.Text("__main_lbltipovel"));
+					Assert.Contains("Hardware: backlight always on", sounds.Lines);
+					Assert.Equal(Color.Black.ToArgb(), app.UI(() => app.P.mainForm.BackColor.ToArgb()));
 					Assert.Equal("2 -3 1 \\x.wav 1 1", string.Join(" ", new[] { "tipo_vel", "huso", "aviso_hora", "fichero_aviso_hora", "mododianoche", "checkforupdates" }.Select(n => app.Var("main_" + n))));
 				}
 				using (var app = App.Restart())
@@ -233,6 +279,7 @@ namespace Apro4Wm.Tests
 					app.Boxes.Clear();
 					Assert.Equal("Millas", app.Text("__main_lbltipovel"));
 					Assert.Equal("1 1", app.Var("main_mododianoche") + " " + app.Var("main_checkforupdates"));
+					Assert.Equal(Color.Black.ToArgb(), app.UI(() => app.P.mainForm.BackColor.ToArgb()));
 					app.Call("__main_mnuinicio_click");
 					Assert.Equal("Millas -3 True \\x.wav True True True", app.UI(() => string.Join(" ",
 						app.C<ComboBox>("__main_combotipovel").Text, app.C<ComboBox>("__main_comboconfighuso").Text,

@@ -108,7 +108,7 @@ namespace Telnorel
 				__main_opendialog1.Filter="Fichero sonido|*.wav;*.mp3;";
 				if((((int)__main_opendialog1.ShowDialog()).ToString(cul))!=("2"))
 				{
-				__main_txtficheroavisolimitador.Text=__main_opendialog1.FileName;
+				__main_txtficheroavisolimitador.Text=__main_opendialog1.FileName.Replace(b4pdir,"");
 				}
 				return "";
 			} catch (Exception e) {ShowError(e, "__main_imgbtnabrirfichero_click"); return "";}
