@@ -149,10 +149,13 @@ namespace Apro4Wm.Tests
 				Assert.Equal("Radar movil", app.Cell("__main_tableavisosgps", "Aviso", 1));
 				foreach (var change in new[] { Tuple.Create(2, "650"), Tuple.Create(3, "4"), Tuple.Create(4, "s") })
 					Change(app, 1, change.Item1, change.Item2);
-				Assert.Empty(app.Boxes.Where(b => !b.Contains("EVALUACI")));
+				Assert.DoesNotContain(app.Boxes, b => !b.Contains("EVALUACI"));
 				Assert.Equal(new[] { "650|4|S" }, App.Sql("config.tsi", "SELECT DISTANCIA, NIVEL_AVISO, APROX FROM TIPO_CONTROL WHERE CODIGO=2"));
 				app.Call("__main_imgbtnavisogps_click");
 				Assert.Empty(app.Errors);
+				// in use at once by the search: level and A. Prox (the evaluation version keeps only type 1, at 350 m)
+				var p = (string[,])app.Get<object>("var__main_puntop");
+				Assert.Equal("0 0 4 S", string.Join(" ", p[1, 0], p[1, 1], p[1, 2], p[1, 3]));
 			}
 			using (var app = App.Restart())
 			{
@@ -238,6 +241,42 @@ namespace Apro4Wm.Tests
 						.Concat(new[] { app.C<CheckBox>("__main_chkboxgpsconfig").Checked.ToString() }))));
 					Assert.Empty(app.Errors);
 				}
+			}
+		}
+
+		// P12: a port with no device behind it: saved all the same, the main screen says the port could not be opened.
+		[Fact]
+		public void GpsPortThatCannotBeOpenedIsNamed()
+		{
+			using (var app = App.Start(() => Environment.SetEnvironmentVariable("COM9", "/nonexistent/com9")))
+			{
+				app.Call("__main_mnugps_click");
+				app.UI(() => app.C<Control>("__main_txtpuerto").Text = "9");
+				app.Call("__main_imggpsconfig_click");
+				Assert.Empty(app.Errors);
+				Assert.Equal(new[] { "9" }, App.Sql("config.tsi", "SELECT PUERTO FROM GPS"));
+				Assert.Equal(app.Call("__main_msg_box", "ES", "43") + "9", app.Text("__main_label1"));
+			}
+		}
+
+		// P10: each percentage is saved as its value and selected again.
+		[Fact]
+		public void EachPercentageIsSavedAsItsValue()
+		{
+			using (var app = App.Start())
+			{
+				foreach (int i in new[] { 1, 2, 3, 0 })
+				{
+					app.Call("__main_mnulimitador_click");
+					app.UI(() => app.C<ComboBox>("__main_comboconfiglimitadorporcentaje").SelectedIndex = i);
+					app.Call("__main_imgbuttonlimitador_click");
+					Assert.Equal(new[] { (i * 5).ToString() }, App.Sql("config.tsi", "SELECT PORCENTAJE FROM LIMITADOR"));
+					app.UI(() => app.C<ComboBox>("__main_comboconfiglimitadorporcentaje").SelectedIndex = -1);
+					app.Call("__main_mnulimitador_click");
+					Assert.Equal(i, app.UI(() => app.C<ComboBox>("__main_comboconfiglimitadorporcentaje").SelectedIndex));
+					app.Call("__main_imgbuttonlimitador_click");
+				}
+				Assert.Empty(app.Errors);
 			}
 		}
 

@@ -64,6 +64,24 @@ namespace Apro4Wm.Tests
 			}
 		}
 
+		// P21: a point that cannot be stored says so, and the search and the button are back as they were.
+		[Fact]
+		public void AStoreThatFailsSaysSo()
+		{
+			using (var gps = new Pty())
+			using (var app = WithGps(gps))
+			{
+				App.Sql("config.tsi", "DROP TABLE DATOS_USUARIO");
+				Fix(app, gps, 100);
+				bool timer2 = app.UI(() => app.C<System.Windows.Forms.Timer>("__main_timer2").Enabled);
+				app.Call("__main_btnmemorizar360_click");
+				Assert.Equal("Error en la grabación", app.Boxes.Last());
+				Assert.Equal(timer2, app.UI(() => app.C<System.Windows.Forms.Timer>("__main_timer2").Enabled));
+				Assert.True(app.UI(() => app.C<Control>("__main_btnmemorizar360").Enabled));
+				Assert.Empty(app.Errors);
+			}
+		}
+
 		static string Shown(App app)
 		{
 			return app.UI(() => string.Join("|", new[] { "txtdulat", "txtdulong", "txtdurumbo", "txtducarretera", "txtdupk", "txtducomentario", "txtdufecha", "combodutipo", "txtdulim" }
