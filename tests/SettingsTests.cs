@@ -44,6 +44,12 @@ namespace Apro4Wm.Tests
 			return (T)app.P.htControls[name];
 		}
 
+		// A menu item chosen as the user chooses it.
+		public static void Menu(this App app, string item)
+		{
+			app.UI(() => app.C<MenuItem>(item).PerformClick());
+		}
+
 		public static string Cell(this App app, string table, string col, int row)
 		{
 			return app.UI(() => (string)app.C<CEnhancedTable>(table).GetCell(col, row, true));
@@ -61,7 +67,7 @@ namespace Apro4Wm.Tests
 			{
 				using (var app = App.Start())
 				{
-					app.Call("__main_mnulimitador_click");
+					app.Menu("__main_mnulimitador");
 					app.Call("__main_imglimvel70_click");
 					app.UI(() =>
 					{
@@ -78,7 +84,7 @@ namespace Apro4Wm.Tests
 				using (var app = App.Restart())
 				{
 					Assert.Equal("70 10 \\x.wav", app.Var("main_limitador_vel") + " " + app.Var("main_porcentaje_limitador") + " " + app.Var("main_fichero_aviso_vel"));
-					app.Call("__main_mnulimitador_click");
+					app.Menu("__main_mnulimitador");
 					Assert.Equal("70 10 \\x.wav", app.UI(() => app.C<ComboBox>("__main_numlimitadorvel").Text + " "
 						+ app.C<ComboBox>("__main_comboconfiglimitadorporcentaje").Text + " " + app.C<Control>("__main_txtficheroavisolimitador").Text));
 					Assert.Empty(app.Errors);
@@ -93,7 +99,7 @@ namespace Apro4Wm.Tests
 			using (var sounds = new Sounds())
 			using (var app = App.Start())
 			{
-				app.Call("__main_mnulimitador_click");
+				app.Menu("__main_mnulimitador");
 				app.UI(() => app.C<Control>("__main_txtficheroavisolimitador").Text = "\\fintramo.wav");
 				Choose(app, null);
 				Assert.Equal("\\fintramo.wav", app.Text("__main_txtficheroavisolimitador"));
@@ -130,7 +136,7 @@ namespace Apro4Wm.Tests
 		{
 			using (var app = App.Start())
 			{
-				app.Call("__main_mnulimitador_click");
+				app.Menu("__main_mnulimitador");
 				foreach (int v in new[] { 30, 40, 50, 70, 80, 90 })
 				{
 					app.Call("__main_imglimvel" + v + "_click");
@@ -145,7 +151,7 @@ namespace Apro4Wm.Tests
 		{
 			using (var app = App.Start())
 			{
-				app.Call("__main_mnuavisador_click");
+				app.Menu("__main_mnuavisador");
 				Assert.Equal("Radar movil", app.Cell("__main_tableavisosgps", "Aviso", 1));
 				foreach (var change in new[] { Tuple.Create(2, "650"), Tuple.Create(3, "4"), Tuple.Create(4, "s") })
 					Change(app, 1, change.Item1, change.Item2);
@@ -159,7 +165,7 @@ namespace Apro4Wm.Tests
 			}
 			using (var app = App.Restart())
 			{
-				app.Call("__main_mnuavisador_click");
+				app.Menu("__main_mnuavisador");
 				Assert.Equal("650 4 S", app.Cell("__main_tableavisosgps", "Dst.", 1) + " " + app.Cell("__main_tableavisosgps", "Nivel", 1) + " " + app.Cell("__main_tableavisosgps", "A. Prox", 1));
 				Assert.Equal(16, app.UI(() => app.C<CEnhancedTable>("__main_tableavisosgps").dataTable.Rows.Count));
 			}
@@ -183,7 +189,7 @@ namespace Apro4Wm.Tests
 		{
 			using (var app = App.Start())
 			{
-				app.Call("__main_mnuavisador_click");
+				app.Menu("__main_mnuavisador");
 				app.Boxes.Clear();
 				Change(app, 0, 3, "5");
 				Change(app, 0, 4, "X");
@@ -207,7 +213,7 @@ namespace Apro4Wm.Tests
 			{
 				using (var app = App.Start(() => { old.PointCom(5); gps.PointCom(6); App.Sql("config.tsi", "UPDATE GPS SET PUERTO='5'"); }))
 				{
-					app.Call("__main_mnugps_click");
+					app.Menu("__main_mnugps");
 					Assert.Equal("5", app.Text("__main_txtpuerto"));
 					app.UI(() =>
 					{
@@ -234,7 +240,7 @@ namespace Apro4Wm.Tests
 				}
 				using (var app = App.Restart(() => { gps.PointCom(6); }))
 				{
-					app.Call("__main_mnugps_click");
+					app.Menu("__main_mnugps");
 					Assert.Equal("6 9600 E 7 2 20 90 2000 500 True", app.UI(() => string.Join(" ", new[] { "txtpuerto", "txtbaudios", "txtparidad", "txtbits", "txtstopbits" }
 						.Select(n => app.C<Control>("__main_" + n).Text)
 						.Concat(new[] { "numgpsangulolow", "numgpsangulohigh", "numgpslargo", "numgpsancho" }.Select(n => app.C<NumericUpDown>("__main_" + n).Value.ToString()))
@@ -250,7 +256,7 @@ namespace Apro4Wm.Tests
 		{
 			using (var app = App.Start(() => Environment.SetEnvironmentVariable("COM9", "/nonexistent/com9")))
 			{
-				app.Call("__main_mnugps_click");
+				app.Menu("__main_mnugps");
 				app.UI(() => app.C<Control>("__main_txtpuerto").Text = "9");
 				app.Call("__main_imggpsconfig_click");
 				Assert.Empty(app.Errors);
@@ -267,12 +273,12 @@ namespace Apro4Wm.Tests
 			{
 				foreach (int i in new[] { 1, 2, 3, 0 })
 				{
-					app.Call("__main_mnulimitador_click");
+					app.Menu("__main_mnulimitador");
 					app.UI(() => app.C<ComboBox>("__main_comboconfiglimitadorporcentaje").SelectedIndex = i);
 					app.Call("__main_imgbuttonlimitador_click");
 					Assert.Equal(new[] { (i * 5).ToString() }, App.Sql("config.tsi", "SELECT PORCENTAJE FROM LIMITADOR"));
 					app.UI(() => app.C<ComboBox>("__main_comboconfiglimitadorporcentaje").SelectedIndex = -1);
-					app.Call("__main_mnulimitador_click");
+					app.Menu("__main_mnulimitador");
 					Assert.Equal(i, app.UI(() => app.C<ComboBox>("__main_comboconfiglimitadorporcentaje").SelectedIndex));
 					app.Call("__main_imgbuttonlimitador_click");
 				}
@@ -287,9 +293,11 @@ namespace Apro4Wm.Tests
 		{
 			using (var sounds = new Sounds())
 			{
+				int startBoxes;
 				using (var app = App.Start())
 				{
-					app.Call("__main_mnuinicio_click");
+					startBoxes = app.Boxes.Count;
+					app.Menu("__main_mnuinicio");
 					Assert.Equal("Km/h", app.UI(() => app.C<ComboBox>("__main_combotipovel").Text));
 					app.UI(() =>
 					{
@@ -313,13 +321,13 @@ namespace Apro4Wm.Tests
 				}
 				using (var app = App.Restart())
 				{
-					// the update check ran at the start (the only error: no server answers on localhost here)
-					Assert.Equal(new[] { "__main_comprobar_version" }, app.Errors.Select(e => e.Split('.')[0].Substring(25)).ToArray());
+					// the update check ran at the start: one box more (its answer, or its error when no server answers on localhost)
+					Assert.Equal(startBoxes + 1, app.Boxes.Count);
 					app.Boxes.Clear();
 					Assert.Equal("Millas", app.Text("__main_lbltipovel"));
 					Assert.Equal("1 1", app.Var("main_mododianoche") + " " + app.Var("main_checkforupdates"));
 					Assert.Equal(Color.Black.ToArgb(), app.UI(() => app.P.mainForm.BackColor.ToArgb()));
-					app.Call("__main_mnuinicio_click");
+					app.Menu("__main_mnuinicio");
 					Assert.Equal("Millas -3 True \\x.wav True True True", app.UI(() => string.Join(" ",
 						app.C<ComboBox>("__main_combotipovel").Text, app.C<ComboBox>("__main_comboconfighuso").Text,
 						app.C<CheckBox>("__main_checkconfigavisohora").Checked, app.C<Control>("__main_txtficheroavisohora").Text,
@@ -336,7 +344,7 @@ namespace Apro4Wm.Tests
 		{
 			using (var app = App.Start())
 			{
-				app.Call("__main_mnuonline_click");
+				app.Menu("__main_mnuonline");
 				Assert.Equal("10 2 False 24", OnlineForm(app));
 				app.UI(() =>
 				{
@@ -353,7 +361,7 @@ namespace Apro4Wm.Tests
 			using (var app = App.Restart())
 			{
 				Assert.Equal("7200 24 1 168", string.Join(" ", new[] { "tiempoonline", "olresponse", "depurar", "depurar_cada" }.Select(n => app.Var("main_" + n))));
-				app.Call("__main_mnuonline_click");
+				app.Menu("__main_mnuonline");
 				Assert.Equal("60 24 True 168", OnlineForm(app));
 			}
 		}
@@ -370,7 +378,7 @@ namespace Apro4Wm.Tests
 		{
 			using (var app = App.Start())
 			{
-				app.Call("__main_mnusos_click");
+				app.Menu("__main_mnusos");
 				app.UI(() =>
 				{
 					app.C<Control>("__sos_configsosmessagetxt").Text = "Accidente, ayuda";
@@ -381,7 +389,7 @@ namespace Apro4Wm.Tests
 				Assert.Empty(app.Errors);
 				Assert.False(app.UI(() => app.C<Form>("__sos_fconfigsos").Visible));
 				Assert.Equal(new[] { "Accidente, ayuda|600111222|600333444" }, App.Sql("config.tsi", "SELECT TEXTO, TELEFONO, TELEFONO2 FROM SOS"));
-				app.Call("__main_mnusos_click");
+				app.Menu("__main_mnusos");
 				Assert.Equal("600111222", app.Text("__sos_configsostel"));
 			}
 		}
@@ -395,7 +403,7 @@ namespace Apro4Wm.Tests
 			{
 				using (var app = App.Start())
 				{
-					app.Call("__main_mnusonido_click");
+					app.Menu("__main_mnusonido");
 					app.UI(() =>
 					{
 						for (int i = 0; i < bars.Length; i++)
@@ -411,7 +419,7 @@ namespace Apro4Wm.Tests
 				}
 				using (var app = App.Restart())
 				{
-					app.Call("__main_mnusonido_click");
+					app.Menu("__main_mnusonido");
 					Assert.Equal("10 11 12 13 14 15 16 17", app.UI(() => string.Join(" ", bars.Select(n => app.Get<TrackBar.TrackBar>("__main_" + n).Value))));
 					Assert.Empty(app.Errors);
 				}
@@ -431,7 +439,7 @@ namespace Apro4Wm.Tests
 				var messages = new HashSet<string>();
 				foreach (int i in new[] { 0, 1, 2, 3, 4, 3, 2, 1, 0 })
 				{
-					app.Call("__main_" + items[i] + "_click");
+					app.Menu("__main_" + items[i]);
 					Assert.Equal(codes[i], app.Var("main_lang"));
 					Assert.Equal(speedLimit[i], app.UI(() => app.C<MenuItem>("__main_mnulimitador").Text));
 					Assert.Equal(items.Select((n, k) => k == i).ToArray(), app.UI(() => items.Select(n => app.C<MenuItem>("__main_" + n).Checked).ToArray()));
@@ -445,7 +453,7 @@ namespace Apro4Wm.Tests
 						forward[i] = texts;
 				}
 				Assert.Equal(5, messages.Count);
-				app.Call("__main_uk_click");
+				app.Menu("__main_uk");
 				Assert.Empty(app.Errors);
 			}
 			using (var app = App.Restart())

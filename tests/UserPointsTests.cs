@@ -94,7 +94,7 @@ namespace Apro4Wm.Tests
 		{
 			using (var app = App.Start(() => App.Sql("config.tsi", Points)))
 			{
-				app.Call("__main_mnuusuario_click");
+				app.Menu("__main_mnuusuario");
 				Assert.Equal("40.1|-3.1|10|A-1|1|uno|2026-01-01 10:00:00|1   Radar fijo|50", Shown(app));
 				app.Call("__main_imagebutton35_click");
 				Assert.StartsWith("40.2|", Shown(app));
@@ -118,10 +118,13 @@ namespace Apro4Wm.Tests
 				app.Call("__main_imagebutton39_click");
 				Assert.Empty(app.Errors);
 				Assert.Equal(new[] { "45.0|N-6|100|5|90" }, App.Sql("config.tsi", "SELECT RUMBO, CARRETERA, length(COMENTARIO), TIPO, LIMITE FROM DATOS_USUARIO WHERE LATITUD=40.1"));
+				// closed, the search runs again
+				app.UI(() => app.C<Form>("__main_fdatosusuarios").Close());
+				Assert.True(app.UI(() => app.C<System.Windows.Forms.Timer>("__main_timer2").Enabled));
 			}
 			using (var app = App.Restart())
 			{
-				app.Call("__main_mnuusuario_click");
+				app.Menu("__main_mnuusuario");
 				Assert.Equal("40.1|-3.1|45|N-6|1|" + new string('c', 100) + "|2026-01-01 10:00:00|5   Semaforo|90", Shown(app));
 			}
 		}
@@ -132,7 +135,7 @@ namespace Apro4Wm.Tests
 		{
 			using (var app = App.Start(() => App.Sql("config.tsi", Points)))
 			{
-				app.Call("__main_mnuusuario_click");
+				app.Menu("__main_mnuusuario");
 				app.Answer(DialogResult.No);
 				app.Call("__main_imagebutton38_click");
 				Assert.Equal(3, App.Sql("config.tsi", "SELECT * FROM DATOS_USUARIO").Length);
@@ -141,10 +144,10 @@ namespace Apro4Wm.Tests
 				Assert.Equal(new[] { "40.2", "40.3" }, App.Sql("config.tsi", "SELECT LATITUD FROM DATOS_USUARIO"));
 				Assert.StartsWith("40.2|", Shown(app));
 				app.Answer(DialogResult.No);
-				app.Call("__main_mnudu_click");
+				app.Menu("__main_mnudu");
 				Assert.Equal(2, App.Sql("config.tsi", "SELECT * FROM DATOS_USUARIO").Length);
 				app.Answer(DialogResult.Yes);
-				app.Call("__main_mnudu_click");
+				app.Menu("__main_mnudu");
 				Assert.Empty(App.Sql("config.tsi", "SELECT * FROM DATOS_USUARIO"));
 				Assert.Equal("|||||||1   Radar fijo|0", Shown(app));
 				string[] ask = { app.Call("__main_msg_box", "ES", "11") };
@@ -158,7 +161,7 @@ namespace Apro4Wm.Tests
 			}
 			using (var app = App.Restart())
 			{
-				app.Call("__main_mnuusuario_click");
+				app.Menu("__main_mnuusuario");
 				Assert.Equal(new[] { app.Call("__main_msg_box", "ES", "5") }, app.Boxes.Skip(1));
 			}
 		}
@@ -183,7 +186,7 @@ namespace Apro4Wm.Tests
 		{
 			using (var app = App.Start(() => App.Sql("config.tsi", Points)))
 			{
-				app.Call("__main_mnuusuario_click");
+				app.Menu("__main_mnuusuario");
 				app.Boxes.Clear();
 				foreach (var f in new[] { Tuple.Create("txtdulat", "4O.5"), Tuple.Create("txtdulong", "x"), Tuple.Create("txtdurumbo", "361"),
 					Tuple.Create("txtdurumbo", "-1"), Tuple.Create("txtdurumbo", "n"), Tuple.Create("txtdurumbo", "360") })
