@@ -109,6 +109,7 @@ namespace Apro4Wm.Tests
 				Assert.Equal(new[] { noMore, noMore }, app.Boxes.Skip(1).ToArray());
 				app.UI(() =>
 				{
+					app.C<Control>("__main_txtdulat").Text = "40.15";
 					app.C<Control>("__main_txtdurumbo").Text = "45";
 					app.C<Control>("__main_txtducarretera").Text = "N-6";
 					app.C<Control>("__main_txtducomentario").Text = new string('c', 120);
@@ -117,7 +118,7 @@ namespace Apro4Wm.Tests
 				});
 				app.Call("__main_imagebutton39_click");
 				Assert.Empty(app.Errors);
-				Assert.Equal(new[] { "45.0|N-6|100|5|90" }, App.Sql("config.tsi", "SELECT RUMBO, CARRETERA, length(COMENTARIO), TIPO, LIMITE FROM DATOS_USUARIO WHERE LATITUD=40.1"));
+				Assert.Equal(new[] { "45.0|N-6|100|5|90" }, App.Sql("config.tsi", "SELECT RUMBO, CARRETERA, length(COMENTARIO), TIPO, LIMITE FROM DATOS_USUARIO WHERE LATITUD=40.15"));
 				// closed, the search runs again
 				app.UI(() => app.C<Form>("__main_fdatosusuarios").Close());
 				Assert.True(app.UI(() => app.C<System.Windows.Forms.Timer>("__main_timer2").Enabled));
@@ -125,7 +126,7 @@ namespace Apro4Wm.Tests
 			using (var app = App.Restart())
 			{
 				app.Menu("__main_mnuusuario");
-				Assert.Equal("40.1|-3.1|45|N-6|1|" + new string('c', 100) + "|2026-01-01 10:00:00|5   Semaforo|90", Shown(app));
+				Assert.Equal("40.15|-3.1|45|N-6|1|" + new string('c', 100) + "|2026-01-01 10:00:00|5   Semaforo|90", Shown(app));
 			}
 		}
 
