@@ -20,21 +20,16 @@ namespace Apro4Wm.Tests
 		public static readonly string Data = Path.Combine(Path.GetTempPath(), "apro4wm-server-" + Guid.NewGuid().ToString("N"));
 		// the System.tsi that the stand-in serves and whose VERSION checkversion.php answers
 		public static readonly string Served = Path.Combine(Data, "System.tsi");
-		static Apro4WmServer.Server server;
+		static readonly Apro4WmServer.Server server;
 
-		public static int Port
+		static Net()
 		{
-			get
-			{
-				if (server == null)
-				{
-					Directory.CreateDirectory(Data);
-					File.Copy(Path.Combine(App.Dir, "pristine", "System.tsi"), Served, true);
-					server = new Apro4WmServer.Server(0, Data, Served);
-				}
-				return server.Port;
-			}
+			Directory.CreateDirectory(Data);
+			File.Copy(Path.Combine(App.Dir, "pristine", "System.tsi"), Served, true);
+			server = new Apro4WmServer.Server(0, Data, Served);
 		}
+
+		public static int Port { get { return server.Port; } }
 
 		public static string Points { get { return Path.Combine(Data, "points.txt"); } }
 
@@ -63,8 +58,11 @@ namespace Apro4Wm.Tests
 			public readonly System.Collections.Generic.List<string> Requests = new System.Collections.Generic.List<string>();
 			public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
 
+			public volatile string Body;
+
 			public Fixed(string body)
 			{
+				Body = body;
 				listener.Start();
 				new Thread(() =>
 				{
@@ -78,7 +76,7 @@ namespace Apro4Wm.Tests
 								while (!head.ToString().EndsWith("\r\n\r\n"))
 									head.Append((char)s.ReadByte());
 								lock (Requests) Requests.Add(head.ToString().Split('\r')[0]);
-								byte[] b = Encoding.ASCII.GetBytes(body), h = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + b.Length + "\r\nConnection: close\r\n\r\n");
+								byte[] b = Encoding.ASCII.GetBytes(Body), h = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + b.Length + "\r\nConnection: close\r\n\r\n");
 								s.Write(h, 0, h.Length);
 								s.Write(b, 0, b.Length);
 							}
@@ -105,6 +103,23 @@ namespace Apro4Wm.Tests
 	[Collection("Program")]
 	public class NetworkTests
 	{
+		static string Msg(App app, string id)
+		{
+			return app.Call("__main_msg_box", app.Var("main_lang"), id);
+		}
+
+		// Sends fixes on the GPS pseudo-terminal until the program shows a position.
+		public static void Fix(Pty pty, App app, double lat, double lon)
+		{
+			App.Wait(() =>
+			{
+				pty.Fix(lat, lon, 30, 90, DateTime.UtcNow);
+				Thread.Sleep(300);
+				double d;
+				return double.TryParse(app.Text("__main_lat"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d);
+			});
+		}
+
 		// P23: a stored point sent from the user-points form (menu "Enviar posición") reaches the server with its type,
 		// limit and this machine's MAC and IP.
 		[Fact]
@@ -124,10 +139,195 @@ namespace Apro4Wm.Tests
 				Assert.Empty(app.Errors);
 				Assert.Equal(boxes, app.Boxes.Count);
 				var p = File.ReadAllLines(Net.Points).Single().Split(',');
-				string[] me = Net.Me();
 				Assert.Equal(new[] { "40.5", "-3.6", "90", "60", "2" }, new[] { p[1], p[2], p[3], p[4], p[5] });
-				Assert.Equal(me, new[] { p[9], p[10] });
+				Assert.Equal(Net.Me(), new[] { p[9], p[10] });
 			}
+		}
+
+		// P23: a reply other than Ok is shown as it is; no server gives message 45.
+		[Fact]
+		public void SendingAStoredPointShowsARefusalAndALostConnection()
+		{
+			using (var refusing = new Net.Fixed("Punto repetido"))
+			using (var app = App.Start(() =>
+			{
+				Net.Point(refusing.Port);
+				App.Sql("config.tsi", "INSERT INTO DATOS_USUARIO VALUES (40.5,-3.6,90,'','','',1,'2026-01-02 10:00:00',0)");
+			}))
+			{
+				app.Call("__main_mnuusuario_click");
+				app.UI(() => app.Get<ComboBox>("__main_txtdulim").SelectedIndex = 0);
+				app.Call("__main_mnudu1_click");
+				Assert.Equal("Punto repetido", app.Boxes.Last());
+				Assert.Contains("/insertdata1.php?", refusing.Requests.Single());
+				refusing.Dispose();
+				app.Call("__main_mnudu1_click");
+				Assert.Equal(Msg(app, "45"), app.Boxes.Last());
+				Assert.Empty(app.Errors);
+			}
+		}
+
+		// P21's upload: with online warnings on, a stored point is also sent with insertdata.php (on a desktop the code
+		// sends its fixed test position, 40.4168,-3.7038 heading 180) and kept in DATOS_USUARIO.
+		[Fact]
+		public void StoringAPointWithOnlineWarningsOnAlsoSendsIt()
+		{
+			File.Delete(Net.Points);
+			using (var pty = new Pty())
+			using (var app = App.Start(() =>
+			{
+				Net.Point(Net.Port);
+				App.Sql("config.tsi", "UPDATE GPS SET PUERTO='6', BACKGROUND=1 WHERE ID=1");
+				pty.PointCom(6);
+			}))
+			{
+				Fix(pty, app, 41.39, 2.16);
+				app.Call("__main_btnmemorizar_click");
+				Assert.Empty(app.Errors);
+				var p = File.ReadAllLines(Net.Points).Single().Split(',');
+				Assert.Equal(new[] { "40.4168", "-3.7038", "180" }, new[] { p[1], p[2], p[3] });
+				Assert.Equal(Net.Me(), new[] { p[9], p[10] });
+				Assert.Equal("41.39|2.16|90.0|16", App.Sql("config.tsi", "SELECT LATITUD, LONGITUD, RUMBO, TIPO FROM DATOS_USUARIO").Single());
+			}
+		}
+
+		// P25: "Descargar avisos on-line ya" asks seekdata.php (on a desktop the code's fixed 41.4,2.1 and 96 hours):
+		// a new warning is inserted into RADARES with its bearing, road and speed encrypted, a known one gets its road updated.
+		[Fact]
+		public void DownloadingOnlineWarningsInsertsNewOnesAndUpdatesKnownOnes()
+		{
+			string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+			File.WriteAllLines(Net.Points, new[] {
+				"5000,41.41,2.11,95.7,0,16," + now + ",B-20,Ronda de Dalt,x,0.0.0.0",
+				"3,41.42,2.19,0,0,1," + now + ",C-31,Nueva,x,0.0.0.0" });
+			using (var app = App.Start(() => Net.Point(Net.Port)))
+			{
+				int boxes = app.Boxes.Count;
+				app.Call("__main_mnudesonline_click");
+				Assert.Empty(app.Errors);
+				Assert.Equal(boxes, app.Boxes.Count);
+				string[] row = App.Sql("System.tsi", "SELECT LATITUD, LONGITUD, RUMBO, TIPO, CARRETERA, VEL, FECHA, ESPECIAL FROM RADARES WHERE ID=5000").Single().Split('|');
+				Assert.Equal(new[] { "41.41", "2.11", "16", now, "S" }, new[] { row[0], row[1], row[3], row[6], row[7] });
+				Assert.Equal(new[] { "95", "(B-20) Ronda de Dalt", "0" }, new[] { app.Call("__main_decryptit", row[2]), app.Call("__main_decryptit", row[4]), app.Call("__main_decryptit", row[5]) });
+				string[] known = App.Sql("System.tsi", "SELECT TIPO, CARRETERA FROM RADARES WHERE ID=3").Single().Split('|');
+				Assert.Equal("1", known[0]);
+				Assert.Equal("(C-31) Nueva", app.Call("__main_decryptit", known[1]));
+				Assert.Equal(11, int.Parse(App.Sql("System.tsi", "SELECT COUNT(*) FROM RADARES").Single()));
+			}
+		}
+
+		// P25 from timer1: with online warnings on, every OLREQUEST minutes (here 0.01: every 1.2 ticks of 500 ms).
+		[Fact]
+		public void OnlineWarningsAreDownloadedByTheTimer()
+		{
+			File.WriteAllLines(Net.Points, new[] { "5001,41.41,2.11,10,0,16," + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + ",B-20,Ronda,x,0.0.0.0" });
+			using (var pty = new Pty())
+			using (var app = App.Start(() =>
+			{
+				Net.Point(Net.Port);
+				App.Sql("config.tsi", "UPDATE GPS SET PUERTO='6', BACKGROUND=1, OLREQUEST=0.01 WHERE ID=1");
+				pty.PointCom(6);
+			}))
+			{
+				App.Wait(() => App.Sql("System.tsi", "SELECT COUNT(*) FROM RADARES WHERE ID=5001").FirstOrDefault() == "1");
+				Assert.Empty(app.Errors);
+			}
+		}
+
+		// P25: the status replies. "Ok" (anywhere in the reply) brings nothing; NoReg, OFF and Cad are explained;
+		// a line without its nine fields gives message 45 and closes the transaction; no server: nothing, as the code
+		// decides (__datosonline_seekdatahttp answers "-1", which __datosonline_descargarinfo leaves silently).
+		[Fact]
+		public void OnlineWarningStatusRepliesAndFailures()
+		{
+			using (var reply = new Net.Fixed(""))
+			using (var app = App.Start(() => Net.Point(reply.Port)))
+			{
+				int boxes = app.Boxes.Count;
+				foreach (string body in new[] { "7000,41.4,2.1,0,0,16,2026-01-01 00:00:00,A,B\nOk", "NoReg", "OFF", "Cad" })
+				{
+					reply.Body = body.Replace("\\n", "\n");
+					app.Call("__main_mnudesonline_click");
+				}
+				Assert.Equal(new[] { "Dispositivo no activado para modo de avisos On-Line", "Modo de avisos On-Line inhabilitado!",
+					"Modo de avisos On-Line caducado! - Renueve la licencia" }, app.Boxes.Skip(boxes));
+				Assert.Empty(App.Sql("System.tsi", "SELECT * FROM RADARES WHERE ID=7000"));
+				reply.Body = "7001,41.4,2.1";
+				var timer3 = app.Get<System.Windows.Forms.Timer>("__main_timer3");
+				app.UI(() => timer3.Enabled = true);
+				app.Call("__main_mnudesonline_click");
+				Assert.Equal(Msg(app, "45"), app.Boxes.Last());
+				Assert.True(app.UI(() => timer3.Enabled));
+				Assert.Equal("1", App.Sql("System.tsi", "DELETE FROM RADARES WHERE ID=1; SELECT changes();").Single());
+				boxes = app.Boxes.Count;
+				reply.Dispose();
+				app.Call("__main_mnudesonline_click");
+				Assert.Equal(boxes, app.Boxes.Count);
+				Assert.Empty(app.Errors);
+			}
+		}
+
+		// P26: at start, with online warnings on and purging set, online warnings (type 16) older than DEPURAR_CADA hours go.
+		[Fact]
+		public void OldOnlineWarningsArePurgedAtStart()
+		{
+			string recent = DateTime.UtcNow.AddHours(-1).ToString("yyyy-MM-dd HH:mm:ss");
+			using (var app = App.Start(() =>
+			{
+				App.Sql("config.tsi", "UPDATE GPS SET BACKGROUND=1, DEPURAR=1, DEPURAR_CADA=24 WHERE ID=1");
+				App.Sql("System.tsi", "INSERT INTO RADARES (ID, LATITUD, LONGITUD, TIPO, FECHA) VALUES (900,41,2,16,'2020-01-01 00:00:00'), (901,41,2,16,'" + recent + "'), (902,41,2,1,'2020-01-01 00:00:00')");
+			}))
+			{
+				Assert.Empty(app.Errors);
+				Assert.Equal(new[] { "901", "902" }, App.Sql("System.tsi", "SELECT ID FROM RADARES WHERE ID>=900 ORDER BY ID"));
+			}
+		}
+
+		// P26: DEPURAR_CADA 1000 purges every online warning.
+		[Fact]
+		public void PurgingEveryThousandHoursPurgesAllOnlineWarnings()
+		{
+			using (var app = App.Start(() =>
+			{
+				App.Sql("config.tsi", "UPDATE GPS SET BACKGROUND=1, DEPURAR=1, DEPURAR_CADA=1000 WHERE ID=1");
+				App.Sql("System.tsi", "INSERT INTO RADARES (ID, LATITUD, LONGITUD, TIPO, FECHA) VALUES (901,41,2,16,'" + DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss") + "')");
+			}))
+			{
+				Assert.Empty(App.Sql("System.tsi", "SELECT ID FROM RADARES WHERE TIPO=16"));
+				Assert.Equal("10", App.Sql("System.tsi", "SELECT COUNT(*) FROM RADARES").Single());
+			}
+		}
+
+		// P27: in the evaluation version the map download is refused with message 20 (the code's check), System.tsi untouched.
+		// The registered branch of __main_imgbtnftpdownload_click is then followed from there, without a licence: the
+		// download sub itself, then System.tsi reopened and the version looked up, as that branch does; closing the form reopens it.
+		[Fact]
+		public void DownloadingTheMapIsRefusedUnregisteredAndTheDownloadReplacesSystemTsi()
+		{
+			App.Sql(Net.Served, "UPDATE VERSION SET VERSION='Diciembre 2026'; INSERT INTO RADARES (ID, LATITUD, LONGITUD, TIPO) VALUES (4242, 40, -3, 1);");
+			using (var app = App.Start(() => Net.Point(Net.Port)))
+			{
+				string db = Path.Combine(App.Dir, "System.tsi");
+				byte[] before = File.ReadAllBytes(db);
+				app.Call("__main_mnuactualizarftp_click");
+				Assert.Equal("Usuario NO registrado", app.Text("__main_lblftpreguser"));
+				app.Call("__main_imgbtnftpdownload_click");
+				Assert.Equal(Msg(app, "20"), app.Boxes.Last());
+				Assert.Equal(before, File.ReadAllBytes(db));
+
+				app.Call("__main_mnuactualizardownloadfile", app.Get<string>("b4pdir") + "\\System.tsi", "http://www.update-host.example/updates/System.tsi");
+				app.UI(() => app.Get<B4PSQL.Connection>("__main_dbsystem").Open("Data Source = " + app.Get<string>("b4pdir") + "\\System.tsi"));
+				app.Call("__main_buscar_datos_version");
+				Assert.Empty(app.Errors);
+				Assert.Equal(File.ReadAllBytes(Net.Served), File.ReadAllBytes(db));
+				Assert.Equal("Versión actual B.D.:Diciembre 2026", app.Text("__main_lblftpver"));
+				Assert.Equal(new FileInfo(db).Length / 4096 + 200, app.Get<ProgressBar.ProgressBar>("__main_progressbarupdate").Maximum);
+				app.UI(() => app.Get<CEnhancedForm>("__main_fftpdowload").close());
+				Assert.Empty(app.Errors);
+				app.Call("__main_mnuinfo_click");
+				Assert.Contains("Mapa de puntos: Diciembre 2026", app.Boxes.Last());
+			}
+			File.Copy(Path.Combine(App.Dir, "pristine", "System.tsi"), Net.Served, true);
 		}
 	}
 }
