@@ -1,0 +1,205 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Telnorel.EnhancedControls;
+using Xunit;
+
+namespace Apro4Wm.Tests
+{
+	[Collection("Program")]
+	public class MenuTests
+	{
+		static string Msg(App app, string id)
+		{
+			return app.Call("__main_msg_box", app.Var("main_lang"), id);
+		}
+
+		static string Encrypted(string text)
+		{
+			return string.Concat(new Common.Crypto().Encrypt("427143", Encoding.UTF8.GetBytes(text)).Select(b => b.ToString("X2")));
+		}
+
+		static void Licence(string firstLine)
+		{
+			File.WriteAllText(Path.Combine(App.Dir, "licencia.lic"), firstLine + "\r\n");
+		}
+
+		// P31: the red-cross button, two confirmations, then the SMS (text, position, heading, speed, map link) to each
+		// phone, and the urgency mode: warnings and detector stopped, exit refused.
+		[Fact]
+		public void SosSendsTheSmsAndEntersUrgencyMode()
+		{
+			Email.SMSMessage.Sent.Clear();
+			using (var pty = new Pty())
+			using (var app = App.Start(() =>
+			{
+				App.Sql("config.tsi", "UPDATE GPS SET PUERTO='6' WHERE ID=1; UPDATE SOS SET TEXTO='Accidente', TELEFONO='600111222', TELEFONO2='612345678' WHERE ID=1");
+				pty.PointCom(6);
+			}))
+			{
+				NetworkTests.Fix(pty, app, 40.417, -3.704);
+				app.Answer(DialogResult.Yes, DialogResult.Yes);
+				app.Call("__main_btninformar_click");
+				Assert.Empty(app.Errors);
+				string lat = app.Text("__main_lat"), lon = app.Text("__main_lon");
+				string text = "Accidente\r\nLat. " + lat + "\r\n\r\nLon. " + lon + "\r\n\r\nRumbo " + app.Text("__main_rumbo") + "\r\n\r\nVel. " + app.Text("__main_vel")
+					+ "\r\n\r\nhttp://www.google.es/m?site=maps&source=qwt&q=" + lat + "," + lon + "&z=12";
+				Assert.Equal(new[] { "600111222", "612345678" }, Email.SMSMessage.Sent.Select(s => s[0]));
+				Assert.All(Email.SMSMessage.Sent, s => Assert.Equal(text, s[1]));
+				Assert.StartsWith("40.41", lat);
+				Assert.Equal("true", app.Var("main_modourgencia"));
+				Assert.Equal("0", app.Var("main_tipord"));
+				Assert.False(app.UI(() => app.Get<Timer>("__main_timer2").Enabled || app.Get<Timer>("__main_timer3").Enabled));
+				app.Call("__main_mnu_click");
+				app.Settle();
+				Assert.True(app.UI(() => app.P.mainForm.Visible));
+			}
+		}
+
+		// P31 from the menu: a phone that is not a number, or "0", gets no SMS; a second "No" sends none, but the first
+		// "Yes" has already put the program in urgency mode; a first "No" does nothing.
+		[Fact]
+		public void SosSkipsPhonesThatAreNoNumberAndNeedsBothConfirmations()
+		{
+			Email.SMSMessage.Sent.Clear();
+			using (var app = App.Start(() => App.Sql("config.tsi", "UPDATE SOS SET TELEFONO='112 SOS', TELEFONO2='0' WHERE ID=1")))
+			{
+				app.Answer(DialogResult.No);
+				app.Call("__main_mnuenviarsos_click");
+				Assert.Equal("false", app.Var("main_modourgencia"));
+				app.Answer(DialogResult.Yes, DialogResult.Yes);
+				app.Call("__main_mnuenviarsos_click");
+				Assert.Empty(Email.SMSMessage.Sent);
+				App.Sql("config.tsi", "UPDATE SOS SET TELEFONO='600111222' WHERE ID=1");
+				app.SetVar("main_modourgencia", "false");
+				app.Answer(DialogResult.Yes, DialogResult.No);
+				app.Call("__main_mnuenviarsos_click");
+				Assert.Empty(Email.SMSMessage.Sent);
+				Assert.Equal("true", app.Var("main_modourgencia"));
+				Assert.Empty(app.Errors);
+			}
+		}
+
+		// P34: "Activar aplicación" shows the user and version; "Activar" without licencia.lic gives message 33.
+		[Fact]
+		public void ActivatingWithoutALicenceFileIsRefused()
+		{
+			using (var app = App.Start())
+			{
+				app.Call("__main_registrar_click");
+				Assert.Equal(app.Var("main_user"), app.Text("__main_reglabel1"));
+				Assert.Equal("Abril 2010", app.Text("__main_reglabel2"));
+				app.Call("__main_regbutton1_click");
+				Assert.Equal(Msg(app, "33"), app.Boxes.Last());
+				Assert.Equal("false", app.Var("main_reguser"));
+				Assert.Empty(app.Errors);
+			}
+		}
+
+		// P34: a licence file whose first line is empty gives message 34; one that is no licence code gives message 35
+		// (a line that is not even hex also makes __main_decryptit report its error first, as the code does).
+		[Fact]
+		public void ActivatingWithAnEmptyOrWrongCodeIsRefused()
+		{
+			using (var app = App.Start(() => Licence("")))
+			{
+				app.Call("__main_registrar_click");
+				app.Call("__main_regbutton1_click");
+				Assert.Equal(Msg(app, "34"), app.Boxes.Last());
+				Licence(Encrypted("ABCD" + DateTime.Now.ToString("MMyy") + "Nadie"));
+				app.Call("__main_regbutton1_click");
+				Assert.Equal(Msg(app, "35"), app.Boxes.Last());
+				Assert.Empty(app.Errors);
+				Licence("no es una licencia");
+				app.Call("__main_regbutton1_click");
+				Assert.Equal(Msg(app, "35"), app.Boxes.Last());
+				Assert.Contains("__main_decryptit", app.Errors.Single());
+				Assert.Equal("false", app.Var("main_reguser"));
+				Assert.Equal("|", App.Sql("config.tsi", "SELECT RESU, PARITY FROM GPS").Single());
+			}
+		}
+
+		// P34: a JMMC code of another month is expired (message 37); the code still asks the licence server
+		// (register.php), which always refuses: message 45. Nothing is registered.
+		[Fact]
+		public void AnExpiredCodeIsRefusedAndTheLicenceServerRefuses()
+		{
+			using (var app = App.Start(() =>
+			{
+				Net.Point(Net.Port);
+				Licence(Encrypted("JMMC00" + DateTime.Now.ToString("yy") + "Nadie"));
+			}))
+			{
+				app.Call("__main_registrar_click");
+				app.Call("__main_regbutton1_click");
+				Assert.Equal(new[] { Msg(app, "37"), Msg(app, "45") }, app.Boxes.Skip(app.Boxes.Count - 2));
+				Assert.Equal("false", app.Var("main_reguser"));
+				Assert.Equal("|", App.Sql("config.tsi", "SELECT RESU, PARITY FROM GPS").Single());
+				Assert.Empty(app.Errors);
+			}
+		}
+
+		// P35: "Acerca de" shows the program's version, the user and the map version from System.tsi.
+		[Fact]
+		public void AboutShowsTheVersions()
+		{
+			using (var app = App.Start())
+			{
+				app.Call("__main_mnuinfo_click");
+				Assert.Contains("Versión del programa: \r\nAbril 2010\r\nUsuario: " + app.Var("main_user") + "\r\nMapa de puntos: " + App.Sql("System.tsi", "SELECT VERSION FROM VERSION").Single(), app.Boxes.Last());
+				Assert.Empty(app.Errors);
+			}
+		}
+
+		// P36: "Reiniciar Windows" asks first; "Yes" asks the stand-in for a soft reset (this machine is not reset), "No" does not.
+		[Fact]
+		public void SoftResetAsksFirst()
+		{
+			using (var app = App.Start())
+			{
+				int resets = dzHW.dzHW.Resets;
+				app.Answer(DialogResult.No);
+				app.Call("__main_mnuresetwin_click");
+				Assert.Equal(resets, dzHW.dzHW.Resets);
+				app.Answer(DialogResult.Yes);
+				app.Call("__main_mnuresetwin_click");
+				Assert.Equal(Msg(app, "11"), app.Boxes.Last());
+				Assert.Equal(resets + 1, dzHW.dzHW.Resets);
+				Assert.Empty(app.Errors);
+			}
+		}
+
+		// P37: "Salir" closes the main screen: databases closed and the program ends.
+		[Fact]
+		public void ExitEndsTheProgram()
+		{
+			using (var app = App.Start())
+			{
+				var db = app.Get<B4PSQL.Connection>("__main_dbconfig");
+				app.Call("__main_mnu_click");
+				App.Wait(() => app.P.mainForm.IsDisposed);
+				Assert.Equal(System.Data.ConnectionState.Closed, ((System.Data.IDbConnection)db.Value).State);
+				Assert.Equal(System.Data.ConnectionState.Closed, ((System.Data.IDbConnection)app.Get<B4PSQL.Connection>("__main_dbsystem").Value).State);
+				Assert.Empty(app.Errors);
+			}
+		}
+
+		// P40: a phone call pauses the online warnings; its end restores them.
+		[Fact]
+		public void APhoneCallPausesOnlineWarnings()
+		{
+			using (var app = App.Start(() => App.Sql("config.tsi", "UPDATE GPS SET BACKGROUND=1 WHERE ID=1")))
+			{
+				var phone = app.Get<Phone.Phone>("__main_phone1");
+				Assert.Equal("true", app.Var("main_datos_online"));
+				app.UI(() => phone.RaiseTalkingStart());
+				Assert.Equal("false", app.Var("main_datos_online"));
+				app.UI(() => phone.RaiseTalkingEnd());
+				Assert.Equal("true", app.Var("main_datos_online"));
+				Assert.Empty(app.Errors);
+			}
+		}
+	}
+}
