@@ -171,17 +171,25 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P37: "Salir" closes the main screen: databases closed and the program ends.
+		// P37: "Salir" closes the main screen: the detector (a 966/660 on COM7) switched off, databases closed, the program ends.
 		[Fact]
-		public void ExitEndsTheProgram()
+		public void ExitSwitchesTheDetectorOffAndEndsTheProgram()
 		{
-			using (var app = App.Start())
+			using (var rd = new Pty())
+			using (var app = App.Start(() =>
 			{
-				var db = app.Get<B4PSQL.Connection>("__main_dbconfig");
+				App.Sql("config.tsi", "UPDATE GPS SET RECEPCION=1; UPDATE A SET P='7'");
+				rd.PointCom(7);
+			}))
+			{
+				App.Wait(() => rd.Received.Length >= 2);
+				rd.Take();
 				app.Call("__main_mnu_click");
 				App.Wait(() => app.P.mainForm.IsDisposed);
-				Assert.Equal(System.Data.ConnectionState.Closed, ((System.Data.IDbConnection)db.Value).State);
-				Assert.Equal(System.Data.ConnectionState.Closed, ((System.Data.IDbConnection)app.Get<B4PSQL.Connection>("__main_dbsystem").Value).State);
+				App.Wait(() => rd.Received.Length >= 2);
+				Assert.Equal(new byte[] { 0, 0 }, rd.Take());
+				foreach (string db in new[] { "__main_dbconfig", "__main_dbsystem" })
+					Assert.Equal(System.Data.ConnectionState.Closed, ((System.Data.IDbConnection)app.Get<B4PSQL.Connection>(db).Value).State);
 				Assert.Empty(app.Errors);
 			}
 		}
