@@ -9,8 +9,13 @@ using Xunit;
 namespace Apro4Wm.Tests
 {
 	[Collection("Program")]
-	public class MenuTests
+	public class MenuTests : IDisposable
 	{
+		public void Dispose()
+		{
+			Net.Proxy(null);
+		}
+
 		static string Msg(App app, string id)
 		{
 			return app.Call("__main_msg_box", app.Var("main_lang"), id);

@@ -47,7 +47,13 @@ namespace Apro4Wm.Tests
 		{
 			var bytes = new Common.Crypto().Encrypt("427143", Encoding.UTF8.GetBytes("http://localhost:" + port + "/"));
 			App.Sql("config.tsi", "UPDATE FTP SET HTTP='" + string.Concat(bytes.Select(b => b.ToString("X2"))) + "'");
-			Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
+			Proxy("http://127.0.0.1:" + port);
+		}
+
+		// http_proxy as a program started now would see it (null: none).
+		public static void Proxy(string url)
+		{
+			Environment.SetEnvironmentVariable("http_proxy", url);
 			WebRequest.DefaultWebProxy = WebRequest.GetSystemWebProxy();
 		}
 
@@ -101,8 +107,13 @@ namespace Apro4Wm.Tests
 	}
 
 	[Collection("Program")]
-	public class NetworkTests
+	public class NetworkTests : IDisposable
 	{
+		public void Dispose()
+		{
+			Net.Proxy(null);
+		}
+
 		static string Msg(App app, string id)
 		{
 			return app.Call("__main_msg_box", app.Var("main_lang"), id);
@@ -328,6 +339,87 @@ namespace Apro4Wm.Tests
 				Assert.Contains("Mapa de puntos: Diciembre 2026", app.Boxes.Last());
 			}
 			File.Copy(Path.Combine(App.Dir, "pristine", "System.tsi"), Net.Served, true);
+		}
+
+		// P28: "Comprobar actualizaciones" compares checkversion.php's "appver-dbver" with "Abril 2010" and System.tsi's
+		// VERSION: a new program and a new database are both told (on a desktop in a message box, PopUp2 on the device).
+		[Fact]
+		public void CheckingForUpdatesTellsTheNewVersions()
+		{
+			File.WriteAllText(Path.Combine(Net.Data, "appver.txt"), "Mayo 2011");
+			App.Sql(Net.Served, "UPDATE VERSION SET VERSION='Enero 2027'");
+			try
+			{
+				using (var app = App.Start(() => Net.Point(Net.Port)))
+				{
+					app.Call("__main_mnucomprobarver_click");
+					Assert.Equal(Msg(app, "47") + "Mayo 2011\r\n" + Msg(app, "48") + "Enero 2027", app.Boxes.Last());
+					Assert.Empty(app.Errors);
+				}
+			}
+			finally
+			{
+				File.Delete(Path.Combine(Net.Data, "appver.txt"));
+				File.Copy(Path.Combine(App.Dir, "pristine", "System.tsi"), Net.Served, true);
+			}
+		}
+
+		// P28 at start, when the registry's CheckForUpdates is 1: the same versions give "no updates".
+		[Fact]
+		public void CheckingForUpdatesAtStartFindsNone()
+		{
+			using (var app = App.Start(() =>
+			{
+				Net.Point(Net.Port);
+				string reg = Path.Combine(App.Dir, "registry.updates.txt");
+				File.WriteAllText(reg, "key 80000001 Software\\APRO4WM\nvalue 4 01000000 CheckForUpdates\n");
+				Environment.SetEnvironmentVariable("APRO4WM_REGISTRY", reg);
+			}))
+			{
+				Assert.Equal(Msg(app, "49"), app.Boxes.Last());
+				Assert.Empty(app.Errors);
+			}
+		}
+
+		// P29: "¿Dónde estoy?" shows the address of the current position that the address lookup (maps.google.com,
+		// fixed in the code, reached through http_proxy) answers.
+		[Fact]
+		public void WhereAmIShowsTheAddressOfThePosition()
+		{
+			using (var pty = new Pty())
+			using (var app = App.Start(() =>
+			{
+				Net.Point(Net.Port);
+				App.Sql("config.tsi", "UPDATE GPS SET PUERTO='6' WHERE ID=1");
+				pty.PointCom(6);
+			}))
+			{
+				Fix(pty, app, 40.417, -3.704);
+				app.Call("__main_mnudonde_click");
+				Assert.Equal("Puerta del Sol, Madrid, Spain", app.Boxes.Last());
+				Assert.Empty(app.Errors);
+			}
+		}
+
+		// P29: no fix gives message 6 "Sin Datos"; no server gives message 45.
+		[Fact]
+		public void WhereAmIWithoutAFixOrAServer()
+		{
+			using (var pty = new Pty())
+			using (var app = App.Start(() =>
+			{
+				Net.Point(Net.Dead());
+				App.Sql("config.tsi", "UPDATE GPS SET PUERTO='6' WHERE ID=1");
+				pty.PointCom(6);
+			}))
+			{
+				app.Call("__main_mnudonde_click");
+				Assert.Equal(Msg(app, "6"), app.Boxes.Last());
+				Fix(pty, app, 40.417, -3.704);
+				app.Call("__main_mnudonde_click");
+				Assert.Equal(Msg(app, "45"), app.Boxes.Last());
+				Assert.Empty(app.Errors);
+			}
 		}
 	}
 }
