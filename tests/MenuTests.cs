@@ -18,7 +18,7 @@ namespace Apro4Wm.Tests
 
 		static string Msg(App app, string id)
 		{
-			return app.Call("__main_msg_box", app.Var("main_lang"), id);
+			return NetworkTests.Msg(app, id);
 		}
 
 		static string Encrypted(string text)

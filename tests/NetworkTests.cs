@@ -79,8 +79,9 @@ namespace Apro4Wm.Tests
 							using (NetworkStream s = c.GetStream())
 							{
 								var head = new StringBuilder();
-								while (!head.ToString().EndsWith("\r\n\r\n"))
-									head.Append((char)s.ReadByte());
+								int ch;
+								while (!head.ToString().EndsWith("\r\n\r\n") && (ch = s.ReadByte()) >= 0)
+									head.Append((char)ch);
 								lock (Requests) Requests.Add(head.ToString().Split('\r')[0]);
 								byte[] b = Encoding.ASCII.GetBytes(Body), h = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + b.Length + "\r\nConnection: close\r\n\r\n");
 								s.Write(h, 0, h.Length);
@@ -114,7 +115,8 @@ namespace Apro4Wm.Tests
 			Net.Proxy(null);
 		}
 
-		static string Msg(App app, string id)
+		// Message id of the program's list, in its language.
+		public static string Msg(App app, string id)
 		{
 			return app.Call("__main_msg_box", app.Var("main_lang"), id);
 		}
