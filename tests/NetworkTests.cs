@@ -180,7 +180,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P21's upload: with online warnings on, a stored point is also sent with insertdata.php (on a desktop the code
+		// P21's upload: only with online warnings on, a stored point is also sent with insertdata.php (on a desktop the code
 		// sends its fixed test position, 40.4168,-3.7038 heading 180) and kept in DATOS_USUARIO.
 		[Fact]
 		public void StoringAPointWithOnlineWarningsOnAlsoSendsIt()
@@ -201,6 +201,10 @@ namespace Apro4Wm.Tests
 				Assert.Equal(new[] { "40.4168", "-3.7038", "180" }, new[] { p[1], p[2], p[3] });
 				Assert.Equal(Net.Me(), new[] { p[9], p[10] });
 				Assert.Equal("41.39|2.16|90.0|16", App.Sql("config.tsi", "SELECT LATITUD, LONGITUD, RUMBO, TIPO FROM DATOS_USUARIO").Single());
+				app.SetVar("main_datos_online", "false"); // online warnings off (as P24 or a phone call leave it): kept, not sent
+				app.Call("__main_btnmemorizar_click");
+				Assert.Equal(2, App.Sql("config.tsi", "SELECT * FROM DATOS_USUARIO").Length);
+				Assert.Single(File.ReadAllLines(Net.Points));
 			}
 		}
 
