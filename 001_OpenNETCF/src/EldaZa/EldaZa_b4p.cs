@@ -28,7 +28,7 @@ public partial class b4p {
                 }
             }
             step = 1;
-            if (System.IO.File.Exists(Other.FixPath(System.IO.Path.Combine(b4pdir, b4pdir + "\\licencia.lic"))).ToString(cul).ToLower(cul) == "true") { 
+            if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, b4pdir + "\\licencia.lic")).ToString(cul).ToLower(cul) == "true") { 
                 htStreams.Add("_main_localcon1", new CStreamReader(System.IO.Path.Combine(b4pdir, b4pdir + "\\licencia.lic"), System.Text.Encoding.ASCII));
                 licenseLine = ((System.IO.StreamReader)htStreams["_main_localcon1"]).ReadLine();
                 __main_regtextbox1.Text = licenseLine == null ? "@eof@" : licenseLine;
