@@ -28,13 +28,16 @@ namespace Apro4Wm.Tests
 		volatile bool done;
 
 		// prepare runs before the start, with the program's folder fresh: to change a setting or a database.
+		static int starts;
+
 		public static App Start(Action prepare = null, params string[] args)
 		{
 			foreach (string db in new[] { "config.tsi", "System.tsi" })
 				File.Copy(Path.Combine(Dir, "pristine", db), Path.Combine(Dir, db), true);
 			foreach (string f in new[] { "AvisosRD.txt", "NMEA.txt", "licencia.lic" })
 				File.Delete(Path.Combine(Dir, f));
-			string reg = Path.Combine(Dir, "registry.test.txt");
+			// a name other than the last start's: the registry stand-in reads its file again only when the name changes
+			string reg = Path.Combine(Dir, "registry.test" + (++starts % 2) + ".txt");
 			File.Delete(reg);
 			Environment.SetEnvironmentVariable("APRO4WM_REGISTRY", reg);
 			if (prepare != null)

@@ -492,7 +492,7 @@ namespace Telnorel
                     __main_imgbtnreset.Text = "";
                     if (double.Parse(__main_cfggpscomodin.Text, cul) > 0)
                     {
-                        __main_apagar_rd();
+                        var__main_tipord = __main_cfggpscomodin.Text; __main_apagar_rd(); var__main_tipord = "0";
                         if (((__main_serial2.PortOpen)).ToString(cul).ToLower(cul).ToLower(cul) == "true")
                         {
                             __main_serial2.PortOpen = Convert.ToBoolean("false".ToLower(cul));

@@ -841,7 +841,7 @@ __telnorel_setdebug = 1;
 				else {
 __telnorel_setdebug = 1;
 #line 171 "sources/veralarmas.bas"
-					__veralarmas_veralarmastable.LoadCSV(b4pdir + "\\AvisosRD.txt", ";"[0], bool.Parse("true".ToLower(cul)), bool.Parse("false".ToLower(cul))); /*sources/veralarmas.bas(173.3)*/
+					__veralarmas_veralarmastable.LoadCSV(b4pdir + "\\AvisosRD.txt", ";"[0], bool.Parse("false".ToLower(cul)), bool.Parse("false".ToLower(cul))); /*sources/veralarmas.bas(173.3)*/
 #line 173 "sources/veralarmas.bas"
 					return "";
 				}

@@ -1,0 +1,294 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Apro4Wm.Tests
+{
+	// A radar detector on COM7 (a Pty): its bytes written with Write, the program's commands read with Take.
+	static class Rd
+	{
+		public static string LogFile { get { return Path.Combine(App.Dir, "AvisosRD.txt"); } }
+
+		// The program started with detector model 1 (966/660), 2 (975R) or 3 (Merlin) chosen (P12), on COM7; more SQL on config.tsi.
+		public static App Start(Pty rd, int model, string sql = "", Action more = null)
+		{
+			return App.Start(() =>
+			{
+				App.Sql("config.tsi", "UPDATE GPS SET RECEPCION=" + model + "; UPDATE A SET P='7'; " + sql);
+				rd.PointCom(7);
+				if (more != null) more();
+			});
+		}
+
+		// The next n bytes the program sends to the detector.
+		public static byte[] Sent(Pty rd, int n = 2)
+		{
+			App.Wait(() => rd.Received.Length >= n, 5000);
+			Thread.Sleep(100);
+			return rd.Take();
+		}
+
+		// The detector sends bytes; returns once timerrd has read them (RDMonitor shows what it read).
+		public static void Feed(App app, Pty rd, params byte[] bytes)
+		{
+			var monitor = app.Get<Control>("__main_rdmonitor");
+			app.UI(() => monitor.Text = "-");
+			rd.Write(bytes);
+			App.Wait(() => app.UI(() => monitor.Text) != "-", 5000);
+			app.Settle();
+		}
+
+		public static bool Shown(App app, string control)
+		{
+			return app.UI(() => app.Get<Control>(control).Visible);
+		}
+
+		public static int Bar(App app, string bar)
+		{
+			object pb = app.Get<object>(bar);
+			var b = (System.Windows.Forms.ProgressBar)pb.GetType().GetField("bar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pb);
+			return app.UI(() => b.Visible ? b.Value : -1);
+		}
+
+		public static System.Windows.Forms.Timer Timer(App app, string name)
+		{
+			return app.Get<System.Windows.Forms.Timer>(name);
+		}
+
+		public static string[] Log()
+		{
+			return File.Exists(LogFile) ? File.ReadAllLines(LogFile) : new string[0];
+		}
+	}
+
+	// What the stand-ins print on standard error (sounds played, taps, soft reset), while it is in use.
+	sealed class Stderr : IDisposable
+	{
+		readonly StringWriter w = new StringWriter();
+		readonly TextWriter old = Console.Error;
+
+		public Stderr()
+		{
+			Console.SetError(TextWriter.Synchronized(w));
+		}
+
+		public string Text
+		{
+			get { lock (w) return w.ToString(); }
+		}
+
+		public int Count(string pattern)
+		{
+			return Regex.Matches(Text, pattern).Count;
+		}
+
+		public void Dispose()
+		{
+			Console.SetError(old);
+		}
+	}
+
+	[Collection("Program")]
+	public class DetectorTests
+	{
+		// P12 (detector part): the detector option is locked in this version: A_GPS '' counts as "0" (LCompareEqual), so the
+		// model selector of the GPS settings stays hidden. From where the lock hands on (the selector's value, which
+		// fgps_close saves): the 966/660's port is opened, the GPS's speed (cut-off 0) switches it on; none switches it off.
+		[Fact]
+		public void TheLockedModelSelectorHandsOnTheDetectorSwitchedOnAndOff()
+		{
+			using (var gps = new Pty())
+			using (var rd = new Pty())
+			using (var app = App.Start(() => { App.Sql("config.tsi", "UPDATE GPS SET PUERTO='6'; UPDATE A SET P='7'"); gps.PointCom(6); rd.PointCom(7); }))
+			{
+				var menu = app.Get<MenuItem>("__main_mnurd");
+				var selector = app.Get<NumericUpDown>("__main_configgpsnum1");
+				Assert.False(app.UI(() => menu.Enabled));
+				app.Call("__main_mnugps_click");
+				Assert.True(app.UI(() => app.Get<Control>("__main_txtpuerto").Visible));
+				Assert.False(app.UI(() => selector.Visible));
+				app.UI(() => selector.Value = 1);
+				app.Call("__main_imggpsconfig_click");
+				Assert.True(app.UI(() => menu.Enabled && menu.Text == "Antena"));
+				var port = app.Get<Serial.Serial>("__main_serial2");
+				Assert.True(port.PortOpen);
+				Assert.Equal("1", App.Sql("config.tsi", "SELECT RECEPCION FROM GPS")[0]);
+				Assert.True(app.UI(() => Rd.Timer(app, "__main_timerrd").Enabled));
+				var t = new DateTime(2026, 6, 1, 10, 0, 0);
+				for (int i = 0; i < 10 && rd.Received.Length < 2; i++) // a GPS fix at any speed (cut-off 0) switches it on
+				{
+					gps.Fix(41.3975, 2.15, 30, 90, t.AddSeconds(i));
+					Thread.Sleep(500);
+				}
+				Assert.Equal(new byte[] { 0x80, 0x00 }, Rd.Sent(rd));
+				Rd.Feed(app, rd, 0xA5);
+				Assert.True(Rd.Shown(app, "__main_lblk"));
+				Rd.Feed(app, rd, 0x90);
+
+				app.Call("__main_mnugps_click");
+				app.UI(() => selector.Value = 0);
+				app.Call("__main_imggpsconfig_click");
+				Assert.Equal(new byte[] { 0x00, 0x00 }, Rd.Sent(rd));
+				Assert.False(port.PortOpen);
+				Assert.False(app.UI(() => menu.Enabled));
+				Assert.Empty(app.Errors);
+			}
+		}
+
+		// P16: the 966 reports K at strength 5: label and bar, K.wav at the detector's volume and pan, repeated by timersonidos,
+		// logged once with the position; strength 0 clears it all.
+		[Fact]
+		public void A966KAlertSoundsShowsLogsOnceAndClears()
+		{
+			using (var err = new Stderr())
+			using (var rd = new Pty())
+			using (var app = Rd.Start(rd, 1))
+			{
+				Assert.Equal(new byte[] { 0x80, 0x00 }, Rd.Sent(rd)); // switched on at start ("Activar antena al inicio")
+				app.SetVar("main_sonidovolrd", "40"); // as FVolumen sets them
+				app.SetVar("main_sonidopanrd", "200");
+				Rd.Feed(app, rd, 0xA5);
+				Assert.Equal("165", app.Text("__main_rdmonitor"));
+				Assert.True(Rd.Shown(app, "__main_lblk"));
+				Assert.Equal(7, Rd.Bar(app, "__main_progressbark"));
+				Assert.False(Rd.Shown(app, "__main_lat"));
+				Assert.Matches(@"hssNET: play \S+K\.wav volume 40 pan 200", err.Text);
+				var sonidos = Rd.Timer(app, "__main_timersonidos");
+				Assert.True(app.UI(() => sonidos.Enabled && sonidos.Interval == 1000));
+				int plays = err.Count(@"K\.wav");
+				App.Wait(() => err.Count(@"K\.wav") > plays, 3000); // timersonidos repeats it
+				Rd.Feed(app, rd, 0xA5);
+				var log = Rd.Log();
+				Assert.Single(log);
+				Assert.EndsWith(";Banda K", log[0]);
+				Assert.Matches(@"^[^;]*;[^;]*;[^;]*;\d+-\d+-\d{4} \d+:\d+:\d+;Banda K$", log[0]);
+
+				Rd.Feed(app, rd, 0x90);
+				Assert.False(Rd.Shown(app, "__main_lblk"));
+				Assert.Equal(-1, Rd.Bar(app, "__main_progressbark"));
+				Assert.False(app.UI(() => sonidos.Enabled));
+				Assert.True(Rd.Shown(app, "__main_lat"));
+				Assert.Empty(app.Errors);
+			}
+		}
+
+		// P17: each model's settings form, opened from the Antena menu (which switches the detector off), saved to its row
+		// of table A and used at once: K switched off no longer alerts (975R: the K bit leaves the switch-on mask).
+		[Theory]
+		[InlineData(1, "a", "A", new byte[] { 0x80, 0x00 }, new byte[] { 0x00, 0x00 }, new byte[] { 0xA5 })]
+		[InlineData(2, "b", "B", new byte[] { 0xC8, 0x40 }, new byte[] { 0x68, 0x40 }, null)] // the 975R filters in the detector
+		[InlineData(3, "c", "C", new byte[] { 0x80, 0xA0 }, new byte[] { 0x80, 0xA1 }, new byte[] { 0, 0, 0x20, 5 })]
+		public void EachModelsSettingsAreSavedAndUsedAtOnce(int model, string f, string row, byte[] on, byte[] off, byte[] k)
+		{
+			using (var rd = new Pty())
+			using (var app = Rd.Start(rd, model))
+			{
+				Rd.Sent(rd);
+				app.Call("__main_mnurd_click");
+				Assert.Equal(off, Rd.Sent(rd));
+				Assert.True(app.UI(() => app.Get<Form>("__main_fconfigrd" + f).Visible));
+				app.UI(() =>
+				{
+					app.Get<CheckBox>("__main_chkconfigrd" + f + "k").Checked = false;
+					app.Get<NumericUpDown>("__main_numcfgrd" + f).Value = 30;
+				});
+				app.Call("__main_imgconfigrd" + f + "guardar_click");
+				Assert.Equal(on, Rd.Sent(rd));
+				Assert.Equal("N|30|7", App.Sql("config.tsi", "SELECT C, V, P FROM A WHERE X='" + row + "'")[0]);
+				Assert.Equal("30", app.Var("main_velordcon"));
+				if (k != null)
+					Rd.Feed(app, rd, k);
+				Assert.False(Rd.Shown(app, "__main_lblk"));
+				Assert.Equal("false", app.Var("main_estoysonandord"));
+				Assert.Empty(app.Errors);
+			}
+		}
+
+		// P18: the alarm log from the settings form's "ver": the logged detections in its table; clear (Yes) empties table and file,
+		// after which (as with no file) the viewer gives message 38.
+		[Fact]
+		public void TheAlarmLogShowsTheDetectionsAndClearEmptiesIt()
+		{
+			using (var rd = new Pty())
+			using (var app = Rd.Start(rd, 1))
+			{
+				Rd.Sent(rd);
+				Rd.Feed(app, rd, 0xA5);
+				Rd.Feed(app, rd, 0x90);
+				Rd.Feed(app, rd, 0xB3);
+				Assert.Equal(2, Rd.Log().Length);
+				app.Call("__main_mnurd_click");
+				app.Call("__main_chkconfigrdaver_click");
+				var table = app.Get<Telnorel.EnhancedControls.CEnhancedTable>("__veralarmas_veralarmastable");
+				Assert.Equal(new[] { "Banda K", "Banda Ka" }, app.UI(() => table.dataTable.Rows.Cast<System.Data.DataRow>().Select(r => (string)r["Com."]).ToArray()));
+				app.Answer(DialogResult.Yes);
+				app.Call("__veralarmas_veralarmasbtnlimpiar_click");
+				Assert.Equal(0, app.UI(() => table.dataTable.Rows.Count));
+				Assert.Equal(0, new FileInfo(Rd.LogFile).Length);
+				app.Call("__veralarmas_veralarmasbtncerrar_click");
+				app.Call("__main_chkconfigrdaver_click");
+				app.Settle();
+				string msg38 = app.Call("__main_msg_box", "ES", "38");
+				Assert.Equal(msg38, app.Boxes.Last());
+				Assert.Empty(app.Errors);
+			}
+		}
+
+		// P19: a tap on the speed while the detector sounds mutes the detection's replays (no question asked).
+		[Fact]
+		public void ATapOnTheSpeedWhileTheDetectorSoundsMutesIt()
+		{
+			using (var err = new Stderr())
+			using (var rd = new Pty())
+			using (var app = Rd.Start(rd, 1))
+			{
+				Rd.Sent(rd);
+				Rd.Feed(app, rd, 0xA1);
+				int boxes = app.Boxes.Count;
+				app.Call("__main_vel_click");
+				Assert.Equal("true", app.Var("main_muterd"));
+				int plays = err.Count(@"K\.wav");
+				Rd.Feed(app, rd, 0xA1);
+				Assert.Equal(plays, err.Count(@"K\.wav"));
+				Assert.Equal(boxes, app.Boxes.Count);
+				Rd.Feed(app, rd, 0x90); // the episode ends: the next one sounds again
+				Assert.Equal("false", app.Var("main_muterd"));
+			}
+		}
+
+		// P20: with the detector silent, a tap asks to reset ("Soft Reset"); No does nothing; Yes locks the detector option
+		// (A_GPS = encrypted "0") and removes the model, asks the device for a soft reset and closes the program.
+		[Fact]
+		public void ATapOnTheSilentSpeedResetsTheDetectorOptionAndCloses()
+		{
+			using (var err = new Stderr())
+			using (var rd = new Pty())
+			using (var app = Rd.Start(rd, 1))
+			{
+				Rd.Sent(rd);
+				string clear = App.Sql("config.tsi", "SELECT A_GPS FROM GPS").FirstOrDefault() ?? "";
+				app.Answer(DialogResult.No);
+				app.Call("__main_vel_click");
+				Assert.Equal(app.Call("__main_msg_box", "ES", "11"), app.Boxes.Last());
+				Assert.Equal("1|" + clear, App.Sql("config.tsi", "SELECT RECEPCION, A_GPS FROM GPS")[0]);
+				Assert.DoesNotContain("soft reset", err.Text);
+				Assert.True(app.UI(() => app.P.mainForm.Visible));
+				app.Answer(DialogResult.Yes);
+				var decrypted = typeof(Telnorel.b4p).GetMethod("__main_decryptit", BindingFlags.Instance | BindingFlags.NonPublic);
+				app.Call("__main_vel_click");
+				App.Wait(() => app.P.mainForm.IsDisposed, 10000);
+				Assert.Contains("dzHW: soft reset asked for", err.Text);
+				var row = App.Sql("config.tsi", "SELECT RECEPCION, A_GPS FROM GPS")[0].Split('|');
+				Assert.Equal("0", row[0]);
+				Assert.Equal("0", (string)decrypted.Invoke(app.P, new object[] { row[1] }));
+				Assert.NotEqual("", row[1]);
+				Assert.Empty(app.Errors);
+			}
+		}
+	}
+}
