@@ -197,8 +197,8 @@ namespace Telnorel {
                                 while (ctatemp_i2 <= ctatemp_j2) {
                                     if (129 <= ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)]) {
                                         if (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] <= 137) {
-                                            if ((var__main_intxsignalstrength == "" ? 0 : int.Parse(var__main_intxsignalstrength, (System.IFormatProvider)cul)) < ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] - 128) {
-                                                var__main_intxsignalstrength = (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] - 128).ToString(cul);
+                                            if ((var__main_intkusignalstrength == "" ? 0 : int.Parse(var__main_intkusignalstrength, (System.IFormatProvider)cul)) < ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] - 128) {
+                                                var__main_intkusignalstrength = (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] - 128).ToString(cul);
                                             }
                                         } else if (145 <= ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)]) {
                                             if (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] <= 153) {
