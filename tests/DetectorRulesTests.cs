@@ -72,5 +72,130 @@ namespace Apro4Wm.Tests
 				Assert.Empty(app.Errors);
 			}
 		}
+
+		// 975R: each band ticked sets its bit of the switch-on command (X 40, K 20, Ka 08, Ka1-3 04/02/01, Ka4 80 of byte 1,
+		// byte 1 always 40); switching off clears bit 80 of byte 0.
+		[Fact]
+		public void A975RCommandsCarryTheBandMask()
+		{
+			using (var rd = new Pty())
+			using (var app = Rd.Start(rd, 2, "UPDATE A SET B='S', C='S', D='S', E='S', F='S', G='S', H='S' WHERE X='B'"))
+			{
+				Assert.Equal(new byte[] { 0xEF, 0xC0 }, Rd.Sent(rd));
+				app.Call("__main_mnurd_click");
+				Assert.Equal(new byte[] { 0x6F, 0xC0 }, Rd.Sent(rd));
+			}
+		}
+
+		// Merlin: frames 00 00 <band> <strength>: 20 = K, 10/08/04/02/01 = Ka and its sub-bands by label; another frame is
+		// ignored; a poll with nothing from the detector silences and clears.
+		[Fact]
+		public void AMerlinDecodesItsFramesAndSilenceClears()
+		{
+			using (var err = new Stderr())
+			using (var rd = new Pty())
+			using (var app = Rd.Start(rd, 3))
+			{
+				Assert.Equal(new byte[] { 0x80, 0xA0 }, Rd.Sent(rd));
+				Rd.Feed(app, rd, 0, 0, 0x20, 3);
+				Assert.Equal("00323", app.Text("__main_rdmonitor"));
+				Assert.Equal(5, Rd.Bar(app, "__main_progressbark"));
+				Assert.Matches(@"play \S+K\.wav", err.Text);
+				Rd.Feed(app, rd, 0, 0, 0x08, 6);
+				Assert.Equal("Ka34.26", app.Text("__main_lblka"));
+				Assert.Equal(8, Rd.Bar(app, "__main_progressbarka"));
+				Rd.Feed(app, rd, 1, 0, 0x02, 4);
+				Assert.Equal("Ka34.26", app.Text("__main_lblka"));
+				Assert.Equal(8, Rd.Bar(app, "__main_progressbarka"));
+				App.Wait(() => !Rd.Shown(app, "__main_lblka"), 3000);
+				Assert.False(Rd.Shown(app, "__main_lblk"));
+				Assert.Equal("false", app.Var("main_estoysonandord"));
+				Assert.Empty(app.Errors);
+			}
+		}
+
+		// With a GPS: under the cut-off speed (A.V, km/h) the detector is switched off, at or over it switched on again;
+		// a detection is logged with the GPS's position and course.
+		[Fact]
+		public void TheSpeedSwitchesTheDetectorAroundTheCutOff()
+		{
+			using (var gps = new Pty())
+			using (var rd = new Pty())
+			using (var app = Rd.Start(rd, 1, "UPDATE A SET V=50 WHERE X='A'; UPDATE GPS SET PUERTO='6'", () => gps.PointCom(6)))
+			{
+				Assert.Equal(new byte[] { 0x80, 0x00 }, Rd.Sent(rd));
+				var t = new DateTime(2026, 6, 1, 10, 0, 0);
+				for (int i = 0; i < 10 && rd.Received.Length < 2; i++)
+				{
+					gps.Fix(41.3975, 2.15, 20, 90, t.AddSeconds(i)); // 37 km/h
+					Thread.Sleep(500);
+				}
+				Assert.Equal(new byte[] { 0x00, 0x00 }, Rd.Sent(rd));
+				Assert.Equal("false", app.Var("main_antenaencendida"));
+				for (int i = 10; i < 20 && rd.Received.Length < 2; i++)
+				{
+					gps.Fix(41.3975, 2.15, 27, 90, t.AddSeconds(i)); // 50 km/h
+					Thread.Sleep(500);
+				}
+				Assert.Equal(new byte[] { 0x80, 0x00 }, Rd.Sent(rd));
+				Rd.Feed(app, rd, 0xA5);
+				Assert.StartsWith("41.3975;2.15;90.0;", Rd.Log().Last());
+				Assert.Empty(app.Errors);
+			}
+		}
+
+		// A detector port that cannot be opened: woconn.mp3, the detector disabled and its menu greyed.
+		[Fact]
+		public void ADetectorPortThatCannotOpenDisablesTheDetector()
+		{
+			using (var err = new Stderr())
+			using (var rd = new Pty())
+			using (var app = Rd.Start(rd, 1, "UPDATE A SET P='9'", () => Environment.SetEnvironmentVariable("COM9", "/nonexistent/com9")))
+			{
+				Assert.Matches(@"FMOD: play \S+woconn\.mp3", err.Text);
+				Assert.Equal("0", app.Var("main_tipord"));
+				Assert.Equal("false", app.Var("main_actrd"));
+				Assert.False(app.UI(() => app.Get<MenuItem>("__main_mnurd").Enabled));
+				Assert.Empty(rd.Received);
+				Assert.Empty(app.Errors);
+			}
+		}
+
+		// A failure while polling (here a Merlin frame cut short) takes the error branch: port closed, detector disabled, woconn.mp3.
+		[Fact]
+		public void AFailureWhilePollingClosesThePortAndDisablesTheDetector()
+		{
+			using (var err = new Stderr())
+			using (var rd = new Pty())
+			using (var app = Rd.Start(rd, 3))
+			{
+				Rd.Sent(rd);
+				rd.Write(0, 0);
+				App.Wait(() => err.Text.Contains("woconn.mp3"), 5000);
+				app.Settle();
+				Assert.False(app.Get<Serial.Serial>("__main_serial2").PortOpen);
+				Assert.False(app.UI(() => Rd.Timer(app, "__main_timerrd").Enabled));
+				Assert.Equal("0", app.Var("main_tipord"));
+				Assert.False(app.UI(() => app.Get<MenuItem>("__main_mnurd").Enabled));
+				Assert.Empty(app.Errors);
+			}
+		}
+
+		// Model 4 has no settings: chosen over another model (from where the lock hands on), the Antena menu answers message 4.
+		[Fact]
+		public void ModelFourIsNotAvailable()
+		{
+			using (var rd = new Pty())
+			using (var app = Rd.Start(rd, 1))
+			{
+				Rd.Sent(rd);
+				app.Call("__main_mnugps_click");
+				app.UI(() => app.Get<NumericUpDown>("__main_configgpsnum1").Value = 4);
+				app.Call("__main_imggpsconfig_click");
+				app.Call("__main_mnurd_click");
+				app.Settle();
+				Assert.Equal(app.Call("__main_msg_box", "ES", "4"), app.Boxes.Last());
+			}
+		}
 	}
 }
