@@ -178,15 +178,16 @@ namespace Apro4Wm.Tests
 		}
 
 		// P17: each model's settings form, opened from the Antena menu (which switches the detector off), saved to its row
-		// of table A and used at once: K switched off no longer alerts (975R: the K bit leaves the switch-on mask).
+		// of table A and used at once: K unticked no longer alerts (the 975R's K bit leaves the switch-on mask: its detector
+		// filters, so a K byte still alerts), the log unticked writes nothing.
 		[Theory]
-		[InlineData(1, "a", "A", new byte[] { 0x80, 0x00 }, new byte[] { 0x00, 0x00 }, new byte[] { 0xA5 })]
-		[InlineData(2, "b", "B", new byte[] { 0xC8, 0x40 }, new byte[] { 0x68, 0x40 }, null)] // the 975R filters in the detector
-		[InlineData(3, "c", "C", new byte[] { 0x80, 0xA0 }, new byte[] { 0x80, 0xA1 }, new byte[] { 0, 0, 0x20, 5 })]
-		public void EachModelsSettingsAreSavedAndUsedAtOnce(int model, string f, string row, byte[] on, byte[] off, byte[] k)
+		[InlineData(1, "a", "A", new byte[] { 0x80, 0x00 }, new byte[] { 0x00, 0x00 }, new byte[] { 0xA5 }, false)]
+		[InlineData(2, "b", "B", new byte[] { 0xC8, 0x40 }, new byte[] { 0x68, 0x40 }, new byte[] { 0x95 }, true)]
+		[InlineData(3, "c", "C", new byte[] { 0x80, 0xA0 }, new byte[] { 0x80, 0xA1 }, new byte[] { 0, 0, 0x20, 5 }, false)]
+		public void EachModelsSettingsAreSavedAndUsedAtOnce(int model, string f, string row, byte[] on, byte[] off, byte[] k, bool alerts)
 		{
 			using (var rd = new Pty())
-			using (var app = Rd.Start(rd, model))
+			using (var app = Rd.Start(rd, model, "UPDATE A SET GRABARPOS='S'"))
 			{
 				Rd.Sent(rd);
 				app.Call("__main_mnurd_click");
@@ -195,16 +196,16 @@ namespace Apro4Wm.Tests
 				app.UI(() =>
 				{
 					app.Get<CheckBox>("__main_chkconfigrd" + f + "k").Checked = false;
+					app.Get<CheckBox>("__main_chkconfigrd" + f + "log").Checked = false;
 					app.Get<NumericUpDown>("__main_numcfgrd" + f).Value = 30;
 				});
 				app.Call("__main_imgconfigrd" + f + "guardar_click");
 				Assert.Equal(on, Rd.Sent(rd));
-				Assert.Equal("N|30|7", App.Sql("config.tsi", "SELECT C, V, P FROM A WHERE X='" + row + "'")[0]);
+				Assert.Equal("N|30|7|N|S", App.Sql("config.tsi", "SELECT C, V, P, GRABARPOS, Y FROM A WHERE X='" + row + "'")[0]);
 				Assert.Equal("30", app.Var("main_velordcon"));
-				if (k != null)
-					Rd.Feed(app, rd, k);
-				Assert.False(Rd.Shown(app, "__main_lblk"));
-				Assert.Equal("false", app.Var("main_estoysonandord"));
+				Rd.Feed(app, rd, k);
+				Assert.Equal(alerts, Rd.Shown(app, "__main_lblk"));
+				Assert.Empty(Rd.Log());
 				Assert.Empty(app.Errors);
 			}
 		}
