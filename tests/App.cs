@@ -27,9 +27,9 @@ namespace Apro4Wm.Tests
 		readonly Thread watcher;
 		volatile bool done;
 
-		// prepare runs before the start, with the program's folder fresh: to change a setting or a database.
 		static int starts;
 
+		// prepare runs before the start, with the program's folder fresh: to change a setting or a database.
 		public static App Start(Action prepare = null, params string[] args)
 		{
 			foreach (string db in new[] { "config.tsi", "System.tsi" })
