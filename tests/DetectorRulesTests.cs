@@ -88,13 +88,13 @@ namespace Apro4Wm.Tests
 		}
 
 		// Merlin: frames 00 00 <band> <strength>: 20 = K, 10/08/04/02/01 = Ka and its sub-bands by label; another frame is
-		// ignored; a poll with nothing from the detector silences and clears.
+		// ignored; a poll with nothing from the detector silences and clears. The log switched off in table A writes nothing.
 		[Fact]
 		public void AMerlinDecodesItsFramesAndSilenceClears()
 		{
 			using (var err = new Stderr())
 			using (var rd = new Pty())
-			using (var app = Rd.Start(rd, 3))
+			using (var app = Rd.Start(rd, 3, "UPDATE A SET GRABARPOS='N'"))
 			{
 				Assert.Equal(new byte[] { 0x80, 0xA0 }, Rd.Sent(rd));
 				Rd.Feed(app, rd, 0, 0, 0x20, 3);
@@ -110,6 +110,7 @@ namespace Apro4Wm.Tests
 				App.Wait(() => !Rd.Shown(app, "__main_lblka"), 3000);
 				Assert.False(Rd.Shown(app, "__main_lblk"));
 				Assert.Equal("false", app.Var("main_estoysonandord"));
+				Assert.Empty(Rd.Log());
 				Assert.Empty(app.Errors);
 			}
 		}

@@ -14,12 +14,13 @@ namespace Apro4Wm.Tests
 	{
 		public static string LogFile { get { return Path.Combine(App.Dir, "AvisosRD.txt"); } }
 
-		// The program started with detector model 1 (966/660), 2 (975R) or 3 (Merlin) chosen (P12), on COM7; more SQL on config.tsi.
+		// The program started with detector model 1 (966/660), 2 (975R) or 3 (Merlin) chosen (P12), on COM7, logging alerts;
+		// more SQL on config.tsi.
 		public static App Start(Pty rd, int model, string sql = "", Action more = null)
 		{
 			return App.Start(() =>
 			{
-				App.Sql("config.tsi", "UPDATE GPS SET RECEPCION=" + model + "; UPDATE A SET P='7'; " + sql);
+				App.Sql("config.tsi", "UPDATE GPS SET RECEPCION=" + model + "; UPDATE A SET P='7', GRABARPOS='S'; " + sql);
 				rd.PointCom(7);
 				if (more != null) more();
 			});
@@ -187,7 +188,7 @@ namespace Apro4Wm.Tests
 		public void EachModelsSettingsAreSavedAndUsedAtOnce(int model, string f, string row, byte[] on, byte[] off, byte[] k, bool alerts)
 		{
 			using (var rd = new Pty())
-			using (var app = Rd.Start(rd, model, "UPDATE A SET GRABARPOS='S'"))
+			using (var app = Rd.Start(rd, model))
 			{
 				Rd.Sent(rd);
 				app.Call("__main_mnurd_click");

@@ -377,7 +377,7 @@ if(__main_dsconfig.GetValue((int)(11))=="S") { //ignore
 var__main_actrd_log = "true";
 }//ignore
  else { //ignore
-var__main_actrd_log = "false";
+var__main_actrd_log = "N";
 }//ignore
 
 var__main_act_rd_ya = __main_dsconfig.GetValue((int)(12));
