@@ -135,7 +135,7 @@ namespace Telnorel
 					__main_qrysystem.CommandText = "SELECT ID, LATITUD, LONGITUD, VEL, RUMBO, CARRETERA, '', TIPO, ESPECIAL, DISTANCIA, CARRETERA FROM RADARES WHERE (LATITUD BETWEEN " + System.Math.Min(NumOrZero(latFrom), NumOrZero(latTo)).ToString(cul) + " AND " + System.Math.Max(NumOrZero(latFrom), NumOrZero(latTo)).ToString(cul) + ")";
 					if (NumOrZero(lonFrom) < 0d && NumOrZero(lonTo) < 0d)
 					{
-						__main_qrysystem.CommandText = __main_qrysystem.CommandText + "AND (LONGITUD BETWEEN " + System.Math.Max(NumOrZero(lonFrom), NumOrZero(lonTo)).ToString(cul) + " AND " + System.Math.Min(NumOrZero(lonFrom), NumOrZero(lonTo)).ToString(cul) + ")";
+						__main_qrysystem.CommandText = __main_qrysystem.CommandText + "AND (LONGITUD BETWEEN " + System.Math.Min(NumOrZero(lonFrom), NumOrZero(lonTo)).ToString(cul) + " AND " + System.Math.Max(NumOrZero(lonFrom), NumOrZero(lonTo)).ToString(cul) + ")";
 					}
 					else
 					{

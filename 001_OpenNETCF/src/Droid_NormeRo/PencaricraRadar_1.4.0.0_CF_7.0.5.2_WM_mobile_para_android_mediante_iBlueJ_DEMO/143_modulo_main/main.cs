@@ -135,8 +135,8 @@ namespace Telnorel {
 					double limiteLonSup = (var__main_lon_sup == "" ? 0d : double.Parse(var__main_lon_sup, cul));
 					if (limiteLonInf < 0d && limiteLonSup < 0d) {
 						__main_qrysystem.CommandText = __main_qrysystem.CommandText + "AND (LONGITUD BETWEEN "
-							+ System.Math.Max(limiteLonInf, limiteLonSup).ToString(cul) + " AND "
-							+ System.Math.Min(limiteLonInf, limiteLonSup).ToString(cul) + ")";
+							+ System.Math.Min(limiteLonInf, limiteLonSup).ToString(cul) + " AND "
+							+ System.Math.Max(limiteLonInf, limiteLonSup).ToString(cul) + ")";
 					} else {
 						__main_qrysystem.CommandText = __main_qrysystem.CommandText + "AND (LONGITUD BETWEEN "
 							+ System.Math.Min(limiteLonInf, limiteLonSup).ToString(cul) + " AND "
