@@ -25,6 +25,7 @@ namespace Telnorel.EnhancedControls
 			DoubleBuffered = true;
 			// as on a Pocket PC, every form fills the screen
 			StartPosition = FormStartPosition.Manual;
+			FormBorderStyle = FormBorderStyle.None;
 			Bounds = Screen.PrimaryScreen.Bounds;
 		}
 

@@ -186,6 +186,7 @@ namespace Telnorel
 			try {
 				var__main_monitornmea = "false";
 				__main_btnnmeaconectar_click();
+				var__main_monitornmea = "false";
 				return "";
 			} catch (Exception __ex__) {
 				ShowError(__ex__, "__main_fnmea_close");
