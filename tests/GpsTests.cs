@@ -234,6 +234,32 @@ namespace Apro4Wm.Tests
 			}
 		}
 
+		// P15: automatic day and night colours from the sun at the GPS position (__funcionesgps_sun), compared with
+		// the device's clock: night colours where it is night now, day colours where it is midday now.
+		[Fact]
+		public void AutomaticColoursFollowTheSunAtThePosition()
+		{
+			using (var d = new Drive("UPDATE GPS SET HUSO_HORARIO=0"))
+			{
+				var app = d.App;
+				app.SetVar("main_mododianoche", "2");
+				double now = DateTime.Now.TimeOfDay.TotalHours;
+				double noon = ((12 - now) * 15 + 540) % 360 - 180; // the longitude where it is midday now
+				double midnight = noon > 0 ? noon - 180 : noon + 180;
+				d.At(0.5, midnight);
+				d.At(0.5, midnight); // the sun is reckoned for the position already shown
+				Assert.Equal("0", app.Var("main_dianoche"));
+				Assert.Equal(Color.Black.ToArgb(), app.UI(() => app.P.mainForm.BackColor.ToArgb()));
+				if (now < 7 || now > 17)
+					return; // there, midday's sunrise or sunset falls on the other side of 00:00 UTC
+				d.At(0.5, noon);
+				d.At(0.5, noon);
+				Assert.Equal("1", app.Var("main_dianoche"));
+				Assert.Equal(Color.White.ToArgb(), app.UI(() => app.P.mainForm.BackColor.ToArgb()));
+				Assert.Empty(app.Errors);
+			}
+		}
+
 		// P38: the NMEA monitor shows the raw sentences and logs them to NMEA.txt; Log OFF, clear and close stop it.
 		[Fact]
 		public void NmeaMonitorShowsAndLogsTheSentences()

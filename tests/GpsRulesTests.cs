@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Telnorel.EnhancedControls;
+using Xunit;
+
+namespace Apro4Wm.Tests
+{
+	// The rules and error paths the GPS jobs rest on.
+	[Collection("Program")]
+	public class GpsRulesTests
+	{
+		// The evaluation version searches only the first type, at 350 m whatever TIPO_CONTROL says (500 m):
+		// a fixed camera 400 m ahead is listed but not warned of; a mobile one (type 2) is not even listed.
+		[Fact]
+		public void EvaluationSearchesOnlyTheFirstTypeAt350Metres()
+		{
+			using (var d = new Drive())
+			{
+				var app = d.App;
+				var temp = app.Get<CEnhancedTable>("__main_temp");
+				d.Search(41.3964, 2.15, 0);
+				Assert.Equal(1, app.UI(() => temp.dataTable.DefaultView.Count));
+				Assert.Equal("false", app.Var("main_actgps"));
+				d.Search(41.4475, 2.21, 0);
+				Assert.Equal(0, app.UI(() => temp.dataTable.DefaultView.Count));
+				Assert.Equal("false", app.Var("main_actgps"));
+			}
+		}
+
+		// A camera behind the car is outside the box searched ahead of it.
+		[Fact]
+		public void CameraBehindIsNotSearched()
+		{
+			using (var d = new Drive())
+			{
+				d.Search(41.4025, 2.15, 0);
+				Assert.Equal(0, d.App.UI(() => d.App.Get<CEnhancedTable>("__main_temp").dataTable.DefaultView.Count));
+				Assert.Equal("false", d.App.Var("main_actgps"));
+			}
+		}
+
+		// A camera that watches one direction (RUMBO 0): met against it, no warning; driving its way, the warning.
+		[Fact]
+		public void DirectionalCameraWarnsOnlyDrivingItsWay()
+		{
+			using (var d = new Drive())
+			{
+				var app = d.App;
+				d.Search(40.4530, -3.69, 180);
+				Assert.Equal(1, app.UI(() => app.Get<CEnhancedTable>("__main_temp").dataTable.DefaultView.Count));
+				Assert.Equal("false", app.Var("main_actgps"));
+				d.Search(40.4475, -3.69, 0);
+				Assert.Equal("true", app.Var("main_actgps"));
+				Assert.Equal("70", app.Text("__main_imglimitegps"));
+			}
+		}
+
+		// Within 300 m a camera with A.Prox=S loops the proximity sound while over its limit; back under the
+		// limit the speed is shown normally and the loop stops.
+		[Fact]
+		public void ProximitySoundLoopsOverTheLimitAndStopsUnderIt()
+		{
+			using (var d = new Drive())
+			{
+				var app = d.App;
+				var prox = app.Get<hssNET.Channel1>("__main_canalprox");
+				d.Search(41.3975, 2.15, 0);
+				App.Wait(() => prox.LoopChannel);
+				Assert.Equal("2", app.Var("main_hekkusvar"));
+				d.At(41.3980, 2.15, 20);
+				App.Wait(() => !prox.LoopChannel);
+				Assert.Equal(Color.FromArgb(-16777216), app.UI(() => app.Get<Control>("__main_vel").ForeColor));
+				Assert.False(app.UI(() => app.Get<Control>("__main_lbldistancia").Font.Bold));
+				Assert.Equal("true", app.Var("main_actgps"));
+			}
+		}
+
+		// Speed in mph and knots; the hour with the time zone past midnight shows 00.
+		[Fact]
+		public void SpeedUnitsAndTheHourPastMidnight()
+		{
+			using (var d = new Drive("UPDATE GPS SET UNIDADES_VELOCIDAD=2"))
+			{
+				var app = d.App;
+				d.Utc = new DateTime(2026, 6, 1, 23, 29, 59);
+				d.At(41.30, 2.0, 30);
+				Assert.Equal("35", app.Text("__main_vel"));
+				Assert.Equal("00:30:00", app.Text("__main_hora"));
+				app.SetVar("main_tipo_vel", "3");
+				d.At(41.30, 2.0, 30);
+				Assert.Equal("30", app.Text("__main_vel"));
+			}
+		}
+
+		// __funcionesgps_sun: sunrise and sunset in Madrid on 21 June, time zone +1 (05:45 and 20:48).
+		[Fact]
+		public void SunriseAndSunsetForThePositionAndDate()
+		{
+			using (var app = App.Start())
+			{
+				string sun = app.Call("__funcionesgps_sun", "21/06/2026", "40.4168", "-3.7038");
+				Assert.Matches(@"^\d\d:\d\d.\d\d:\d\d$", sun);
+				Assert.InRange(TimeSpan.Parse(sun.Substring(0, 5)).TotalMinutes, 5 * 60 + 40, 5 * 60 + 50);
+				Assert.InRange(TimeSpan.Parse(sun.Substring(6, 5)).TotalMinutes, 20 * 60 + 43, 20 * 60 + 53);
+				app.Call("__main_button2_click");
+				Assert.Equal(Color.FromArgb(0, 0, 0).ToArgb(), app.UI(() => app.P.mainForm.BackColor.ToArgb()));
+			}
+		}
+
+		// P41: in the landscape layout every control of every form lies within its form, none zero-sized.
+		[Fact]
+		public void LandscapeLayoutKeepsEveryControlOnItsForm()
+		{
+			using (var app = App.Start())
+			{
+				var wrong = app.UI(() =>
+				{
+					var found = new List<string>();
+					foreach (object key in app.P.htControls.Keys)
+					{
+						var form = app.P.htControls[key] as CEnhancedForm;
+						if (form != null)
+							foreach (Control c in Inside(form))
+							{
+								Rectangle r = c.Bounds;
+								for (Control p = c.Parent; p != form; p = p.Parent)
+									r.Offset(p.Location);
+								if (r.Width <= 1 || r.Height <= 1 || !form.ClientRectangle.Contains(r))
+									found.Add(key + "/" + app.P.htControls.Keys.Cast<object>().FirstOrDefault(k => app.P.htControls[k] == c) + " " + r);
+							}
+					}
+					return found;
+				});
+				Assert.Equal("L", app.Var("main_orientacion"));
+				Assert.Empty(wrong);
+			}
+		}
+
+		// The program's own controls (not the parts a table or combo is made of).
+		static IEnumerable<Control> Inside(Control parent)
+		{
+			foreach (Control c in parent.Controls)
+			{
+				if (!(c is IEnhancedControl))
+					continue;
+				yield return c;
+				foreach (Control inner in Inside(c))
+					yield return inner;
+			}
+		}
+	}
+}
