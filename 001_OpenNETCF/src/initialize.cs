@@ -941,7 +941,7 @@ namespace Telnorel
 			__main_checkconfigupdates = new CEnhancedCheckBox(this, "__main_checkconfigupdates");
 			__main_finicio.Controls.Add(__main_checkconfigupdates);
 			htControls["__main_checkconfigupdates"] = __main_checkconfigupdates;
-			__main_checkconfigupdates.Bounds = new System.Drawing.Rectangle(220, 85, 100, 25);
+			__main_checkconfigupdates.Bounds = new System.Drawing.Rectangle(220, 85, 100, 30);
 			__main_radiobtn3 = new CEnhancedRadioBtn(this, "__main_radiobtn3");
 			__main_finicio.Controls.Add(__main_radiobtn3);
 			htControls["__main_radiobtn3"] = __main_radiobtn3;
@@ -953,7 +953,7 @@ namespace Telnorel
 			__main_lblmodo = new CEnhancedLabel(this, "__main_lblmodo");
 			__main_finicio.Controls.Add(__main_lblmodo);
 			htControls["__main_lblmodo"] = __main_lblmodo;
-			__main_lblmodo.Bounds = new System.Drawing.Rectangle(220, 5, 95, 20);
+			__main_lblmodo.Bounds = new System.Drawing.Rectangle(215, 5, 105, 20);
 			__main_radiobtn1 = new CEnhancedRadioBtn(this, "__main_radiobtn1");
 			__main_finicio.Controls.Add(__main_radiobtn1);
 			htControls["__main_radiobtn1"] = __main_radiobtn1;
