@@ -167,7 +167,7 @@ namespace Apro4Wm.Tests
 
 		// P8: a type-13 point handed on and passed opens FTCSinGps: GPS timers stopped, a countdown from the
 		// section's length and limit, fintramo.mp3 at 30 s, at 0 the voice, and the form closes with the GPS back.
-		// (timer4's tick is called here for the seconds, instead of waiting 36 s.)
+		// (timer4's tick is called here for the seconds, instead of waiting 79 s.)
 		[Fact]
 		public void SectionWithoutGpsCountsDownAndCloses()
 		{
@@ -176,13 +176,14 @@ namespace Apro4Wm.Tests
 				var app = d.App;
 				var ftcsingps = app.Get<Form>("__main_ftcsingps");
 				d.At(40.4680, -3.60, 50);
-				d.HandOn(104, 40.47, -3.60, "110", 13, 1000);
+				d.HandOn(104, 40.47, -3.60, "100", 13, 2000); // System.tsi's tunnel
 				d.At(40.4730, -3.60, 50);
 				App.Wait(() => app.UI(() => ftcsingps.Visible));
-				Assert.Equal("36", app.Text("__main_lbltcsgpshoraentrada")); // 1000 m + 10 % at 110 km/h
+				Assert.Equal("79", app.Text("__main_lbltcsgpshoraentrada")); // whole seconds for 2000 m + 10 % at 100 km/h
 				Assert.False(app.UI(() => app.Get<Timer>("__main_timer1").Enabled));
-				while (app.UI(() => ftcsingps.Visible))
+				for (int second = 0; second < 100 && app.UI(() => ftcsingps.Visible); second++)
 					app.Call("__main_timer4_tick");
+				Assert.False(app.UI(() => ftcsingps.Visible));
 				Assert.Contains("loop " + Path.Combine(App.Dir, "fintramo.mp3"), d.Sounds);
 				Assert.Contains("play " + Path.Combine(App.Dir, "4ES.wav"), d.Sounds);
 				Assert.Equal("0", app.Text("__main_lbltcsgpshoraentrada"));

@@ -218,7 +218,7 @@ namespace Telnorel
 				__main_timer3.Enabled = bool.Parse("False".ToLower(cul));
 				__main_formlib.TextAlignment((Control)CEnhancedObject.GetControlStringOrRef("main", "LblTCSGpsHoraEntrada"), __main_formlib.alRight);
 				__main_lbltcsgpshoraentrada.ForeColor = Color.FromArgb(-65536);
-				__main_lbltcsgpshoraentrada.Text = ((((double.Parse(__main_lbltcsingpsdistancia.Text, cul)) + (double.Parse(__main_lbltcsingpsdistancia.Text, cul)) * 10 / 100) / 1000) / (double.Parse(__main_imgbtntcsgpssignal.Text, cul)) * 3600).ToString(cul);
+				__main_lbltcsgpshoraentrada.Text = System.Math.Floor((((double.Parse(__main_lbltcsingpsdistancia.Text, cul)) + (double.Parse(__main_lbltcsingpsdistancia.Text, cul)) * 10 / 100) / 1000) / (double.Parse(__main_imgbtntcsgpssignal.Text, cul)) * 3600).ToString(cul);
 				__main_timer4.Enabled = bool.Parse("True".ToLower(cul));
 				return "";
 			} catch (Exception __ex__) {
