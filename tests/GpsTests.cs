@@ -80,6 +80,7 @@ namespace Apro4Wm.Tests
 				Assert.True(d.App.UI(() => d.App.Get<Control>("__main_panelalarmaaviso").Visible));
 				Assert.Equal("50", d.App.Text("__main_imglimitegps"));
 				Assert.Equal("Av. Diagonal (Barcelona)", d.App.Text("__main_lblavisocrta"));
+				Assert.False(d.App.UI(() => d.App.Get<Control>("__main_imgsignal").Visible)); // the limiter's sign, over the panel, is hidden
 				Assert.Empty(d.App.Errors);
 			}
 		}

@@ -1139,6 +1139,7 @@ namespace Telnorel
 			__main_fpral.Controls.Add(__main_imgsignal);
 			htControls["__main_imgsignal"] = __main_imgsignal;
 			__main_imgsignal.Bounds = new System.Drawing.Rectangle(200, 40, 90, 90);
+			__main_imgsignal.Visible = false;
 			__main_panelalarmaaviso = new CEnhancedPanel(this, "__main_panelalarmaaviso");
 			__main_fpral.Controls.Add(__main_panelalarmaaviso);
 			htControls["__main_panelalarmaaviso"] = __main_panelalarmaaviso;
