@@ -5,6 +5,8 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Telnorel;
@@ -177,6 +179,12 @@ namespace Apro4Wm.Tests
 			}
 		}
 
+		// As __main_encryptit: the text through Common.Crypto with the program's key, in hex.
+		public static string Encrypt(string text)
+		{
+			return string.Concat(new Common.Crypto().Encrypt("427143", Encoding.UTF8.GetBytes(text)).Select(b => b.ToString("X2")));
+		}
+
 		// A global of a module: Var("main_actgps") is var__main_actgps.
 		public string Var(string name)
 		{
@@ -219,6 +227,44 @@ namespace Apro4Wm.Tests
 			{
 				done = true;
 			}
+		}
+	}
+
+	// What the stand-ins print on standard error (sounds played, taps, soft reset), while it is in use.
+	public sealed class Stderr : IDisposable
+	{
+		readonly StringWriter w = new StringWriter();
+		readonly TextWriter old = Console.Error;
+
+		public Stderr()
+		{
+			Console.SetError(TextWriter.Synchronized(w));
+		}
+
+		public string Text
+		{
+			get { lock (w) return w.ToString(); }
+		}
+
+		public string[] Lines
+		{
+			get { return Text.Split('\n').Select(l => l.Trim()).ToArray(); }
+		}
+
+		// The sounds played or looped (one line each from the sound stand-ins).
+		public string[] Played
+		{
+			get { return Lines.Where(l => l.Contains(": play ")).ToArray(); }
+		}
+
+		public int Count(string pattern)
+		{
+			return Regex.Matches(Text, pattern).Count;
+		}
+
+		public void Dispose()
+		{
+			Console.SetError(old);
 		}
 	}
 

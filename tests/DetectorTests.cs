@@ -67,33 +67,6 @@ namespace Apro4Wm.Tests
 		}
 	}
 
-	// What the stand-ins print on standard error (sounds played, taps, soft reset), while it is in use.
-	sealed class Stderr : IDisposable
-	{
-		readonly StringWriter w = new StringWriter();
-		readonly TextWriter old = Console.Error;
-
-		public Stderr()
-		{
-			Console.SetError(TextWriter.Synchronized(w));
-		}
-
-		public string Text
-		{
-			get { lock (w) return w.ToString(); }
-		}
-
-		public int Count(string pattern)
-		{
-			return Regex.Matches(Text, pattern).Count;
-		}
-
-		public void Dispose()
-		{
-			Console.SetError(old);
-		}
-	}
-
 	[Collection("Program")]
 	public class DetectorTests
 	{

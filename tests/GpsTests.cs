@@ -314,12 +314,10 @@ namespace Apro4Wm.Tests
 		public readonly Pty Pty = new Pty();
 		public readonly App App;
 		public DateTime Utc = new DateTime(2026, 6, 1, 10, 0, 0);
-		readonly StringWriter err = new StringWriter();
-		readonly TextWriter stderr = Console.Error;
+		readonly Stderr err = new Stderr();
 
 		public Drive(params string[] configSql)
 		{
-			Console.SetError(TextWriter.Synchronized(err));
 			App = App.Start(() =>
 			{
 				App.Sql("config.tsi", "UPDATE GPS SET PUERTO='6' WHERE ID=1;" + string.Join(";", configSql) + ";");
@@ -327,7 +325,7 @@ namespace Apro4Wm.Tests
 			});
 		}
 
-		public string Sounds { get { return err.ToString(); } }
+		public string Sounds { get { return err.Text; } }
 
 		public int Distance { get { return int.Parse(App.Text("__main_lbldistancia")); } }
 
@@ -370,7 +368,7 @@ namespace Apro4Wm.Tests
 			finally
 			{
 				Pty.Dispose();
-				Console.SetError(stderr);
+				err.Dispose();
 			}
 		}
 	}

@@ -21,11 +21,6 @@ namespace Apro4Wm.Tests
 			return NetworkTests.Msg(app, id);
 		}
 
-		static string Encrypted(string text)
-		{
-			return string.Concat(new Common.Crypto().Encrypt("427143", Encoding.UTF8.GetBytes(text)).Select(b => b.ToString("X2")));
-		}
-
 		static void Licence(string firstLine)
 		{
 			File.WriteAllText(Path.Combine(App.Dir, "licencia.lic"), firstLine + "\r\n");
@@ -113,7 +108,7 @@ namespace Apro4Wm.Tests
 				app.Call("__main_registrar_click");
 				app.Call("__main_regbutton1_click");
 				Assert.Equal(Msg(app, "34"), app.Boxes.Last());
-				Licence(Encrypted("ABCD" + DateTime.Now.ToString("MMyy") + "Nadie"));
+				Licence(App.Encrypt("ABCD" + DateTime.Now.ToString("MMyy") + "Nadie"));
 				app.Call("__main_regbutton1_click");
 				Assert.Equal(Msg(app, "35"), app.Boxes.Last());
 				Assert.Empty(app.Errors);
@@ -134,7 +129,7 @@ namespace Apro4Wm.Tests
 			using (var app = App.Start(() =>
 			{
 				Net.Point(Net.Port);
-				Licence(Encrypted("JMMC00" + DateTime.Now.ToString("yy") + "Nadie"));
+				Licence(App.Encrypt("JMMC00" + DateTime.Now.ToString("yy") + "Nadie"));
 			}))
 			{
 				app.Call("__main_registrar_click");

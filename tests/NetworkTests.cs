@@ -45,8 +45,7 @@ namespace Apro4Wm.Tests
 
 		public static void Point(int port)
 		{
-			var bytes = new Common.Crypto().Encrypt("427143", Encoding.UTF8.GetBytes("http://localhost:" + port + "/"));
-			App.Sql("config.tsi", "UPDATE FTP SET HTTP='" + string.Concat(bytes.Select(b => b.ToString("X2"))) + "'");
+			App.Sql("config.tsi", "UPDATE FTP SET HTTP='" + App.Encrypt("http://localhost:" + port + "/") + "'");
 			Proxy("http://127.0.0.1:" + port);
 		}
 

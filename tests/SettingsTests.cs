@@ -10,33 +10,6 @@ using Xunit;
 
 namespace Apro4Wm.Tests
 {
-	// What the device stand-ins (FMOD, hssNET, Hardware) print on standard error while a test runs: one line a sound or a change.
-	sealed class Sounds : IDisposable
-	{
-		readonly TextWriter old = Console.Error;
-		readonly StringWriter lines = new StringWriter();
-
-		public Sounds()
-		{
-			Console.SetError(TextWriter.Synchronized(lines));
-		}
-
-		public string[] Lines
-		{
-			get { return lines.ToString().Split('\n').Select(l => l.Trim()).ToArray(); }
-		}
-
-		public string[] Played
-		{
-			get { return Lines.Where(l => l.Contains(": play ")).ToArray(); }
-		}
-
-		public void Dispose()
-		{
-			Console.SetError(old);
-		}
-	}
-
 	static class Controls
 	{
 		public static T C<T>(this App app, string name) where T : class
@@ -63,7 +36,7 @@ namespace Apro4Wm.Tests
 		[Fact]
 		public void SpeedLimiterIsSavedUsedAndShownAgain()
 		{
-			using (var sounds = new Sounds())
+			using (var sounds = new Stderr())
 			{
 				using (var app = App.Start())
 				{
@@ -96,7 +69,7 @@ namespace Apro4Wm.Tests
 		[Fact]
 		public void SoundFileFromTheDialogOrLeftWhenCancelled()
 		{
-			using (var sounds = new Sounds())
+			using (var sounds = new Stderr())
 			using (var app = App.Start())
 			{
 				app.Menu("__main_mnulimitador");
@@ -291,7 +264,7 @@ namespace Apro4Wm.Tests
 		[Fact]
 		public void InitialSettingsAreSavedAppliedAndShownAgain()
 		{
-			using (var sounds = new Sounds())
+			using (var sounds = new Stderr())
 			{
 				int startBoxes;
 				using (var app = App.Start())
@@ -399,7 +372,7 @@ namespace Apro4Wm.Tests
 		public void SoundLevelsAreSavedPlayedAndShownAgain()
 		{
 			string[] bars = { "trackvolvoz", "trackpanvoz", "trackvolex", "trackpanex", "trackvolrd", "trackpanrd", "trackvolprox", "trackpanprox" };
-			using (var sounds = new Sounds())
+			using (var sounds = new Stderr())
 			{
 				using (var app = App.Start())
 				{

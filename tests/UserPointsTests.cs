@@ -28,7 +28,7 @@ namespace Apro4Wm.Tests
 		[Fact]
 		public void TheThreeButtonsStoreThePointWithTheirHeading()
 		{
-			using (var sounds = new Sounds())
+			using (var sounds = new Stderr())
 			using (var gps = new Pty())
 			using (var app = WithGps(gps))
 			{
