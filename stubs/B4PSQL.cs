@@ -118,7 +118,7 @@ namespace B4PSQL
 				{
 					for (int i = 0; i < n; i++)
 						if (row[i] is double && text[i])
-							row[i] = ((double)row[i]).ToString(CultureInfo.InvariantCulture);
+							row[i] = ((double)row[i]).ToString("R", CultureInfo.InvariantCulture);
 					table.Rows.Add(row);
 				}
 			}
@@ -166,7 +166,7 @@ namespace B4PSQL
 			if (v == DBNull.Value)
 				return "";
 			if (v is double)
-				return ((double)v).ToString(CultureInfo.InvariantCulture);
+				return ((double)v).ToString("R", CultureInfo.InvariantCulture);
 			return (string)v;
 		}
 
