@@ -227,6 +227,7 @@ namespace Apro4Wm.Tests
 				int boxes = app.Boxes.Count;
 				app.Call("__main_vel_click");
 				Assert.Equal("true", app.Var("main_muterd"));
+				Assert.False(app.UI(() => app.Get<System.Windows.Forms.Timer>("__main_timersonidos").Enabled)); // the repeats stop too
 				int plays = err.Count(@"K\.wav");
 				Rd.Feed(app, rd, 0xA1);
 				Assert.Equal(plays, err.Count(@"K\.wav"));

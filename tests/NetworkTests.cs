@@ -121,7 +121,7 @@ namespace Apro4Wm.Tests
 		}
 
 		// Sends fixes on the GPS pseudo-terminal until the program shows a position.
-		public static void Fix(Pty pty, App app, double lat, double lon)
+		internal static void Fix(Pty pty, App app, double lat, double lon)
 		{
 			App.Wait(() =>
 			{

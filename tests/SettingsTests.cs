@@ -92,7 +92,12 @@ namespace Apro4Wm.Tests
 			new Thread(() =>
 			{
 				Form form = null;
-				App.Wait(() => (form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible)) != null);
+				App.Wait(() =>
+				{
+					try { form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible && f.IsHandleCreated); }
+					catch (InvalidOperationException) { } // the program's thread changed the list meanwhile
+					return form != null;
+				}, 60000);
 				form.BeginInvoke((MethodInvoker)delegate
 				{
 					if (file != null)

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Telnorel.EnhancedControls;
 using Xunit;
 
 namespace Apro4Wm.Tests
@@ -120,7 +121,7 @@ namespace Apro4Wm.Tests
 				Assert.Empty(app.Errors);
 				Assert.Equal(new[] { "45.0|N-6|100|5|90" }, App.Sql("config.tsi", "SELECT RUMBO, CARRETERA, length(COMENTARIO), TIPO, LIMITE FROM DATOS_USUARIO WHERE LATITUD=40.15"));
 				// closed, the search runs again
-				app.UI(() => app.C<Form>("__main_fdatosusuarios").Close());
+				app.UI(() => app.C<CEnhancedForm>("__main_fdatosusuarios").close());
 				Assert.True(app.UI(() => app.C<System.Windows.Forms.Timer>("__main_timer2").Enabled));
 			}
 			using (var app = App.Restart())
@@ -170,13 +171,13 @@ namespace Apro4Wm.Tests
 		// The user types into a field and goes to the next one.
 		static void Leave(App app, string field, string text)
 		{
-			app.UI(() =>
-			{
-				var c = app.C<Control>("__main_" + field);
-				c.Focus();
-				c.Text = text;
-				app.C<Control>("__main_txtducarretera").Focus();
-			});
+			var c = app.C<Control>("__main_" + field);
+			var next = app.C<Control>("__main_txtducarretera");
+			// X delivers the focus a moment later: wait for it each time
+			app.UI(() => c.Focus());
+			App.Wait(() => app.UI(() => { Application.DoEvents(); return c.Focused; }));
+			app.UI(() => { c.Text = text; next.Focus(); });
+			App.Wait(() => app.UI(() => { Application.DoEvents(); return next.Focused; }));
 			app.Settle();
 		}
 

@@ -459,6 +459,7 @@ err = 1;
             if (LCompareEqual(var__main_estoysonandord, "true"))
             {
                 var__main_muterd = "true";
+                __main_timersonidos.Enabled = false;
             }
             else
             {
