@@ -13,6 +13,7 @@ namespace Apro4Wm.Tests
 	public sealed class Pty : IDisposable
 	{
 		public readonly string Device;
+		readonly string dir;
 		readonly Process socat;
 		readonly FileStream input, output;
 		readonly List<byte> received = new List<byte>();
@@ -20,7 +21,7 @@ namespace Apro4Wm.Tests
 
 		public Pty()
 		{
-			string dir = Path.Combine(Path.GetTempPath(), "apro4wm-" + Guid.NewGuid().ToString("N"));
+			dir = Path.Combine(Path.GetTempPath(), "apro4wm-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
 			Device = Path.Combine(dir, "com");
 			string peer = Path.Combine(dir, "peer");
@@ -117,6 +118,7 @@ namespace Apro4Wm.Tests
 			try { if (!socat.HasExited) socat.Kill(); } catch (InvalidOperationException) { }
 			input.Dispose();
 			output.Dispose();
+			Directory.Delete(dir, true);
 		}
 	}
 }

@@ -88,6 +88,7 @@ namespace Apro4Wm.Tests
 		static void Choose(App app, string file)
 		{
 			var dialog = app.Get<OpenFileDialog>("__main_opendialog1");
+			dialog.InitialDirectory = App.Dir; // not the folder that Mono remembers from another run
 			Func<string, object> field = n => typeof(FileDialog).GetField(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dialog);
 			new Thread(() =>
 			{

@@ -176,8 +176,10 @@ namespace Apro4Wm.Tests
 			// X delivers the focus a moment later: wait for it each time
 			app.UI(() => c.Focus());
 			App.Wait(() => app.UI(() => { Application.DoEvents(); return c.Focused; }));
+			int boxes = app.Boxes.Count;
 			app.UI(() => { c.Text = text; next.Focus(); });
-			App.Wait(() => app.UI(() => { Application.DoEvents(); return next.Focused; }));
+			// left: the next field has the focus, or the check's message has been shown (and the focus sent back)
+			App.Wait(() => app.UI(() => { Application.DoEvents(); return next.Focused || app.Boxes.Count > boxes; }));
 			app.Settle();
 		}
 
