@@ -10,12 +10,6 @@ namespace FMOD
 	{
 		static readonly object engine = new object();
 		static string current;
-		static bool looping;
-
-		/// <summary>The file playing or looping now, or null.</summary>
-		public static string Current { get { lock (engine) return current; } }
-		/// <summary>True while Current is looping.</summary>
-		public static bool Looping { get { lock (engine) return looping; } }
 
 		public void Play(string path)
 		{
@@ -35,7 +29,6 @@ namespace FMOD
 				if (current == null) return;
 				Console.Error.WriteLine("FMOD: stop " + current);
 				current = null;
-				looping = false;
 			}
 		}
 
@@ -45,7 +38,6 @@ namespace FMOD
 			lock (engine)
 			{
 				current = file;
-				looping = loop;
 				Console.Error.WriteLine("FMOD: " + (loop ? "loop " : "play ") + file);
 			}
 		}

@@ -155,7 +155,7 @@ namespace Apro4Wm.Tests
 				App.Wait(() => app.UI(() => ftccgps.Visible));
 				Assert.Equal("120", app.Text("__main_imgbtntccgpsvmedia"));
 				App.Wait(() => app.Text("__main_lbltccgpsvelactual") == "130");
-				App.Wait(() => FMOD.FMOD.Looping && FMOD.FMOD.Current.EndsWith("fintramo.mp3"));
+				App.Wait(() => d.Sounds.Contains("FMOD: loop " + Path.Combine(App.Dir, "fintramo.mp3")));
 				Assert.Equal(Color.FromArgb(-65536), app.UI(() => app.Get<Control>("__main_lbltccgpsvmedia").ForeColor));
 				d.At(41.5380, 2.30, 70);
 				d.HandOn(6, 41.54, 2.30, "120", 4, 0);

@@ -31,7 +31,7 @@ namespace Apro4Wm.Tests
 		[Fact]
 		public void SosSendsTheSmsAndEntersUrgencyMode()
 		{
-			Email.SMSMessage.Sent.Clear();
+			using (var err = new Stderr())
 			using (var pty = new Pty())
 			using (var app = App.Start(() =>
 			{
@@ -46,8 +46,8 @@ namespace Apro4Wm.Tests
 				string lat = app.Text("__main_lat"), lon = app.Text("__main_lon");
 				string text = "Accidente\r\nLat. " + lat + "\r\n\r\nLon. " + lon + "\r\n\r\nRumbo " + app.Text("__main_rumbo") + "\r\n\r\nVel. " + app.Text("__main_vel")
 					+ "\r\n\r\nhttp://www.google.es/m?site=maps&source=qwt&q=" + lat + "," + lon + "&z=12";
-				Assert.Equal(new[] { "600111222", "612345678" }, Email.SMSMessage.Sent.Select(s => s[0]));
-				Assert.All(Email.SMSMessage.Sent, s => Assert.Equal(text, s[1]));
+				text = text.Replace("\r\n", " | ");
+				Assert.Equal(new[] { "SMS to 600111222: " + text, "SMS to 612345678: " + text }, err.Lines.Where(l => l.StartsWith("SMS to ")));
 				Assert.StartsWith("40.41", lat);
 				Assert.Equal("true", app.Var("main_modourgencia"));
 				Assert.Equal("0", app.Var("main_tipord"));
@@ -63,7 +63,7 @@ namespace Apro4Wm.Tests
 		[Fact]
 		public void SosSkipsPhonesThatAreNoNumberAndNeedsBothConfirmations()
 		{
-			Email.SMSMessage.Sent.Clear();
+			using (var err = new Stderr())
 			using (var app = App.Start(() => App.Sql("config.tsi", "UPDATE SOS SET TELEFONO='112 SOS', TELEFONO2='0' WHERE ID=1")))
 			{
 				app.Answer(DialogResult.No);
@@ -71,12 +71,12 @@ namespace Apro4Wm.Tests
 				Assert.Equal("false", app.Var("main_modourgencia"));
 				app.Answer(DialogResult.Yes, DialogResult.Yes);
 				app.Call("__main_mnuenviarsos_click");
-				Assert.Empty(Email.SMSMessage.Sent);
+				Assert.DoesNotContain("SMS to ", err.Text);
 				App.Sql("config.tsi", "UPDATE SOS SET TELEFONO='600111222' WHERE ID=1");
 				app.SetVar("main_modourgencia", "false");
 				app.Answer(DialogResult.Yes, DialogResult.No);
 				app.Call("__main_mnuenviarsos_click");
-				Assert.Empty(Email.SMSMessage.Sent);
+				Assert.DoesNotContain("SMS to ", err.Text);
 				Assert.Equal("true", app.Var("main_modourgencia"));
 				Assert.Empty(app.Errors);
 			}
@@ -157,16 +157,16 @@ namespace Apro4Wm.Tests
 		[Fact]
 		public void SoftResetAsksFirst()
 		{
+			using (var err = new Stderr())
 			using (var app = App.Start())
 			{
-				int resets = dzHW.dzHW.Resets;
 				app.Answer(DialogResult.No);
 				app.Call("__main_mnuresetwin_click");
-				Assert.Equal(resets, dzHW.dzHW.Resets);
+				Assert.DoesNotContain("soft reset", err.Text);
 				app.Answer(DialogResult.Yes);
 				app.Call("__main_mnuresetwin_click");
 				Assert.Equal(Msg(app, "11"), app.Boxes.Last());
-				Assert.Equal(resets + 1, dzHW.dzHW.Resets);
+				Assert.Equal(1, err.Count("dzHW: soft reset asked for"));
 				Assert.Empty(app.Errors);
 			}
 		}

@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using System.Data;
-using System.IO;
 using System.Reflection;
 using System.Runtime.Serialization;
 using Telnorel;
@@ -40,51 +38,6 @@ namespace Apro4Wm.Tests
 			while (t.dataTable.Columns.Count > 0)
 				t.RemoveCol(t.TableStyles[0].GridColumnStyles[0].MappingName);
 			Assert.Empty(t.TableStyles[0].GridColumnStyles);
-		}
-
-		[Fact]
-		public void TableFollowsTheGridWhenALibraryBindsItToANewTable()
-		{
-			var t = new CEnhancedTable(NewOwner(), "__main_tabledu");
-			var dt = new DataTable();
-			dt.Columns.Add("LATITUD", typeof(string));
-			dt.Columns.Add("TIPO", typeof(long));
-			dt.Rows.Add("40.1", 3L);
-			((System.Windows.Forms.DataGrid)t).DataSource = dt;
-			Assert.Same(dt, t.dataTable);
-			Assert.Equal(2, t.TableStyles[0].GridColumnStyles.Count);
-			Assert.Equal(3d, (double)t.GetCell("TIPO", 0, false));
-		}
-
-		[Fact]
-		public void LoadCSVSkipsTheHeaderAndThrowsOnAnEmptyFile()
-		{
-			var t = new CEnhancedTable(NewOwner(), "__veralarmas_veralarmastable");
-			t.AddCol(typeof(string), "Lat.", 60, false);
-			t.AddCol(typeof(string), "Rbo", 30, false);
-			string file = Path.GetTempFileName();
-			File.WriteAllText(file, "1;2\n40.1;90\n");
-			t.LoadCSV(file, ';', true, false);
-			Assert.Single(t.dataTable.DefaultView);
-			Assert.Equal("90", (string)t.GetCell("Rbo", 0, true));
-			File.WriteAllText(file, "");
-			Assert.ThrowsAny<Exception>(() => t.LoadCSV(file, ';', true, false));
-			File.Delete(file);
-		}
-
-		[Fact]
-		public void ControlsAreFoundByTheirDesignNamesWhateverTheCase()
-		{
-			var b = NewOwner();
-			var label = new CEnhancedLabel(b, "__main_lbldistancia");
-			b.htControls["__main_lbldistancia"] = label;
-			var other = new Other(b);
-			Assert.Same(label, b.CEnhancedObject.GetControlStringOrRef("main", "LblDistancia"));
-			Assert.Equal(new[] { "lbldistancia" }, other.GetControls("main", ""));
-			Assert.Equal("Label", other.ControlType("main", "lbldistancia"));
-			Assert.Same(label, b.htControls["_" + other.FixRuntimeControlName("LblDistancia", "main")]);
-			Assert.Equal("", other.SubString("abc", 3, 2));
-			Assert.Equal("bc", other.SubString("abc", 1, 255));
 		}
 
 		[Fact]

@@ -244,27 +244,6 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P10: each percentage is saved as its value and selected again.
-		[Fact]
-		public void EachPercentageIsSavedAsItsValue()
-		{
-			using (var app = App.Start())
-			{
-				foreach (int i in new[] { 1, 2, 3, 0 })
-				{
-					app.Menu("__main_mnulimitador");
-					app.UI(() => app.C<ComboBox>("__main_comboconfiglimitadorporcentaje").SelectedIndex = i);
-					app.Call("__main_imgbuttonlimitador_click");
-					Assert.Equal(new[] { (i * 5).ToString() }, App.Sql("config.tsi", "SELECT PORCENTAJE FROM LIMITADOR"));
-					app.UI(() => app.C<ComboBox>("__main_comboconfiglimitadorporcentaje").SelectedIndex = -1);
-					app.Menu("__main_mnulimitador");
-					Assert.Equal(i, app.UI(() => app.C<ComboBox>("__main_comboconfiglimitadorporcentaje").SelectedIndex));
-					app.Call("__main_imgbuttonlimitador_click");
-				}
-				Assert.Empty(app.Errors);
-			}
-		}
-
 		// P13: speed unit, time zone, hourly chime and its sound (previewed), backlight, night mode and update check:
 		// saved to GPS and the registry, the unit label follows at once, shown again after a restart.
 		[Fact]

@@ -449,12 +449,3 @@ int32_t RegDeleteValue(uint32_t hKey, const char *valueName)
 	return r;
 }
 
-int32_t RegFlushKey(uint32_t hKey)
-{
-	pthread_mutex_lock(&lock);
-	int32_t r = key_of(hKey) ? 0 : ERROR_INVALID_HANDLE;
-	if (!r)
-		save();
-	pthread_mutex_unlock(&lock);
-	return r;
-}

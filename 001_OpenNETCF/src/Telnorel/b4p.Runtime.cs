@@ -10,14 +10,13 @@ namespace Telnorel
 		#region Runtime.Declarations
 
 		public static CultureInfo cul = CultureInfo.InvariantCulture;
-		public static double scaleX = ScreenDpi(true) / 96d;
-		public static double scaleY = ScreenDpi(false) / 96d;
+		public static double scaleY = ScreenDpi() / 96d;
 
-		private static double ScreenDpi(bool x)
+		private static double ScreenDpi()
 		{
 			using (Bitmap b = new Bitmap(1, 1))
 			using (Graphics g = Graphics.FromImage(b))
-				return x ? g.DpiX : g.DpiY;
+				return g.DpiY;
 		}
 
 		private double LVal(string s)

@@ -7,34 +7,18 @@ namespace Telnorel.EnhancedControls
 {
 	public class CEnhancedLabel : Label, IEnhancedControl
 	{
-		private CRunTimeEvents events;
-
 		public CEnhancedLabel(Telnorel.b4p owner, string name)
 		{
-			events = new CRunTimeEvents(owner);
-			events.Hook(this);
-		}
-
-		public void AddRunTimeEvent(string eventName, string subName)
-		{
-			events.Add(eventName, subName);
+			new CRunTimeEvents(owner, this).Hook(this);
 		}
 	}
 
 	public class CEnhancedImage : PictureBox, IEnhancedControl
 	{
-		private CRunTimeEvents events;
-
 		public CEnhancedImage(Telnorel.b4p owner, string name)
 		{
-			events = new CRunTimeEvents(owner);
-			events.Hook(this);
+			new CRunTimeEvents(owner, this).Hook(this);
 			SizeMode = PictureBoxSizeMode.StretchImage;
-		}
-
-		public void AddRunTimeEvent(string eventName, string subName)
-		{
-			events.Add(eventName, subName);
 		}
 
 		public Bitmap MyBitmap
@@ -46,145 +30,75 @@ namespace Telnorel.EnhancedControls
 
 	public class CEnhancedTextBox : TextBox, IEnhancedControl
 	{
-		private CRunTimeEvents events;
-
 		public CEnhancedTextBox(Telnorel.b4p owner, string name)
 		{
-			events = new CRunTimeEvents(owner);
-			events.Hook(this);
-		}
-
-		public void AddRunTimeEvent(string eventName, string subName)
-		{
-			events.Add(eventName, subName);
+			new CRunTimeEvents(owner, this).Hook(this);
 		}
 	}
 
 	public class CEnhancedButton : Button, IEnhancedControl
 	{
-		private CRunTimeEvents events;
-
 		public CEnhancedButton(Telnorel.b4p owner, string name)
 		{
-			events = new CRunTimeEvents(owner);
-			events.Hook(this);
-		}
-
-		public void AddRunTimeEvent(string eventName, string subName)
-		{
-			events.Add(eventName, subName);
+			new CRunTimeEvents(owner, this).Hook(this);
 		}
 	}
 
 	public class CEnhancedCheckBox : CheckBox, IEnhancedControl
 	{
-		private CRunTimeEvents events;
-
 		public CEnhancedCheckBox(Telnorel.b4p owner, string name)
 		{
-			events = new CRunTimeEvents(owner);
-			events.Hook(this);
-		}
-
-		public void AddRunTimeEvent(string eventName, string subName)
-		{
-			events.Add(eventName, subName);
+			new CRunTimeEvents(owner, this).Hook(this);
 		}
 	}
 
 	public class CEnhancedRadioBtn : RadioButton, IEnhancedControl
 	{
-		private CRunTimeEvents events;
-
 		public CEnhancedRadioBtn(Telnorel.b4p owner, string name)
 		{
-			events = new CRunTimeEvents(owner);
-			events.Hook(this);
-		}
-
-		public void AddRunTimeEvent(string eventName, string subName)
-		{
-			events.Add(eventName, subName);
+			new CRunTimeEvents(owner, this).Hook(this);
 		}
 	}
 
 	public class CEnhancedCombo : ComboBox, IEnhancedControl
 	{
-		private CRunTimeEvents events;
-
 		public CEnhancedCombo(Telnorel.b4p owner, string name)
 		{
-			events = new CRunTimeEvents(owner);
-			events.Hook(this);
-		}
-
-		public void AddRunTimeEvent(string eventName, string subName)
-		{
-			events.Add(eventName, subName);
+			new CRunTimeEvents(owner, this).Hook(this);
 		}
 	}
 
 	public class CEnhancedNumUpDown : NumericUpDown, IEnhancedControl
 	{
-		private CRunTimeEvents events;
-
 		public CEnhancedNumUpDown(Telnorel.b4p owner, string name)
 		{
-			events = new CRunTimeEvents(owner);
-			events.Hook(this);
-		}
-
-		public void AddRunTimeEvent(string eventName, string subName)
-		{
-			events.Add(eventName, subName);
+			new CRunTimeEvents(owner, this).Hook(this);
 		}
 	}
 
 	public class CEnhancedPanel : Panel, IEnhancedControl
 	{
-		private CRunTimeEvents events;
-
 		public CEnhancedPanel(Telnorel.b4p owner, string name)
 		{
-			events = new CRunTimeEvents(owner);
-			events.Hook(this);
-		}
-
-		public void AddRunTimeEvent(string eventName, string subName)
-		{
-			events.Add(eventName, subName);
+			new CRunTimeEvents(owner, this).Hook(this);
 		}
 	}
 
 	public class CEnhancedTimer : Timer, IEnhancedControl
 	{
-		private CRunTimeEvents events;
-
 		public CEnhancedTimer(Telnorel.b4p owner, string name)
 		{
-			events = new CRunTimeEvents(owner);
+			CRunTimeEvents events = new CRunTimeEvents(owner, this);
 			Tick += delegate { events.Raise("tick"); };
-		}
-
-		public void AddRunTimeEvent(string eventName, string subName)
-		{
-			events.Add(eventName, subName);
 		}
 	}
 
 	public class CEnhancedMenu : MenuItem, IEnhancedControl
 	{
-		private CRunTimeEvents events;
-
 		public CEnhancedMenu(Telnorel.b4p owner, string name)
 		{
-			events = new CRunTimeEvents(owner);
+			CRunTimeEvents events = new CRunTimeEvents(owner, this);
 			Click += delegate { events.Raise("click"); };
-		}
-
-		public void AddRunTimeEvent(string eventName, string subName)
-		{
-			events.Add(eventName, subName);
 		}
 	}
 }

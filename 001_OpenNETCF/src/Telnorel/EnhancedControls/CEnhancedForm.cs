@@ -21,17 +21,12 @@ namespace Telnorel.EnhancedControls
 		public CEnhancedForm(Telnorel.b4p owner, string name)
 		{
 			this.owner = owner;
-			events = new CRunTimeEvents(owner);
+			events = new CRunTimeEvents(owner, this);
 			DoubleBuffered = true;
 			// as on a Pocket PC, every form fills the screen
 			StartPosition = FormStartPosition.Manual;
 			FormBorderStyle = FormBorderStyle.None;
 			Bounds = Screen.PrimaryScreen.Bounds;
-		}
-
-		public void AddRunTimeEvent(string eventName, string subName)
-		{
-			events.Add(eventName, subName);
 		}
 
 		#region Show and close

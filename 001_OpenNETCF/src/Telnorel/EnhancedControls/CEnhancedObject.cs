@@ -3,6 +3,7 @@ using System.Collections;
 using System.Diagnostics;
 using System.Globalization;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -13,18 +14,30 @@ namespace Telnorel.EnhancedControls
 	/// <summary>A control whose events (click, tick, show, close, gotfocus, lostfocus) call b4p subs.</summary>
 	public interface IEnhancedControl
 	{
-		void AddRunTimeEvent(string eventName, string subName);
+	}
+
+	public static class CEnhancedControl
+	{
+		/// <summary>The control's event eventName calls the sub subName.</summary>
+		public static void AddRunTimeEvent(this IEnhancedControl control, string eventName, string subName)
+		{
+			CRunTimeEvents events;
+			CRunTimeEvents.ofControl.TryGetValue(control, out events);
+			events.Add(eventName, subName);
+		}
 	}
 
 	/// <summary>The subs registered for the events of one control.</summary>
 	internal class CRunTimeEvents
 	{
+		internal static ConditionalWeakTable<IEnhancedControl, CRunTimeEvents> ofControl = new ConditionalWeakTable<IEnhancedControl, CRunTimeEvents>();
 		private Telnorel.b4p owner;
 		private Hashtable subs = new Hashtable();
 
-		public CRunTimeEvents(Telnorel.b4p owner)
+		public CRunTimeEvents(Telnorel.b4p owner, IEnhancedControl control)
 		{
 			this.owner = owner;
+			ofControl.Add(control, this);
 		}
 
 		public void Add(string eventName, string subName)

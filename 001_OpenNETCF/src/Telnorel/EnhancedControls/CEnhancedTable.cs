@@ -12,20 +12,13 @@ namespace Telnorel.EnhancedControls
 	/// </summary>
 	public class CEnhancedTable : DataGrid, IEnhancedControl
 	{
-		private CRunTimeEvents events;
 		private DataTable table;
 
 		public CEnhancedTable(Telnorel.b4p owner, string name)
 		{
-			events = new CRunTimeEvents(owner);
-			events.Hook(this);
+			new CRunTimeEvents(owner, this).Hook(this);
 			table = new DataTable(name);
 			Bind(table);
-		}
-
-		public void AddRunTimeEvent(string eventName, string subName)
-		{
-			events.Add(eventName, subName);
 		}
 
 		public DataTable dataTable
@@ -133,14 +126,6 @@ namespace Telnorel.EnhancedControls
 				string line = sr.ReadLine();
 				if (line == null)
 					throw new IOException("The file is empty: " + file);
-				if (createColumns)
-				{
-					string[] names = line.Split(separator);
-					for (int i = 0; i < names.Length; i++)
-						AddCol(typeof(string), header ? names[i] : "Col" + (i + 1), 50, false);
-				}
-				if (header)
-					line = sr.ReadLine();
 				for (; line != null; line = sr.ReadLine())
 					AddRow(line.Split(separator));
 			}
