@@ -51,6 +51,12 @@ namespace Serial
 			string device = Environment.GetEnvironmentVariable("COM" + CommPort);
 			if (string.IsNullOrEmpty(device))
 				device = "/dev/ttyS" + (CommPort - 1);
+			Open(device);
+		}
+
+		// also the GPS driver's device (GPSDriver)
+		internal void Open(string device)
+		{
 			FileStream fs = new FileStream(device, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
 			string p = Parity == "E" ? "parenb -parodd" : Parity == "O" ? "parenb parodd" : "-parenb";
 			// min 0 time 0: a read returns at once with what is waiting, possibly nothing

@@ -201,6 +201,12 @@ namespace Apro4Wm.Tests
 			return UI(() => ((Control)P.htControls[control]).Text);
 		}
 
+		// The texts of the PopUp2 windows open now (the device's notices that close by themselves), the last one last.
+		public string[] PopUps
+		{
+			get { return UI(() => Application.OpenForms.Cast<Form>().Where(f => f.GetType() == typeof(Form) && f.Text == "APRO4WM").Select(f => f.Controls[0].Text).ToArray()); }
+		}
+
 		// The "An error occurred on sub" boxes of ShowError.
 		public string[] Errors
 		{

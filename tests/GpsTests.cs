@@ -97,6 +97,33 @@ namespace Apro4Wm.Tests
 			}
 		}
 
+		// The internal GPS (port 0, as shipped) through the GPS Intermediate Driver, its device on a pseudo-terminal
+		// (GPSDRIVER): the fix gives the dashboard, and a camera ahead raises the warning.
+		[Fact]
+		public void TheGpsDriverGivesTheDashboardAndTheWarning()
+		{
+			using (var pty = new Pty())
+			{
+				Environment.SetEnvironmentVariable("GPSDRIVER", pty.Device);
+				try
+				{
+					using (var app = App.Start())
+					{
+						App.Wait(() => { pty.Fix(41.3975, 2.15, 30, 0, DateTime.UtcNow); System.Threading.Thread.Sleep(300); return app.Text("__main_lat") != ""; });
+						Assert.Equal(new[] { " Sat. :8", "41.3975", "2.15", "56" }, new[] { app.Text("__main_label1"), app.Text("__main_lat"), app.Text("__main_lon"), app.Text("__main_vel") });
+						app.SetVar("main_contadortick2", "5");
+						App.Wait(() => { pty.Fix(41.3975, 2.15, 30, 0, DateTime.UtcNow); System.Threading.Thread.Sleep(300); return app.Var("main_actgps") == "true"; });
+						Assert.Equal("Av. Diagonal (Barcelona)", app.Text("__main_lblavisocrta"));
+						Assert.Empty(app.Errors);
+					}
+				}
+				finally
+				{
+					Environment.SetEnvironmentVariable("GPSDRIVER", null);
+				}
+			}
+		}
+
 		// P5: the warning followed: distance counting down, the speed over the camera's limit red with the
 		// excess sound looping (level 4), the 100 m voice, the warning dropped once the camera is passed.
 		[Fact]

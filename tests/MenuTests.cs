@@ -194,18 +194,21 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P40: a phone call pauses the online warnings; its end restores them.
+		// P40: a phone call (the file named by PHONECALL, there while the call lasts) pauses the online warnings;
+		// its end restores them.
 		[Fact]
 		public void APhoneCallPausesOnlineWarnings()
 		{
+			string call = Path.Combine(App.Dir, "call");
+			File.Delete(call);
+			Environment.SetEnvironmentVariable("PHONECALL", call);
 			using (var app = App.Start(() => App.Sql("config.tsi", "UPDATE GPS SET BACKGROUND=1 WHERE ID=1")))
 			{
-				var phone = app.Get<Phone.Phone>("__main_phone1");
 				Assert.Equal("true", app.Var("main_datos_online"));
-				app.UI(() => phone.RaiseTalkingStart());
-				Assert.Equal("false", app.Var("main_datos_online"));
-				app.UI(() => phone.RaiseTalkingEnd());
-				Assert.Equal("true", app.Var("main_datos_online"));
+				File.WriteAllText(call, "");
+				App.Wait(() => app.Var("main_datos_online") == "false");
+				File.Delete(call);
+				App.Wait(() => app.Var("main_datos_online") == "true");
 				Assert.Empty(app.Errors);
 			}
 		}

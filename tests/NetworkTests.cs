@@ -120,6 +120,17 @@ namespace Apro4Wm.Tests
 			return app.Call("__main_msg_box", app.Var("main_lang"), id);
 		}
 
+		// The program with the server at port and its GPS on the pseudo-terminal at COM6 (settings: more of GPS's columns).
+		static App StartWithGps(Pty pty, int port, string settings = "")
+		{
+			return App.Start(() =>
+			{
+				Net.Point(port);
+				App.Sql("config.tsi", "UPDATE GPS SET PUERTO='6'" + settings + " WHERE ID=1");
+				pty.PointCom(6);
+			});
+		}
+
 		// Sends fixes on the GPS pseudo-terminal until the program shows a position.
 		internal static void Fix(Pty pty, App app, double lat, double lon)
 		{
@@ -179,25 +190,20 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P21's upload: only with online warnings on, a stored point is also sent with insertdata.php (on a desktop the code
-		// sends its fixed test position, 40.4168,-3.7038 heading 180) and kept in DATOS_USUARIO.
+		// P21's upload: only with online warnings on, a stored point is also sent with insertdata.php (the fix and its
+		// course) and kept in DATOS_USUARIO.
 		[Fact]
 		public void StoringAPointWithOnlineWarningsOnAlsoSendsIt()
 		{
 			File.Delete(Net.Points);
 			using (var pty = new Pty())
-			using (var app = App.Start(() =>
-			{
-				Net.Point(Net.Port);
-				App.Sql("config.tsi", "UPDATE GPS SET PUERTO='6', BACKGROUND=1 WHERE ID=1");
-				pty.PointCom(6);
-			}))
+			using (var app = StartWithGps(pty, Net.Port, ", BACKGROUND=1"))
 			{
 				Fix(pty, app, 41.39, 2.16);
 				app.Call("__main_btnmemorizar_click");
 				Assert.Empty(app.Errors);
 				var p = File.ReadAllLines(Net.Points).Single().Split(',');
-				Assert.Equal(new[] { "40.4168", "-3.7038", "180" }, new[] { p[1], p[2], p[3] });
+				Assert.Equal(new[] { "41.39", "2.16", "90" }, new[] { p[1], p[2], p[3] });
 				Assert.Equal(Net.Me(), new[] { p[9], p[10] });
 				Assert.Equal("41.39|2.16|90.0|16", App.Sql("config.tsi", "SELECT LATITUD, LONGITUD, RUMBO, TIPO FROM DATOS_USUARIO").Single());
 				app.SetVar("main_datos_online", "false"); // online warnings off (as P24 or a phone call leave it): kept, not sent
@@ -207,7 +213,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P25: "Descargar avisos on-line ya" asks seekdata.php (on a desktop the code's fixed 41.4,2.1 and 96 hours):
+		// P25: "Descargar avisos on-line ya" asks seekdata.php for the warnings near the fix of the last OLRESPONSE hours:
 		// a new warning is inserted into RADARES with its bearing, road and speed encrypted, a known one gets its road updated.
 		[Fact]
 		public void DownloadingOnlineWarningsInsertsNewOnesAndUpdatesKnownOnes()
@@ -216,8 +222,10 @@ namespace Apro4Wm.Tests
 			File.WriteAllLines(Net.Points, new[] {
 				"5000,41.41,2.11,95.7,0,16," + now + ",B-20,Ronda de Dalt,x,0.0.0.0",
 				"3,41.42,2.19,0,0,1," + now + ",C-31,Nueva,x,0.0.0.0" });
-			using (var app = App.Start(() => Net.Point(Net.Port)))
+			using (var pty = new Pty())
+			using (var app = StartWithGps(pty, Net.Port))
 			{
+				Fix(pty, app, 41.39, 2.16);
 				int boxes = app.Boxes.Count;
 				app.Call("__main_mnudesonline_click");
 				Assert.Empty(app.Errors);
@@ -238,13 +246,9 @@ namespace Apro4Wm.Tests
 		{
 			File.WriteAllLines(Net.Points, new[] { "5001,41.41,2.11,10,0,16," + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + ",B-20,Ronda,x,0.0.0.0" });
 			using (var pty = new Pty())
-			using (var app = App.Start(() =>
+			using (var app = StartWithGps(pty, Net.Port, ", BACKGROUND=1, OLREQUEST=0.01"))
 			{
-				Net.Point(Net.Port);
-				App.Sql("config.tsi", "UPDATE GPS SET PUERTO='6', BACKGROUND=1, OLREQUEST=0.01 WHERE ID=1");
-				pty.PointCom(6);
-			}))
-			{
+				Fix(pty, app, 41.39, 2.16);
 				App.Wait(() => App.Sql("System.tsi", "SELECT COUNT(*) FROM RADARES WHERE ID=5001").FirstOrDefault() == "1");
 				Assert.Empty(app.Errors);
 			}
@@ -257,8 +261,10 @@ namespace Apro4Wm.Tests
 		public void OnlineWarningStatusRepliesAndFailures()
 		{
 			using (var reply = new Net.Fixed(""))
-			using (var app = App.Start(() => Net.Point(reply.Port)))
+			using (var pty = new Pty())
+			using (var app = StartWithGps(pty, reply.Port))
 			{
+				Fix(pty, app, 41.39, 2.16);
 				int boxes = app.Boxes.Count;
 				foreach (string body in new[] { "7000,41.4,2.1,0,0,16,2026-01-01 00:00:00,A,B\nOk", "NoReg", "OFF", "Cad" })
 				{
@@ -347,7 +353,7 @@ namespace Apro4Wm.Tests
 		}
 
 		// P28: "Comprobar actualizaciones" compares checkversion.php's "appver-dbver" with "Abril 2010" and System.tsi's
-		// VERSION: a new program and a new database are both told (on a desktop in a message box, PopUp2 on the device).
+		// VERSION: a new program and a new database are both told (in a PopUp2, as on the device).
 		[Fact]
 		public void CheckingForUpdatesTellsTheNewVersions()
 		{
@@ -358,7 +364,7 @@ namespace Apro4Wm.Tests
 				using (var app = App.Start(() => Net.Point(Net.Port)))
 				{
 					app.Call("__main_mnucomprobarver_click");
-					Assert.Equal(Msg(app, "47") + "Mayo 2011\r\n" + Msg(app, "48") + "Enero 2027", app.Boxes.Last());
+					Assert.Equal(Msg(app, "47") + "Mayo 2011\r\n" + Msg(app, "48") + "Enero 2027", app.PopUps.Last());
 					Assert.Empty(app.Errors);
 				}
 			}
@@ -381,27 +387,22 @@ namespace Apro4Wm.Tests
 				Environment.SetEnvironmentVariable("APRO4WM_REGISTRY", reg);
 			}))
 			{
-				Assert.Equal(Msg(app, "49"), app.Boxes.Last());
+				Assert.Equal(Msg(app, "49"), app.PopUps.Last());
 				Assert.Empty(app.Errors);
 			}
 		}
 
-		// P29: "¿Dónde estoy?" shows the address of the current position that the address lookup (maps.google.com,
+		// P29: "¿Dónde estoy?" shows (in a PopUp2) the address of the current position that the address lookup (maps.google.com,
 		// fixed in the code, reached through http_proxy) answers.
 		[Fact]
 		public void WhereAmIShowsTheAddressOfThePosition()
 		{
 			using (var pty = new Pty())
-			using (var app = App.Start(() =>
-			{
-				Net.Point(Net.Port);
-				App.Sql("config.tsi", "UPDATE GPS SET PUERTO='6' WHERE ID=1");
-				pty.PointCom(6);
-			}))
+			using (var app = StartWithGps(pty, Net.Port))
 			{
 				Fix(pty, app, 40.417, -3.704);
 				app.Call("__main_mnudonde_click");
-				Assert.Equal("Puerta del Sol, Madrid, Spain", app.Boxes.Last());
+				Assert.Equal("Puerta del Sol, Madrid, Spain", app.PopUps.Last());
 				Assert.Empty(app.Errors);
 			}
 		}
@@ -411,15 +412,10 @@ namespace Apro4Wm.Tests
 		public void WhereAmIWithoutAFixOrAServer()
 		{
 			using (var pty = new Pty())
-			using (var app = App.Start(() =>
-			{
-				Net.Point(Net.Dead());
-				App.Sql("config.tsi", "UPDATE GPS SET PUERTO='6' WHERE ID=1");
-				pty.PointCom(6);
-			}))
+			using (var app = StartWithGps(pty, Net.Dead()))
 			{
 				app.Call("__main_mnudonde_click");
-				Assert.Equal(Msg(app, "6"), app.Boxes.Last());
+				Assert.Equal(Msg(app, "6"), app.PopUps.Last());
 				Fix(pty, app, 40.417, -3.704);
 				app.Call("__main_mnudonde_click");
 				Assert.Equal(Msg(app, "45"), app.Boxes.Last());

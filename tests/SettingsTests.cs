@@ -233,7 +233,8 @@ namespace Apro4Wm.Tests
 		[Fact]
 		public void GpsPortThatCannotBeOpenedIsNamed()
 		{
-			using (var app = App.Start(() => Environment.SetEnvironmentVariable("COM9", "/nonexistent/com9")))
+			using (var gps = new Pty())
+			using (var app = App.Start(() => { gps.PointCom(6); App.Sql("config.tsi", "UPDATE GPS SET PUERTO='6'"); Environment.SetEnvironmentVariable("COM9", "/nonexistent/com9"); }))
 			{
 				app.Menu("__main_mnugps");
 				app.UI(() => app.C<Control>("__main_txtpuerto").Text = "9");

@@ -273,9 +273,11 @@ namespace Telnorel
 				b4pdir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
 				
 				cPPC = "true";
-				if (b4pdir.StartsWith("file:\\") || b4pdir.StartsWith("file:/"))
+				if (b4pdir.StartsWith("file:/"))
+					b4pdir = b4pdir.Remove(0, 5);
+				if (b4pdir.StartsWith("file:\\"))
 				{
-					b4pdir = b4pdir.Remove(0, b4pdir.StartsWith("file:/") ? 5 : 6);
+					b4pdir = b4pdir.Remove(0, 6);
 					if (Environment.OSVersion.Platform != PlatformID.WinCE)
 						cPPC = "false";
 				}
