@@ -151,22 +151,29 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P17: each model's settings form, opened from the Antena menu (which switches the detector off), saved to its row
-		// of table A and used at once: K unticked no longer alerts (the 975R's K bit leaves the switch-on mask: its detector
-		// filters, so a K byte still alerts), the log unticked writes nothing.
+		// Each model's settings form, opened from the Antena menu (which switches the detector off), every tick box captioned,
+		// saved to its row of table A and used at once, the detector switched on again though a GPS fix came in meanwhile:
+		// K unticked no longer alerts (the 975R's K bit leaves the switch-on mask: its detector filters, so a K byte still
+		// alerts), the log unticked writes nothing.
 		[Theory]
 		[InlineData(1, "a", "A", new byte[] { 0x80, 0x00 }, new byte[] { 0x00, 0x00 }, new byte[] { 0xA5 }, false)]
 		[InlineData(2, "b", "B", new byte[] { 0xC8, 0x40 }, new byte[] { 0x68, 0x40 }, new byte[] { 0x95 }, true)]
 		[InlineData(3, "c", "C", new byte[] { 0x80, 0xA0 }, new byte[] { 0x80, 0xA1 }, new byte[] { 0, 0, 0x20, 5 }, false)]
 		public void EachModelsSettingsAreSavedAndUsedAtOnce(int model, string f, string row, byte[] on, byte[] off, byte[] k, bool alerts)
 		{
+			using (var gps = new Pty())
 			using (var rd = new Pty())
-			using (var app = Rd.Start(rd, model))
+			using (var app = Rd.Start(rd, model, "UPDATE GPS SET PUERTO='6';", () => gps.PointCom(6)))
 			{
 				Rd.Sent(rd);
 				app.Call("__main_mnurd_click");
 				Assert.Equal(off, Rd.Sent(rd));
-				Assert.True(app.UI(() => app.Get<Form>("__main_fconfigrd" + f).Visible));
+				var form = app.Get<Form>("__main_fconfigrd" + f);
+				Assert.True(app.UI(() => form.Visible));
+				Assert.DoesNotContain("", app.UI(() => form.Controls.OfType<CheckBox>().Select(c => c.Text).ToArray()));
+				gps.Fix(41.3975, 2.15, 30, 90, new DateTime(2026, 6, 1, 10, 0, 0)); // at any speed (cut-off 0)
+				App.Wait(() => app.Text("__main_hora").EndsWith(":00:00"));
+				app.Settle();
 				app.UI(() =>
 				{
 					app.Get<CheckBox>("__main_chkconfigrd" + f + "k").Checked = false;

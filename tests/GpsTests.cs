@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Telnorel.EnhancedControls;
 using Xunit;
@@ -34,6 +35,24 @@ namespace Apro4Wm.Tests
 				Environment.SetEnvironmentVariable("COM6", "/nonexistent/com6");
 				app.Call("__main_mnuconnect_click");
 				Assert.Equal("Error al abrir el puerto 6", app.Text("__main_label1"));
+				Assert.Empty(app.Errors);
+			}
+		}
+
+		// A receiver that falls silent: five ticks without data close the port, say "Sin conexión!" and ask to reconnect (message 3).
+		[Fact]
+		public void ASilentReceiverIsReportedAndAReconnectIsAsked()
+		{
+			using (var d = new Drive())
+			{
+				var app = d.App;
+				d.At(41.30, 2.0);
+				int boxes = app.Boxes.Count;
+				app.Answer(DialogResult.No);
+				App.Wait(() => app.Boxes.Count > boxes);
+				Assert.Equal(app.Call("__main_msg_box", "ES", "3"), app.Boxes.Last());
+				Assert.Equal("Sin conexión!", app.Text("__main_label1"));
+				Assert.False(app.Get<Serial.Serial>("__main_serial1").PortOpen);
 				Assert.Empty(app.Errors);
 			}
 		}
@@ -272,6 +291,7 @@ namespace Apro4Wm.Tests
 				string log = Path.Combine(App.Dir, "NMEA.txt");
 				app.Call("__main_mnunmea_click");
 				Assert.True(app.UI(() => app.Get<Form>("__main_fnmea").Visible));
+				Assert.Equal("Log OFF", app.Text("__main_btnnmeaconectar"));
 				d.At(41.30, 2.0);
 				Assert.Contains("$GPRMC,", app.Text("__main_txtnmea"));
 				Assert.Contains("$GPGGA,", File.ReadAllText(log));

@@ -98,6 +98,29 @@ namespace Apro4Wm.Tests
 			}
 		}
 
+		// Escape, as the Pocket PC title bar's "ok", leaves the map download (no control of its own closes it) through its
+		// close: the GPS is connected again and the search restarted.
+		[Fact]
+		public void EscapeLeavesTheMapDownloadAndTheGpsRunsAgain()
+		{
+			using (var d = new Drive())
+			{
+				var app = d.App;
+				var form = app.Get<CEnhancedForm>("__main_fftpdowload");
+				app.Call("__main_mnuactualizarftp_click");
+				Assert.False(app.UI(() => app.Get<Timer>("__main_timer1").Enabled));
+				app.UI(() =>
+				{
+					var escape = Message.Create(form.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero); // WM_KEYDOWN, as the message loop hands it on
+					form.PreProcessMessage(ref escape);
+				});
+				App.Wait(() => !app.UI(() => form.Visible));
+				Assert.True(app.UI(() => app.Get<Timer>("__main_timer2").Enabled));
+				d.At(41.30, 2.0);
+				Assert.Empty(app.Errors);
+			}
+		}
+
 		// P34: a licence file whose first line is empty gives message 34; one that is no licence code gives message 35
 		// (a line that is not even hex also makes __main_decryptit report its error first, as the code does).
 		[Fact]
@@ -141,14 +164,14 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P35: "Acerca de" shows the program's version, the user and the map version from System.tsi.
+		// "Acerca de" shows the program's version, the user (in Catalan, the evaluation version's) and the map version from System.tsi.
 		[Fact]
 		public void AboutShowsTheVersions()
 		{
-			using (var app = App.Start())
+			using (var app = App.Start(() => App.Sql("config.tsi", "UPDATE GPS SET LANG=2")))
 			{
 				app.Call("__main_mnuinfo_click");
-				Assert.Contains("Versión del programa: \r\nAbril 2010\r\nUsuario: " + app.Var("main_user") + "\r\nMapa de puntos: " + App.Sql("System.tsi", "SELECT VERSION FROM VERSION").Single(), app.Boxes.Last());
+				Assert.Contains("Versió del programa: \r\nAbril 2010\r\nUsuari: Versió evaluació\r\nMapa de punts: " + App.Sql("System.tsi", "SELECT VERSION FROM VERSION").Single(), app.Boxes.Last());
 				Assert.Empty(app.Errors);
 			}
 		}

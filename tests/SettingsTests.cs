@@ -278,6 +278,7 @@ namespace Apro4Wm.Tests
 					startBoxes = app.Boxes.Count;
 					app.Menu("__main_mnuinicio");
 					Assert.Equal("Km/h", app.UI(() => app.C<ComboBox>("__main_combotipovel").Text));
+					Assert.False(app.UI(() => app.C<CheckBox>("__main_checkconfigsegundoplano").Visible)); // online warnings: not in the evaluation version
 					app.UI(() =>
 					{
 						app.C<ComboBox>("__main_combotipovel").SelectedIndex = 1;

@@ -182,6 +182,7 @@ namespace Telnorel
 		private string var__main_templon1 = "";
 		private string var__main_tempi = "";
 		private string var__main_contadortick2 = "";
+		private string var__main_cont = "";
 		private string var__main_degree = "";
 		private string var__main_monitornmea = "";
 		private string var__main_con1 = "";

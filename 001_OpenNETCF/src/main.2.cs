@@ -134,7 +134,7 @@ if (double.Parse(__main_vel.Text, cul) >= (var__main_velordcon == "" ? 0d : doub
 if (LCompareEqual(var__main_antenaencendida,"false") && LCompareEqual(var__main_actrd,"true")) { 
 __main_encender_rd();
 var__main_antenaencendida = "true";
-}else {
+}else if (LCompareEqual(var__main_actrd,"true")) {
 var__main_antenaencendida = "true";
 }
 }else if (LCompareEqual(var__main_antenaencendida,"true") && LCompareEqual(var__main_actrd,"true")) { 

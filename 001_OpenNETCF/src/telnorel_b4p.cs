@@ -206,7 +206,6 @@ namespace  Telnorel
 			string var__main_auxhorapuesta = "";/*local as required by language spec*/
 			string var__main_auxminpuesta = "";/*local as required by language spec*/
 			string var__main_auxpuesta = "";/*local as required by language spec*/
-			string var__main_cont = "";/*local as required by language spec*/
 			/***** Variables locales *****/
 			//Nombre            Tipo Ámbito 
 			//var__main_gpsBuffer         String       Local
@@ -219,7 +218,6 @@ namespace  Telnorel
 			//var__main_auxhorapuesta         String       Local
 			//var__main_auxminpuesta         String       Local
 			//var__main_auxpuesta         String       Local
-			//var__main_cont         String       Local
 			/*****/ 
 			int __telnorel_setdebug = 0;
 			try
@@ -459,7 +457,7 @@ __telnorel_setdebug = 1;
 #line 181 "Source/main.bas"
 								} 
 #line 181 "Source/main.bas"
-								else 
+								else if (LCompareEqual(var__main_actrd, "true")) 
 #line 181 "Source/main.bas"
 								{ /*Source/main.bas(183.7)*/
 #line 183 "Source/main.bas"

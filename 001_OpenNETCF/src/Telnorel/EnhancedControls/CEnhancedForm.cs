@@ -63,6 +63,15 @@ namespace Telnorel.EnhancedControls
 			events.Raise("close");
 		}
 
+		// Escape stands for the Pocket PC title bar's "ok": it closes a form shown over the main form as close() does.
+		protected override bool ProcessDialogKey(Keys keyData)
+		{
+			if (keyData != Keys.Escape || this == owner.mainForm)
+				return base.ProcessDialogKey(keyData);
+			close();
+			return true;
+		}
+
 		protected override void OnFormClosing(FormClosingEventArgs e)
 		{
 			base.OnFormClosing(e);

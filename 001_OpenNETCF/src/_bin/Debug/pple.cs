@@ -435,7 +435,7 @@ namespace Telnorel
 						}else {
 							if (LCompareEqual(var__main_lang , ("ES"))) {
 								var__main_user = ("Versión evaluación");
-							} else if (LCompareEqual(var__main_lang , ("CAT"))) {
+							} else if (LCompareEqual(var__main_lang , ("C"))) {
 								var__main_user = ("Versió evaluació");
 							} else if (LCompareEqual(var__main_lang , ("UK"))) {
 								var__main_user = ("Demo version");
