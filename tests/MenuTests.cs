@@ -164,14 +164,24 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// "Acerca de" shows the program's version, the user (in Catalan, the evaluation version's) and the map version from System.tsi.
+		// "Acerca de" shows the program's version, the user and the map version from System.tsi. A copy whose stored device id
+		// is not this device's is "Copia No registrada"; with this device's id (as registering stores it) and no licence, it is
+		// the evaluation version, in Catalan "Versió evaluació".
 		[Fact]
 		public void AboutShowsTheVersions()
 		{
-			using (var app = App.Start(() => App.Sql("config.tsi", "UPDATE GPS SET LANG=2")))
+			string map = App.Sql("System.tsi", "SELECT VERSION FROM VERSION").Single();
+			using (var app = App.Start())
 			{
 				app.Call("__main_mnuinfo_click");
-				Assert.Contains("Versió del programa: \r\nAbril 2010\r\nUsuari: Versió evaluació\r\nMapa de punts: " + App.Sql("System.tsi", "SELECT VERSION FROM VERSION").Single(), app.Boxes.Last());
+				Assert.Contains("Versión del programa: \r\nAbril 2010\r\nUsuario: Copia No registrada\r\nMapa de puntos: " + map, app.Boxes.Last());
+			}
+			string device = App.Encrypt(new System.Hardware().GetDeviceID());
+			using (var app = App.Start(() => App.Sql("config.tsi", "UPDATE GPS SET LANG=2, PARITY='" + device + "'")))
+			{
+				app.Call("__main_mnuinfo_click");
+				Assert.Contains("Usuari: Versió evaluació\r\nMapa de punts: " + map, app.Boxes.Last());
+				Assert.Equal("false", app.Var("main_reguser"));
 				Assert.Empty(app.Errors);
 			}
 		}
