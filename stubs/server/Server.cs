@@ -1,4 +1,4 @@
-// Stand-in for the servers that the program calls over HTTP (spec data.md §5):
+// Stand-in for the servers that the program calls over HTTP:
 // - the program's own backend under its base URL (config.tsi FTP column 5, e.g. http://localhost:8642/):
 //   register.php (the licence server: always refuses), insertdata.php and insertdata1.php (store the reported
 //   point, answer Ok), seekdata.php (the points stored near lat/lon within `time` hours, one a line:
