@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Apro4Wm.Tests
 {
-	// The detector's byte rules per model (shared/spec/data.md §6.2) and its error paths.
+	// The detector's byte rules per model and its error paths.
 	[Collection("Program")]
 	public class DetectorRulesTests
 	{
@@ -15,30 +15,29 @@ namespace Apro4Wm.Tests
 		[Fact]
 		public void A966FiltersBandsKeepsTheStrongestAndRanksKaKKu()
 		{
-			using (var err = new Stderr())
-			using (var rd = new Pty())
-			using (var app = Rd.Start(rd, 1))
+			using (var rd = new Rd(1))
 			{
-				Rd.Sent(rd);
-				var sonidos = Rd.Timer(app, "__main_timersonidos");
-				Rd.Feed(app, rd, 0x95);
-				Assert.True(Rd.Shown(app, "__main_lblku"));
-				Assert.Equal(7, Rd.Bar(app, "__main_progressbarku"));
-				Assert.Matches(@"play \S+X\.wav", err.Text);
-				Rd.Feed(app, rd, 0x90);
-				app.SetVar("main_actrd_ku", "N"); // Ku unticked (P17)
-				Rd.Feed(app, rd, 0x95);
+				var app = rd.App;
+				rd.Sent();
+				var sonidos = rd.Timer("__main_timersonidos");
+				rd.Feed(0x95);
+				Assert.True(rd.Shown("__main_lblku"));
+				Assert.Equal(7, rd.Bar("__main_progressbarku"));
+				Assert.Matches(@"play \S+X\.wav", rd.Err.Text);
+				rd.Feed(0x90);
+				app.SetVar("main_actrd_ku", "N"); // Ku unticked in the detector's settings
+				rd.Feed(0x95);
 				Assert.Equal("false", app.Var("main_estoysonandord"));
-				Rd.Feed(app, rd, 0xA2, 0xA6, 0xA3);
-				Assert.Equal(8, Rd.Bar(app, "__main_progressbark"));
+				rd.Feed(0xA2, 0xA6, 0xA3);
+				Assert.Equal(8, rd.Bar("__main_progressbark"));
 				Assert.Equal(900, app.UI(() => sonidos.Interval));
-				Rd.Feed(app, rd, 0xA9);
+				rd.Feed(0xA9);
 				Assert.Equal(700, app.UI(() => sonidos.Interval));
-				Rd.Feed(app, rd, 0xA3, 0xB2);
-				Assert.True(Rd.Shown(app, "__main_lblka"));
-				Assert.Equal(4, Rd.Bar(app, "__main_progressbarka"));
+				rd.Feed(0xA3, 0xB2);
+				Assert.True(rd.Shown("__main_lblka"));
+				Assert.Equal(4, rd.Bar("__main_progressbarka"));
 				Assert.Equal(1800, app.UI(() => sonidos.Interval));
-				Assert.Matches(@"play \S+Ka\.wav[^\n]*\n$", err.Text);
+				Assert.Matches(@"play \S+Ka\.wav[^\n]*\n$", rd.Err.Text);
 				Assert.Equal(new[] { "Banda Ku", "Banda K" }, Rd.Log().Select(l => l.Split(';').Last()).ToArray());
 				Assert.Empty(app.Errors);
 			}
@@ -48,27 +47,26 @@ namespace Apro4Wm.Tests
 		[Fact]
 		public void A975RDecodesXKKaAndSuperWide()
 		{
-			using (var err = new Stderr())
-			using (var rd = new Pty())
-			using (var app = Rd.Start(rd, 2))
+			using (var rd = new Rd(2))
 			{
-				Rd.Sent(rd);
-				Rd.Feed(app, rd, 0x85);
+				var app = rd.App;
+				rd.Sent();
+				rd.Feed(0x85);
 				Assert.Equal("133", app.Text("__main_rdmonitor"));
-				Assert.True(Rd.Shown(app, "__main_lblku"));
-				Assert.Equal(7, Rd.Bar(app, "__main_progressbarku"));
-				Assert.Matches(@"play \S+X\.wav", err.Text);
+				Assert.True(rd.Shown("__main_lblku"));
+				Assert.Equal(7, rd.Bar("__main_progressbarku"));
+				Assert.Matches(@"play \S+X\.wav", rd.Err.Text);
 				Assert.EndsWith(";Banda X", Rd.Log().Last());
-				Rd.Feed(app, rd, 0x80);
-				Assert.False(Rd.Shown(app, "__main_lblku"));
-				Rd.Feed(app, rd, 0x93);
-				Assert.Equal(5, Rd.Bar(app, "__main_progressbark"));
-				Rd.Feed(app, rd, 0xA4);
+				rd.Feed(0x80);
+				Assert.False(rd.Shown("__main_lblku"));
+				rd.Feed(0x93);
+				Assert.Equal(5, rd.Bar("__main_progressbark"));
+				rd.Feed(0xA4);
 				Assert.Equal("Ka", app.Text("__main_lblka"));
-				Assert.Equal(6, Rd.Bar(app, "__main_progressbarka"));
-				Rd.Feed(app, rd, 0xF7);
+				Assert.Equal(6, rd.Bar("__main_progressbarka"));
+				rd.Feed(0xF7);
 				Assert.Equal("Ka SW", app.Text("__main_lblka"));
-				Assert.Equal(9, Rd.Bar(app, "__main_progressbarka"));
+				Assert.Equal(9, rd.Bar("__main_progressbarka"));
 				Assert.Empty(app.Errors);
 			}
 		}
@@ -78,12 +76,12 @@ namespace Apro4Wm.Tests
 		[Fact]
 		public void A975RCommandsCarryTheBandMask()
 		{
-			using (var rd = new Pty())
-			using (var app = Rd.Start(rd, 2, "UPDATE A SET B='S', C='S', D='S', E='S', F='S', G='S', H='S' WHERE X='B'"))
+			using (var rd = new Rd(2, "UPDATE A SET B='S', C='S', D='S', E='S', F='S', G='S', H='S' WHERE X='B'"))
 			{
-				Assert.Equal(new byte[] { 0xEF, 0xC0 }, Rd.Sent(rd));
+				var app = rd.App;
+				Assert.Equal(new byte[] { 0xEF, 0xC0 }, rd.Sent());
 				app.Call("__main_mnurd_click");
-				Assert.Equal(new byte[] { 0x6F, 0xC0 }, Rd.Sent(rd));
+				Assert.Equal(new byte[] { 0x6F, 0xC0 }, rd.Sent());
 			}
 		}
 
@@ -92,23 +90,22 @@ namespace Apro4Wm.Tests
 		[Fact]
 		public void AMerlinDecodesItsFramesAndSilenceClears()
 		{
-			using (var err = new Stderr())
-			using (var rd = new Pty())
-			using (var app = Rd.Start(rd, 3, "UPDATE A SET GRABARPOS='N'"))
+			using (var rd = new Rd(3, "UPDATE A SET GRABARPOS='N'"))
 			{
-				Assert.Equal(new byte[] { 0x80, 0xA0 }, Rd.Sent(rd));
-				Rd.Feed(app, rd, 0, 0, 0x20, 3);
+				var app = rd.App;
+				Assert.Equal(new byte[] { 0x80, 0xA0 }, rd.Sent());
+				rd.Feed(0, 0, 0x20, 3);
 				Assert.Equal("00323", app.Text("__main_rdmonitor"));
-				Assert.Equal(5, Rd.Bar(app, "__main_progressbark"));
-				Assert.Matches(@"play \S+K\.wav", err.Text);
-				Rd.Feed(app, rd, 0, 0, 0x08, 6);
+				Assert.Equal(5, rd.Bar("__main_progressbark"));
+				Assert.Matches(@"play \S+K\.wav", rd.Err.Text);
+				rd.Feed(0, 0, 0x08, 6);
 				Assert.Equal("Ka34.26", app.Text("__main_lblka"));
-				Assert.Equal(8, Rd.Bar(app, "__main_progressbarka"));
-				Rd.Feed(app, rd, 1, 0, 0x02, 4);
+				Assert.Equal(8, rd.Bar("__main_progressbarka"));
+				rd.Feed(1, 0, 0x02, 4);
 				Assert.Equal("Ka34.26", app.Text("__main_lblka"));
-				Assert.Equal(8, Rd.Bar(app, "__main_progressbarka"));
-				App.Wait(() => !Rd.Shown(app, "__main_lblka"), 3000);
-				Assert.False(Rd.Shown(app, "__main_lblk"));
+				Assert.Equal(8, rd.Bar("__main_progressbarka"));
+				App.Wait(() => !rd.Shown("__main_lblka"), 3000);
+				Assert.False(rd.Shown("__main_lblk"));
 				Assert.Equal("false", app.Var("main_estoysonandord"));
 				Assert.Empty(Rd.Log());
 				Assert.Empty(app.Errors);
@@ -120,26 +117,25 @@ namespace Apro4Wm.Tests
 		[Fact]
 		public void TheSpeedSwitchesTheDetectorAroundTheCutOff()
 		{
-			using (var gps = new Pty())
-			using (var rd = new Pty())
-			using (var app = Rd.Start(rd, 1, "UPDATE A SET V=50 WHERE X='A'; UPDATE GPS SET PUERTO='6'", () => gps.PointCom(6)))
+			using (var rd = new Rd(1, "UPDATE A SET V=50 WHERE X='A'", gps: true))
 			{
-				Assert.Equal(new byte[] { 0x80, 0x00 }, Rd.Sent(rd));
+				var app = rd.App;
+				Assert.Equal(new byte[] { 0x80, 0x00 }, rd.Sent());
 				var t = new DateTime(2026, 6, 1, 10, 0, 0);
-				for (int i = 0; i < 10 && rd.Received.Length < 2; i++)
+				for (int i = 0; i < 10 && rd.Pty.Received.Length < 2; i++)
 				{
-					gps.Fix(41.3975, 2.15, 20, 90, t.AddSeconds(i)); // 37 km/h
+					rd.Gps.Fix(41.3975, 2.15, 20, 90, t.AddSeconds(i)); // 37 km/h
 					Thread.Sleep(500);
 				}
-				Assert.Equal(new byte[] { 0x00, 0x00 }, Rd.Sent(rd));
+				Assert.Equal(new byte[] { 0x00, 0x00 }, rd.Sent());
 				Assert.Equal("false", app.Var("main_antenaencendida"));
-				for (int i = 10; i < 20 && rd.Received.Length < 2; i++)
+				for (int i = 10; i < 20 && rd.Pty.Received.Length < 2; i++)
 				{
-					gps.Fix(41.3975, 2.15, 27, 90, t.AddSeconds(i)); // 50 km/h
+					rd.Gps.Fix(41.3975, 2.15, 27, 90, t.AddSeconds(i)); // 50 km/h
 					Thread.Sleep(500);
 				}
-				Assert.Equal(new byte[] { 0x80, 0x00 }, Rd.Sent(rd));
-				Rd.Feed(app, rd, 0xA5);
+				Assert.Equal(new byte[] { 0x80, 0x00 }, rd.Sent());
+				rd.Feed(0xA5);
 				Assert.StartsWith("41.3975;2.15;90.0;", Rd.Log().Last());
 				Assert.Empty(app.Errors);
 			}
@@ -149,15 +145,15 @@ namespace Apro4Wm.Tests
 		[Fact]
 		public void ADetectorPortThatCannotOpenDisablesTheDetector()
 		{
-			using (var err = new Stderr())
-			using (var rd = new Pty())
-			using (var app = Rd.Start(rd, 1, "UPDATE A SET P='9'", () => Environment.SetEnvironmentVariable("COM9", "/nonexistent/com9")))
+			Environment.SetEnvironmentVariable("COM9", "/nonexistent/com9");
+			using (var rd = new Rd(1, "UPDATE A SET P='9'"))
 			{
-				Assert.Matches(@"FMOD: play \S+woconn\.mp3", err.Text);
+				var app = rd.App;
+				Assert.Matches(@"FMOD: play \S+woconn\.mp3", rd.Err.Text);
 				Assert.Equal("0", app.Var("main_tipord"));
 				Assert.Equal("false", app.Var("main_actrd"));
 				Assert.False(app.UI(() => app.Get<MenuItem>("__main_mnurd").Enabled));
-				Assert.Empty(rd.Received);
+				Assert.Empty(rd.Pty.Received);
 				Assert.Empty(app.Errors);
 			}
 		}
@@ -166,16 +162,15 @@ namespace Apro4Wm.Tests
 		[Fact]
 		public void AFailureWhilePollingClosesThePortAndDisablesTheDetector()
 		{
-			using (var err = new Stderr())
-			using (var rd = new Pty())
-			using (var app = Rd.Start(rd, 3))
+			using (var rd = new Rd(3))
 			{
-				Rd.Sent(rd);
-				rd.Write(0, 0);
-				App.Wait(() => err.Text.Contains("woconn.mp3"), 5000);
+				var app = rd.App;
+				rd.Sent();
+				rd.Pty.Write(0, 0);
+				App.Wait(() => rd.Err.Text.Contains("woconn.mp3"), 5000);
 				app.Settle();
 				Assert.False(app.Get<Serial.Serial>("__main_serial2").PortOpen);
-				Assert.False(app.UI(() => Rd.Timer(app, "__main_timerrd").Enabled));
+				Assert.False(app.UI(() => rd.Timer("__main_timerrd").Enabled));
 				Assert.Equal("0", app.Var("main_tipord"));
 				Assert.False(app.UI(() => app.Get<MenuItem>("__main_mnurd").Enabled));
 				Assert.Empty(app.Errors);
@@ -186,10 +181,10 @@ namespace Apro4Wm.Tests
 		[Fact]
 		public void ModelFourIsNotAvailable()
 		{
-			using (var rd = new Pty())
-			using (var app = Rd.Start(rd, 1))
+			using (var rd = new Rd(1))
 			{
-				Rd.Sent(rd);
+				var app = rd.App;
+				rd.Sent();
 				app.Call("__main_mnugps_click");
 				app.UI(() => app.Get<NumericUpDown>("__main_configgpsnum1").Value = 4);
 				app.Call("__main_imggpsconfig_click");

@@ -110,7 +110,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P41: in the landscape layout every control of every form lies within its form, none zero-sized.
+		// In the landscape layout every control of every form lies within its form, none zero-sized.
 		[Fact]
 		public void LandscapeLayoutKeepsEveryControlOnItsForm()
 		{

@@ -14,7 +14,7 @@ namespace Apro4Wm.Tests
 	[Collection("Program")]
 	public class GpsTests
 	{
-		// P2: at start the GPS port is opened (Label1, conGPS.wav, timer1); reconnecting shows both texts;
+		// At start the GPS port is opened (Label1, conGPS.wav, timer1); reconnecting shows both texts;
 		// a port that cannot be opened gives the error text with the port.
 		[Fact]
 		public void ConnectOpensTheGpsPortAndReportsAPortThatCannotBeOpened()
@@ -57,7 +57,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P3: the dashboard from one second of RMC+GGA; too many satellites shows "---".
+		// The dashboard from one second of RMC+GGA; too many satellites shows "---".
 		[Fact]
 		public void DashboardShowsTheFix()
 		{
@@ -87,7 +87,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P4: a fixed camera (the only type the evaluation version searches, at 350 m) ahead raises the warning,
+		// A fixed camera (the only type the evaluation version searches, at 350 m) ahead raises the warning,
 		// east of Greenwich (Barcelona) ...
 		[Fact]
 		public void SearchRaisesTheWarningForACameraAheadEastOfGreenwich()
@@ -143,7 +143,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P5: the warning followed: distance counting down, the speed over the camera's limit red with the
+		// The warning followed: distance counting down, the speed over the camera's limit red with the
 		// excess sound looping (level 4), the 100 m voice, the warning dropped once the camera is passed.
 		[Fact]
 		public void WarningIsFollowedUntilTheCameraIsPassed()
@@ -167,7 +167,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P6: tapping the warning's sign mutes the camera and closes the warning; it is not raised again.
+		// Tapping the warning's sign mutes the camera and closes the warning; it is not raised again.
 		[Fact]
 		public void TappingTheSignMutesAndClosesTheWarning()
 		{
@@ -186,7 +186,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P7: the search hands a type-3 point on (a Temp row and __main_activar_alarma_gps, as for any type);
+		// The search hands a type-3 point on (a Temp row and __main_activar_alarma_gps, as for any type);
 		// passing it opens FTCCGps with the running average against the limit; the type-4 point closes it.
 		[Fact]
 		public void AverageSpeedSectionOpensAtItsStartAndClosesAtItsEnd()
@@ -212,7 +212,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P8: a type-13 point handed on and passed opens FTCSinGps: GPS timers stopped, a countdown from the
+		// A type-13 point handed on and passed opens FTCSinGps: GPS timers stopped, a countdown from the
 		// section's length and limit, fintramo.mp3 at 30 s, at 0 the voice, and the form closes with the GPS back.
 		// (timer4's tick is called here for the seconds, instead of waiting 79 s.)
 		[Fact]
@@ -239,7 +239,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P9: the speed limiter: over 50 km/h + 10 % the sound, red speed and the limit sign; back under, all cleared.
+		// The speed limiter: over 50 km/h + 10 % the sound, red speed and the limit sign; back under, all cleared.
 		[Fact]
 		public void SpeedLimiterWarnsOverTheSetSpeedAndClearsBelowIt()
 		{
@@ -263,7 +263,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P14: the hourly chime at hh:00:00 of the GPS time, once; re-armed at hh:01.
+		// The hourly chime at hh:00:00 of the GPS time, once; re-armed at hh:01.
 		[Fact]
 		public void HourlyChimeSoundsOnceOnTheHour()
 		{
@@ -282,7 +282,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P15: automatic day and night colours from the sun at the GPS position (__funcionesgps_sun), compared with
+		// Automatic day and night colours from the sun at the GPS position (__funcionesgps_sun), compared with
 		// the device's clock: night colours where it is night now, day colours where it is midday now.
 		[Fact]
 		public void AutomaticColoursFollowTheSunAtThePosition()
@@ -308,7 +308,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P38: the NMEA monitor shows the raw sentences and logs them to NMEA.txt; Log OFF, clear and close stop it.
+		// The NMEA monitor shows the raw sentences and logs them to NMEA.txt; Log OFF, clear and close stop it.
 		[Fact]
 		public void NmeaMonitorShowsAndLogsTheSentences()
 		{
@@ -339,7 +339,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P39: the alarm-panel test button shows the warning panel and stops the search.
+		// The alarm-panel test button shows the warning panel and stops the search.
 		[Fact]
 		public void AlarmPanelTestShowsThePanel()
 		{

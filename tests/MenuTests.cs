@@ -26,7 +26,7 @@ namespace Apro4Wm.Tests
 			File.WriteAllText(Path.Combine(App.Dir, "licencia.lic"), firstLine + "\r\n");
 		}
 
-		// P31: the red-cross button, two confirmations, then the SMS (text, position, heading, speed, map link) to each
+		// The SOS: the red-cross button, two confirmations, then the SMS (text, position, heading, speed, map link) to each
 		// phone, and the urgency mode: warnings and detector stopped, exit refused.
 		[Fact]
 		public void SosSendsTheSmsAndEntersUrgencyMode()
@@ -58,7 +58,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P31 from the menu: a phone that is not a number, or "0", gets no SMS; a second "No" sends none, but the first
+		// The SOS from the menu: a phone that is not a number, or "0", gets no SMS; a second "No" sends none, but the first
 		// "Yes" has already put the program in urgency mode; a first "No" does nothing.
 		[Fact]
 		public void SosSkipsPhonesThatAreNoNumberAndNeedsBothConfirmations()
@@ -82,7 +82,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P34: "Activar aplicación" shows the user and version; "Activar" without licencia.lic gives message 33.
+		// "Activar aplicación" shows the user and version; "Activar" without licencia.lic gives message 33.
 		[Fact]
 		public void ActivatingWithoutALicenceFileIsRefused()
 		{
@@ -121,7 +121,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P34: a licence file whose first line is empty gives message 34; one that is no licence code gives message 35
+		// Activating: a licence file whose first line is empty gives message 34; one that is no licence code gives message 35
 		// (a line that is not even hex also makes __main_decryptit report its error first, as the code does).
 		[Fact]
 		public void ActivatingWithAnEmptyOrWrongCodeIsRefused()
@@ -144,7 +144,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P34: a JMMC code of another month is expired (message 37); the code still asks the licence server
+		// Activating: a JMMC code of another month is expired (message 37); the code still asks the licence server
 		// (register.php), which always refuses: message 45. Nothing is registered.
 		[Fact]
 		public void AnExpiredCodeIsRefusedAndTheLicenceServerRefuses()
@@ -186,7 +186,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P36: "Reiniciar Windows" asks first; "Yes" asks the stand-in for a soft reset (this machine is not reset), "No" does not.
+		// "Reiniciar Windows" asks first; "Yes" asks the stand-in for a soft reset (this machine is not reset), "No" does not.
 		[Fact]
 		public void SoftResetAsksFirst()
 		{
@@ -204,7 +204,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P37: "Salir" closes the main screen: the detector (a 966/660 on COM7) switched off, databases closed, the program ends.
+		// "Salir" closes the main screen: the detector (a 966/660 on COM7) switched off, databases closed, the program ends.
 		[Fact]
 		public void ExitSwitchesTheDetectorOffAndEndsTheProgram()
 		{
@@ -227,7 +227,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P40: a phone call (the file named by PHONECALL, there while the call lasts) pauses the online warnings;
+		// A phone call (the file named by PHONECALL, there while the call lasts) pauses the online warnings;
 		// its end restores them.
 		[Fact]
 		public void APhoneCallPausesOnlineWarnings()

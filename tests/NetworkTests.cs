@@ -143,7 +143,7 @@ namespace Apro4Wm.Tests
 			});
 		}
 
-		// P23: a stored point sent from the user-points form (menu "Enviar posición") reaches the server with its type,
+		// A stored point sent from the user-points form (menu "Enviar posición") reaches the server with its type,
 		// limit and this machine's MAC and IP.
 		[Fact]
 		public void SendingAStoredPointReachesTheServer()
@@ -167,7 +167,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P23: a reply other than Ok is shown as it is; no server gives message 45.
+		// Sending a stored point: a reply other than Ok is shown as it is; no server gives message 45.
 		[Fact]
 		public void SendingAStoredPointShowsARefusalAndALostConnection()
 		{
@@ -190,7 +190,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P21's upload: only with online warnings on, a stored point is also sent with insertdata.php (the fix and its
+		// Storing a user point: only with online warnings on, a stored point is also sent with insertdata.php (the fix and its
 		// course) and kept in DATOS_USUARIO.
 		[Fact]
 		public void StoringAPointWithOnlineWarningsOnAlsoSendsIt()
@@ -206,14 +206,14 @@ namespace Apro4Wm.Tests
 				Assert.Equal(new[] { "41.39", "2.16", "90" }, new[] { p[1], p[2], p[3] });
 				Assert.Equal(Net.Me(), new[] { p[9], p[10] });
 				Assert.Equal("41.39|2.16|90.0|16", App.Sql("config.tsi", "SELECT LATITUD, LONGITUD, RUMBO, TIPO FROM DATOS_USUARIO").Single());
-				app.SetVar("main_datos_online", "false"); // online warnings off (as P24 or a phone call leave it): kept, not sent
+				app.SetVar("main_datos_online", "false"); // online warnings off (as the online settings or a phone call leave it): kept, not sent
 				app.Call("__main_btnmemorizar_click");
 				Assert.Equal(2, App.Sql("config.tsi", "SELECT * FROM DATOS_USUARIO").Length);
 				Assert.Single(File.ReadAllLines(Net.Points));
 			}
 		}
 
-		// P25: "Descargar avisos on-line ya" asks seekdata.php for the warnings near the fix of the last OLRESPONSE hours:
+		// "Descargar avisos on-line ya" asks seekdata.php for the warnings near the fix of the last OLRESPONSE hours:
 		// a new warning is inserted into RADARES with its bearing, road and speed encrypted, a known one gets its road updated.
 		[Fact]
 		public void DownloadingOnlineWarningsInsertsNewOnesAndUpdatesKnownOnes()
@@ -240,7 +240,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P25 from timer1: with online warnings on, every OLREQUEST minutes (here 0.01: every 1.2 ticks of 500 ms).
+		// The online warnings' download from timer1: with online warnings on, every OLREQUEST minutes (here 0.01: every 1.2 ticks of 500 ms).
 		[Fact]
 		public void OnlineWarningsAreDownloadedByTheTimer()
 		{
@@ -254,7 +254,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P25: the status replies. "Ok" (anywhere in the reply) brings nothing; NoReg, OFF and Cad are explained;
+		// The online warnings' download: the status replies. "Ok" (anywhere in the reply) brings nothing; NoReg, OFF and Cad are explained;
 		// a line without its nine fields gives message 45 and closes the transaction; no server: nothing, as the code
 		// decides (__datosonline_seekdatahttp answers "-1", which __datosonline_descargarinfo leaves silently).
 		[Fact]
@@ -289,7 +289,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P26: at start, with online warnings on and purging set, online warnings (type 16) older than DEPURAR_CADA hours go.
+		// At start, with online warnings on and purging set, online warnings (type 16) older than DEPURAR_CADA hours go.
 		[Fact]
 		public void OldOnlineWarningsArePurgedAtStart()
 		{
@@ -305,7 +305,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P26: DEPURAR_CADA 1000 purges every online warning.
+		// DEPURAR_CADA 1000 purges every online warning.
 		[Fact]
 		public void PurgingEveryThousandHoursPurgesAllOnlineWarnings()
 		{
@@ -320,7 +320,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P27: in the evaluation version the map download is refused with message 20 (the code's check), System.tsi untouched.
+		// In the evaluation version the map download is refused with message 20 (the code's check), System.tsi untouched.
 		// The registered branch of __main_imgbtnftpdownload_click is then followed from there, without a licence: the
 		// download sub itself, then System.tsi reopened and the version looked up, as that branch does; closing the form reopens it.
 		[Fact]
@@ -352,7 +352,7 @@ namespace Apro4Wm.Tests
 			File.Copy(Path.Combine(App.Dir, "pristine", "System.tsi"), Net.Served, true);
 		}
 
-		// P28: "Comprobar actualizaciones" compares checkversion.php's "appver-dbver" with "Abril 2010" and System.tsi's
+		// "Comprobar actualizaciones" compares checkversion.php's "appver-dbver" with "Abril 2010" and System.tsi's
 		// VERSION: a new program and a new database are both told (in a PopUp2, as on the device).
 		[Fact]
 		public void CheckingForUpdatesTellsTheNewVersions()
@@ -375,7 +375,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P28 at start, when the registry's CheckForUpdates is 1: the same versions give "no updates".
+		// The update check at start, when the registry's CheckForUpdates is 1: the same versions give "no updates".
 		[Fact]
 		public void CheckingForUpdatesAtStartFindsNone()
 		{
@@ -392,7 +392,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P29: "¿Dónde estoy?" shows (in a PopUp2) the address of the current position that the address lookup (maps.google.com,
+		// "¿Dónde estoy?" shows (in a PopUp2) the address of the current position that the address lookup (maps.google.com,
 		// fixed in the code, reached through http_proxy) answers.
 		[Fact]
 		public void WhereAmIShowsTheAddressOfThePosition()
@@ -407,7 +407,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P29: no fix gives message 6 "Sin Datos"; no server gives message 45.
+		// "¿Dónde estoy?": no fix gives message 6 "Sin Datos"; no server gives message 45.
 		[Fact]
 		public void WhereAmIWithoutAFixOrAServer()
 		{

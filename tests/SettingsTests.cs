@@ -32,7 +32,7 @@ namespace Apro4Wm.Tests
 	[Collection("Program")]
 	public class SettingsTests
 	{
-		// P10: a quick speed button, a percentage and a sound file (previewed): saved to LIMITADOR, in use at once, shown again.
+		// The speed limiter: a quick speed button, a percentage and a sound file (previewed): saved to LIMITADOR, in use at once, shown again.
 		[Fact]
 		public void SpeedLimiterIsSavedUsedAndShownAgain()
 		{
@@ -65,7 +65,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P10: the sound file chosen in the file dialog (as the program's own folder names it), or left as it was when the dialog is cancelled.
+		// The speed limiter's sound file chosen in the file dialog (as the program's own folder names it), or left as it was when the dialog is cancelled.
 		[Fact]
 		public void SoundFileFromTheDialogOrLeftWhenCancelled()
 		{
@@ -109,7 +109,7 @@ namespace Apro4Wm.Tests
 			app.Call("__main_imgbtnabrirfichero_click");
 		}
 
-		// P10: each quick button selects its own speed.
+		// Each quick button of the speed limiter selects its own speed.
 		[Fact]
 		public void QuickSpeedButtonsSelectTheirSpeed()
 		{
@@ -124,7 +124,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P11: a distance, a level and A. Prox changed in the table: saved to TIPO_CONTROL, shown again after a restart.
+		// Warning distances: a distance, a level and A. Prox changed in the table: saved to TIPO_CONTROL, shown again after a restart.
 		[Fact]
 		public void WarningDistancesAreSavedAndShownAgain()
 		{
@@ -162,7 +162,7 @@ namespace Apro4Wm.Tests
 			app.Settle();
 		}
 
-		// P11: a level out of 0-4, A. Prox other than S/N, an empty value or the ID/Aviso column each give their message; nothing saved.
+		// Warning distances: a level out of 0-4, A. Prox other than S/N, an empty value or the ID/Aviso column each give their message; nothing saved.
 		[Fact]
 		public void WarningDistanceMistakesGiveTheirMessages()
 		{
@@ -182,7 +182,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P12: port, baud rate, parity, bits, stop bits, angles, scan box and automatic distance: saved to GPS,
+		// GPS settings: port, baud rate, parity, bits, stop bits, angles, scan box and automatic distance: saved to GPS,
 		// the GPS port reopened with them (a fix on the new port is read), shown again after a restart.
 		[Fact]
 		public void GpsSettingsAreSavedAndThePortReopened()
@@ -229,7 +229,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P12: a port with no device behind it: saved all the same, the main screen says the port could not be opened.
+		// A GPS port with no device behind it: saved all the same, the main screen says the port could not be opened.
 		[Fact]
 		public void GpsPortThatCannotBeOpenedIsNamed()
 		{
@@ -245,7 +245,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P13: speed unit, time zone, hourly chime and its sound (previewed), backlight, night mode and update check:
+		// The initial settings: speed unit, time zone, hourly chime and its sound (previewed), backlight, night mode and update check:
 		// saved to GPS and the registry, the unit label follows at once, shown again after a restart.
 		[Fact]
 		public void InitialSettingsAreSavedAppliedAndShownAgain()
@@ -298,7 +298,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P24: request period, history hours, purge and its age: saved to GPS, the period in use at once, shown again after a restart.
+		// The online settings: request period, history hours, purge and its age: saved to GPS, the period in use at once, shown again after a restart.
 		[Fact]
 		public void OnlineSettingsAreSavedAndShownAgain()
 		{
@@ -332,7 +332,7 @@ namespace Apro4Wm.Tests
 				app.C<CheckBox>("__main_fonlineconfigchk2").Checked, app.C<ComboBox>("__main_fonlineconfigcombo3").Text));
 		}
 
-		// P30: the SOS message and two phone numbers saved to SOS; the form shows them when reopened.
+		// The SOS message and two phone numbers saved to SOS; the form shows them when reopened.
 		[Fact]
 		public void SosSettingsAreSaved()
 		{
@@ -354,7 +354,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P32: the eight track bars and the four test buttons (each its sound at its level): saved to the registry, shown again after a restart.
+		// The sound levels: the eight track bars and the four test buttons (each its sound at its level): saved to the registry, shown again after a restart.
 		[Fact]
 		public void SoundLevelsAreSavedPlayedAndShownAgain()
 		{
@@ -386,7 +386,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P33: each language relabels every menu and form and the messages, ticks its item; the choice is kept in GPS.LANG.
+		// Each language relabels every menu and form and the messages, ticks its item; the choice is kept in GPS.LANG.
 		[Fact]
 		public void EachLanguageRelabelsEverythingAndIsKept()
 		{

@@ -8,7 +8,7 @@ namespace Apro4Wm.Tests
 	[Collection("Program")]
 	public class StartTests
 	{
-		// P1: the program's own start shows FPral laid out, with both databases open, after the evaluation banner.
+		// The program's own start shows FPral laid out, with both databases open, after the evaluation banner.
 		[Fact]
 		public void StartShowsTheMainScreenAfterTheEvaluationBanner()
 		{

@@ -25,7 +25,7 @@ namespace Apro4Wm.Tests
 			App.Wait(() => { gps.Fix(40.4168, -3.7038, 20, course, DateTime.UtcNow, 7); Thread.Sleep(300); return app.Text("__main_rumbo").Contains(course.ToString()); }, 5000);
 		}
 
-		// P21: ahead, reverse and both ways each store the GPS position with their heading, and play the saved sound.
+		// The store buttons ahead, reverse and both ways each store the GPS position with their heading, and play the saved sound.
 		[Fact]
 		public void TheThreeButtonsStoreThePointWithTheirHeading()
 		{
@@ -46,7 +46,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P21: with no heading yet nothing is stored and nothing said; reversing 180 stores 1, not 360.
+		// Storing with no heading yet: nothing is stored and nothing said; reversing 180 stores 1, not 360.
 		[Fact]
 		public void NoHeadingStoresNothingAndReverse180Is1()
 		{
@@ -65,7 +65,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P21: a point that cannot be stored says so, and the search and the button are back as they were.
+		// A point that cannot be stored says so, and the search and the button are back as they were.
 		[Fact]
 		public void AStoreThatFailsSaysSo()
 		{
@@ -89,7 +89,7 @@ namespace Apro4Wm.Tests
 				.Select(n => app.C<Control>("__main_" + n).Text)));
 		}
 
-		// P22: the stored points browsed first/previous/next/last ("no more data" at both ends), one edited and saved, shown again after a restart.
+		// The stored points browsed first/previous/next/last ("no more data" at both ends), one edited and saved, shown again after a restart.
 		[Fact]
 		public void PointsAreBrowsedEditedAndSaved()
 		{
@@ -131,7 +131,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// P22: delete and delete all ask first; No keeps the points, Yes removes them; an empty table gives its messages.
+		// Of the stored points, delete and delete all ask first; No keeps the points, Yes removes them; an empty table gives its messages.
 		[Fact]
 		public void DeleteAndDeleteAllAskFirst()
 		{
@@ -183,7 +183,7 @@ namespace Apro4Wm.Tests
 			app.Settle();
 		}
 
-		// P22: a latitude or longitude that is not a number, a heading that is not one or is out of 0-360, each give their message when left;
+		// In the stored points form, a latitude or longitude that is not a number, a heading that is not one or is out of 0-360, each give their message when left;
 		// a comma is taken for a point.
 		[Fact]
 		public void FieldsAreCheckedWhenLeft()
