@@ -46,16 +46,18 @@ namespace GPS
 		public void Open()
 		{
 			string device = Environment.GetEnvironmentVariable("GPSDRIVER");
-			try
+			if (string.IsNullOrEmpty(device))
+				Console.Error.WriteLine("GPSDriver: no GPS Intermediate Driver on this machine (GPSDRIVER)");
+			else if (!Opened)
 			{
-				if (string.IsNullOrEmpty(device))
-					throw new IOException("no GPS Intermediate Driver on this machine (GPSDRIVER)");
-				if (!Opened)
+				try
+				{
 					port.Open(device);
-			}
-			catch (IOException e)
-			{
-				Console.Error.WriteLine("GPSDriver: " + e.Message);
+				}
+				catch (IOException e)
+				{
+					Console.Error.WriteLine("GPSDriver: " + e.Message);
+				}
 			}
 		}
 
