@@ -99,9 +99,9 @@ namespace Apro4Wm.Tests
 		}
 
 		// Escape, as the Pocket PC title bar's "ok", leaves the map download (no control of its own closes it) through its
-		// close: the GPS is connected again and the search restarted.
+		// close: the GPS is connected again and the search restarted. The form has the keyboard back after a message box.
 		[Fact]
-		public void EscapeLeavesTheMapDownloadAndTheGpsRunsAgain()
+		public void EscapeLeavesTheMapDownloadAfterAMessageBoxAndTheGpsRunsAgain()
 		{
 			using (var d = new Drive())
 			{
@@ -109,6 +109,9 @@ namespace Apro4Wm.Tests
 				var form = app.Get<CEnhancedForm>("__main_fftpdowload");
 				app.Call("__main_mnuactualizarftp_click");
 				Assert.False(app.UI(() => app.Get<Timer>("__main_timer1").Enabled));
+				app.Call("__main_imgbtnftpdownload_click");
+				Assert.Equal(Msg(app, "20"), app.Boxes.Last());
+				Assert.True(app.UI(() => form.ContainsFocus));
 				app.UI(() =>
 				{
 					var escape = Message.Create(form.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero); // WM_KEYDOWN, as the message loop hands it on

@@ -17,6 +17,7 @@ namespace Telnorel.EnhancedControls
 		private Bitmap backBitmap, foreBitmap;
 		private Graphics backGraphics, foreLayerGraphics;
 		private ImageAttributes foreAttributes;
+		private bool focusedBeforeDialog;
 
 		public CEnhancedForm(Telnorel.b4p owner, string name)
 		{
@@ -65,6 +66,17 @@ namespace Telnorel.EnhancedControls
 				return base.ProcessDialogKey(keyData);
 			close();
 			return true;
+		}
+
+		// A message box disables the forms under it; when it closes, the form that had the keyboard gets it back, as on the
+		// Pocket PC (without a window manager nothing else gives it back).
+		protected override void OnEnabledChanged(EventArgs e)
+		{
+			base.OnEnabledChanged(e);
+			if (!Enabled)
+				focusedBeforeDialog = ContainsFocus;
+			else if (focusedBeforeDialog)
+				Focus();
 		}
 
 		protected override void OnFormClosing(FormClosingEventArgs e)
