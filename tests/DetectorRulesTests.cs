@@ -158,18 +158,36 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// A failure while polling (here a Merlin frame cut short) takes the error branch: port closed, detector disabled, woconn.mp3.
+		// A Merlin frame cut short is passed over, and a model reset to 0 while polling reads nothing: the detector stays on.
+		// A failure while polling (here K.wav missing) takes the error branch: port closed, detector disabled, woconn.mp3.
 		[Fact]
-		public void AFailureWhilePollingClosesThePortAndDisablesTheDetector()
+		public void ACutFrameIsPassedOverAndAFailureWhilePollingClosesThePortAndDisablesTheDetector()
 		{
+			string wav = System.IO.Path.Combine(App.Dir, "K.wav");
 			using (var rd = new Rd(3))
 			{
 				var app = rd.App;
+				var port = app.Get<Serial.Serial>("__main_serial2");
 				rd.Sent();
-				rd.Pty.Write(0, 0);
-				App.Wait(() => rd.Err.Text.Contains("woconn.mp3"), 5000);
+				rd.Feed(0, 0);
+				Assert.True(port.PortOpen && app.UI(() => rd.Timer("__main_timerrd").Enabled));
+				app.SetVar("main_tipord", "0");
+				Thread.Sleep(1500);
+				Assert.True(app.P.mainForm.BeginInvoke((MethodInvoker)delegate { }).AsyncWaitHandle.WaitOne(5000), "the detector's timer hangs");
+				Assert.True(port.PortOpen);
+				app.SetVar("main_tipord", "3");
+				System.IO.File.Move(wav, wav + ".away");
+				try
+				{
+					rd.Pty.Write(0, 0, 0x20, 3);
+					App.Wait(() => rd.Err.Text.Contains("woconn.mp3"), 5000);
+				}
+				finally
+				{
+					System.IO.File.Move(wav + ".away", wav);
+				}
 				app.Settle();
-				Assert.False(app.Get<Serial.Serial>("__main_serial2").PortOpen);
+				Assert.False(port.PortOpen);
 				Assert.False(app.UI(() => rd.Timer("__main_timerrd").Enabled));
 				Assert.Equal("0", app.Var("main_tipord"));
 				Assert.False(app.UI(() => app.Get<MenuItem>("__main_mnurd").Enabled));

@@ -58,6 +58,39 @@ namespace Apro4Wm.Tests
 			}
 		}
 
+		// Through the GPS driver, wrapping around 0: a camera watching 355 warns a car heading 2 (the heading window
+		// passes north); with time zone -5, 03:30 UTC shows 22:30.
+		[Fact]
+		public void TheGpsDriverWrapsTheHeadingPastNorthAndTheHourPastMidnight()
+		{
+			using (var pty = new Pty())
+			{
+				Environment.SetEnvironmentVariable("GPSDRIVER", pty.Device);
+				try
+				{
+					using (var app = App.Start(() =>
+					{
+						App.Sql("config.tsi", "UPDATE GPS SET HUSO_HORARIO=-5");
+						App.Sql("System.tsi", "INSERT INTO RADARES VALUES (300,42.003,2.5,'" + App.Encrypt("50") + "','" + App.Encrypt("355") + "','" + App.Encrypt("Norte") + "',1,'N',0,'2010-04-01 00:00:00')");
+					}))
+					{
+						var t = new DateTime(2026, 6, 1, 3, 30, 0);
+						Action<Func<bool>> fixUntil = taken => App.Wait(() => { t = t.AddSeconds(1); pty.Fix(42.0, 2.5, 30, 2, t); System.Threading.Thread.Sleep(300); return taken(); });
+						fixUntil(() => app.Text("__main_lat") != "");
+						Assert.Equal("22:30", app.Text("__main_hora"));
+						app.SetVar("main_contadortick2", "5");
+						fixUntil(() => app.Var("main_actgps") == "true");
+						Assert.Equal("Norte", app.Text("__main_lblavisocrta"));
+						Assert.Empty(app.Errors);
+					}
+				}
+				finally
+				{
+					Environment.SetEnvironmentVariable("GPSDRIVER", null);
+				}
+			}
+		}
+
 		// Within 300 m a camera with A.Prox=S loops the proximity sound while over its limit; back under the
 		// limit the speed is shown normally and the loop stops.
 		[Fact]
@@ -78,7 +111,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// Speed in mph and knots; the hour with the time zone past midnight shows 00.
+		// Speed in mph and knots; the hour with the time zone past midnight shows 00, and before it (time zone -5) the day before's hour.
 		[Fact]
 		public void SpeedUnitsAndTheHourPastMidnight()
 		{
@@ -92,6 +125,10 @@ namespace Apro4Wm.Tests
 				app.SetVar("main_tipo_vel", "3");
 				d.At(41.30, 2.0, 30);
 				Assert.Equal("30", app.Text("__main_vel"));
+				app.SetVar("main_huso", "-5"); // as the settings set it
+				d.Utc = new DateTime(2026, 6, 2, 3, 29, 59);
+				d.At(41.30, 2.0, 30);
+				Assert.Equal("22:30:00", app.Text("__main_hora"));
 			}
 		}
 

@@ -337,15 +337,39 @@ namespace Apro4Wm.Tests
 				Assert.Equal(Msg(app, "20"), app.Boxes.Last());
 				Assert.Equal(before, File.ReadAllBytes(db));
 
+				// a download whose connection is reset halfway says so; the next one works
+				var cut = new TcpListener(IPAddress.Loopback, 0);
+				cut.Start();
+				new Thread(() =>
+				{
+					using (TcpClient c = cut.AcceptTcpClient())
+					{
+						NetworkStream s = c.GetStream();
+						var head = new StringBuilder();
+						while (!head.ToString().EndsWith("\r\n\r\n"))
+							head.Append((char)s.ReadByte());
+						byte[] h = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 100000\r\n\r\n");
+						s.Write(h, 0, h.Length);
+						s.Write(new byte[10000], 0, 10000);
+						Thread.Sleep(300);
+						c.LingerState = new LingerOption(true, 0);
+						c.Client.Close();
+					}
+				}) { IsBackground = true }.Start();
+				Net.Proxy("http://127.0.0.1:" + ((IPEndPoint)cut.LocalEndpoint).Port);
+				app.Call("__main_mnuactualizardownloadfile", app.Get<string>("b4pdir") + "\\System.tsi", "http://www.update-host.example/updates/System.tsi");
+				cut.Stop();
+				Assert.Single(app.Errors);
+				Net.Proxy("http://127.0.0.1:" + Net.Port);
 				app.Call("__main_mnuactualizardownloadfile", app.Get<string>("b4pdir") + "\\System.tsi", "http://www.update-host.example/updates/System.tsi");
 				app.UI(() => app.Get<B4PSQL.Connection>("__main_dbsystem").Open("Data Source = " + app.Get<string>("b4pdir") + "\\System.tsi"));
 				app.Call("__main_buscar_datos_version");
-				Assert.Empty(app.Errors);
+				Assert.Single(app.Errors);
 				Assert.Equal(File.ReadAllBytes(Net.Served), File.ReadAllBytes(db));
 				Assert.Equal("Versión actual B.D.:Diciembre 2026", app.Text("__main_lblftpver"));
 				Assert.Equal(new FileInfo(db).Length / 4096 + 200, app.Get<ProgressBar.ProgressBar>("__main_progressbarupdate").Maximum);
 				app.UI(() => app.Get<CEnhancedForm>("__main_fftpdowload").close());
-				Assert.Empty(app.Errors);
+				Assert.Single(app.Errors);
 				app.Call("__main_mnuinfo_click");
 				Assert.Contains("Mapa de puntos: Diciembre 2026", app.Boxes.Last());
 			}

@@ -47,6 +47,9 @@ namespace Apro4Wm.Tests
 			reg.DeleteSubKey(Key, "C");
 			Assert.Equal(0, reg.SubKeyCount(Key));
 			Assert.Throws<System.Runtime.InteropServices.ExternalException>(() => reg.GetValue(Key + "\\A\\B", "x"));
+			// a key that is not there is not deleted, and says so
+			Assert.Throws<System.Runtime.InteropServices.ExternalException>(() => reg.DeleteSubKeyTree(Key, "A"));
+			Assert.Throws<System.Runtime.InteropServices.ExternalException>(() => reg.DeleteSubKey(Key, "C"));
 		}
 
 		[Fact]

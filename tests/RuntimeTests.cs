@@ -40,6 +40,26 @@ namespace Apro4Wm.Tests
 			Assert.Empty(t.TableStyles[0].GridColumnStyles);
 		}
 
+		// A table saved with its header and an empty number loads back: the header names the columns it creates, and is no row;
+		// into a numeric column the empty cell loads as empty.
+		[Fact]
+		public void ATableSavedWithItsHeaderLoadsBack()
+		{
+			string file = System.IO.Path.GetTempFileName();
+			var t = new CEnhancedTable(NewOwner(), "__veralarmas_veralarmastable");
+			t.AddCol(typeof(string), "Lat.", 10, false);
+			t.AddCol(typeof(double), "Rbo", 10, false);
+			t.AddRow("41.3", "");
+			t.SaveCSV(file, ';', true);
+			var created = new CEnhancedTable(NewOwner(), "__veralarmas_veralarmastable");
+			created.LoadCSV(file, ';', true, true);
+			Assert.Equal(new[] { "Lat.", "Rbo" }, new[] { created.dataTable.Columns[0].ColumnName, created.dataTable.Columns[1].ColumnName });
+			Assert.Equal(1, created.dataTable.Rows.Count);
+			t.LoadCSV(file, ';', true, false);
+			Assert.Equal("", (string)t.GetCell("Rbo", 1, true));
+			System.IO.File.Delete(file);
+		}
+
 		[Fact]
 		public void FirstShownFormIsTheMainFormAndASecondaryFormIsHiddenByCloseAndRaisesItsCloseSub()
 		{

@@ -131,6 +131,25 @@ namespace Apro4Wm.Tests
 			}
 		}
 
+		// A point without a type (TIPO 0, no entry in the list) cannot be saved, which says so; what is saved after it
+		// (here the SOS settings) is written to config.tsi all the same.
+		[Fact]
+		public void ASaveThatFailsLeavesLaterSavesWritten()
+		{
+			using (var app = App.Start(() => App.Sql("config.tsi", "INSERT INTO DATOS_USUARIO VALUES (40.1,-3.1,10,'A-1','1','uno',0,'2026-01-01 10:00:00',50);")))
+			{
+				app.Menu("__main_mnuusuario");
+				Assert.Equal(-1, app.UI(() => app.C<ComboBox>("__main_combodutipo").SelectedIndex));
+				app.Call("__main_imagebutton39_click");
+				Assert.Single(app.Errors);
+				app.UI(() => app.C<CEnhancedForm>("__main_fdatosusuarios").close());
+				app.Menu("__main_mnusos");
+				app.UI(() => app.C<Control>("__sos_configsostel").Text = "600111222");
+				app.Call("__sos_imagebutton1_click");
+				Assert.Equal(new[] { "600111222" }, App.Sql("config.tsi", "SELECT TELEFONO FROM SOS"));
+			}
+		}
+
 		// Of the stored points, delete and delete all ask first; No keeps the points, Yes removes them; an empty table gives its messages.
 		[Fact]
 		public void DeleteAndDeleteAllAskFirst()

@@ -183,6 +183,8 @@ _ls = this.Other.SubString(_ls, 0, 6) + this.Other.SubString(_ls, 8, 2);
 __main_fecha.Text = _ls;
 if (double.Parse(this.Other.SubString(new System.DateTime((long)__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul)) > 24) { 
 _ls = (double.Parse(this.Other.SubString(new System.DateTime((long)__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul)) - 24d).ToString(cul);
+}else if (double.Parse(this.Other.SubString(new System.DateTime((long)__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul)) < 0) { 
+_ls = (double.Parse(this.Other.SubString(new System.DateTime((long)__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul)) + 24d).ToString(cul);
 }else {
 _ls = (double.Parse(this.Other.SubString(new System.DateTime((long)__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul))).ToString(cul);
 }

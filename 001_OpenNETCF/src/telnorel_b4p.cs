@@ -586,6 +586,10 @@ __telnorel_setdebug = 1;
 #line 274 "Source/main.bas"
 							} 
 #line 274 "Source/main.bas"
+							else if (double.Parse(Other.SubString(__main_gps1.UTCTime, 0, 2), cul) + (var__main_huso==""? 0.0: double.Parse(var__main_huso, cul)) < 0)
+							{
+								__main_hora.Text = Convert.ToString(double.Parse(Other.SubString(__main_gps1.UTCTime, 0, 2), cul) + (var__main_huso==""? 0.0: double.Parse(var__main_huso, cul)) + 24, cul);
+							} 
 							else 
 #line 274 "Source/main.bas"
 							{ /*Source/main.bas(278.7)*/

@@ -335,7 +335,7 @@ namespace Telnorel {
                                     __main_rdmonitor.Text = __main_rdmonitor.Text + ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)].ToString(cul);
                                     ctatemp_i3 = ctatemp_i3 + 1; __ctatemp_bufferindex = ctatemp_i3.ToString(cul);
                                 }
-                                if (LCompareEqual(((byte[])(var__main_bufferrd))[0].ToString(cul), "0")) {
+                                if (((byte[])(var__main_bufferrd)).Length >= 4 && LCompareEqual(((byte[])(var__main_bufferrd))[0].ToString(cul), "0")) {
                                     if (LCompareEqual(((byte[])(var__main_bufferrd))[1].ToString(cul), "0")) {
                                         bool opselect2 = false;
                                         {
@@ -470,7 +470,7 @@ namespace Telnorel {
                         } else if (Swith1 == "4") {
                             opselect = true;
                         }
-                        if (opselect || Swith1 == "") break;
+                        if (opselect || !(Swith1 == "")) break;
                         Swith1 = "0";
                     }
                 }

@@ -417,6 +417,7 @@ namespace Telnorel {
                 __main_response.Close();
                 return "";
             } catch (Exception __ex__) {
+                if (htStreams.Contains("_main_c1")) {((IStream)htStreams["_main_c1"]).Close();htStreams.Remove("_main_c1");__main_response.Close();}
                 ShowError(__ex__, "__main_mnuactualizardownloadfile"); return "";
             }
         }

@@ -91,6 +91,7 @@ namespace BinaryFile
 					TempFile.Write(buffer,0,iRead);
 					iRead=fs.Read(buffer,0,Math.Min(4096,(int)(iSize-iTotalRead)));
 				}
+				TempFile.Position=0;
 				TempPic=new System.Drawing.Bitmap(TempFile);
 			}
 

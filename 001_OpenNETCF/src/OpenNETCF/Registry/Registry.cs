@@ -116,16 +116,20 @@ namespace Registry
 		public void DeleteSubKeyTree(string SubKey,string RemoveKey)
 		{
 			uint handle =(uint) OpenSubKey(SubKey);
-			RegDeleteKey(handle,RemoveKey);
+			int retval=RegDeleteKey(handle,RemoveKey);
 			Close(handle);
+			if(retval != 0)
+				throw new System.Runtime.InteropServices.ExternalException("An error occured deleting the registry key");
 		}
 
 		//delete a subkey
 		public void DeleteSubKey(string SubKey,string RemoveKey)
 		{
 			uint handle =(uint) OpenSubKey(SubKey);
-			RegDeleteKey(handle,RemoveKey);
+			int retval=RegDeleteKey(handle,RemoveKey);
 			Close(handle);
+			if(retval != 0)
+				throw new System.Runtime.InteropServices.ExternalException("An error occured deleting the registry key");
 		}
 		
 		//retrieves an array of subkey names

@@ -74,7 +74,7 @@ namespace Telnorel.EnhancedControls
 		private static object ToColumnType(DataColumn c, object value)
 		{
 			if (value is string && c.DataType != typeof(string))
-				return Convert.ChangeType(value, c.DataType, Telnorel.b4p.cul);
+				return (string)value == "" ? DBNull.Value : Convert.ChangeType(value, c.DataType, Telnorel.b4p.cul);
 			return value;
 		}
 
@@ -126,6 +126,12 @@ namespace Telnorel.EnhancedControls
 				string line = sr.ReadLine();
 				if (line == null)
 					throw new IOException("The file is empty: " + file);
+				string[] first = line.Split(separator);
+				if (createColumns)
+					for (int i = 0; i < first.Length; i++)
+						AddCol(typeof(string), header ? first[i] : "Column" + (i + 1), TableStyles[0].PreferredColumnWidth, false);
+				if (header)
+					line = sr.ReadLine();
 				for (; line != null; line = sr.ReadLine())
 					AddRow(line.Split(separator));
 			}

@@ -329,8 +329,8 @@ namespace Telnorel {
 								}
 							} else if (__main_gpsdrv.Heading - filtro1 < 0d && __main_gpsdrv.Heading + filtro1 > 0d) {
 								double rumboRadar = (double)__main_temp.GetCell("Rbo", fila, false);
-								if (rumboRadar >= 0d
-									&& __main_gpsdrv.Heading + filtro1 >= rumboRadar
+								if (((rumboRadar >= 0d && __main_gpsdrv.Heading + filtro1 >= rumboRadar)
+									|| 360d + __main_gpsdrv.Heading - filtro1 <= rumboRadar)
 									&& __main_doble_rumbo(var__main_i) == "true") {
 									var__main_found = "true";
 									break;

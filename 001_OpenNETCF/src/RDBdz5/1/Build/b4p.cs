@@ -354,6 +354,7 @@ namespace Telnorel
 				__main_tabledu.SetCell("LIMITE", (int)(double)(__main_tabledu.CurrentCell.RowNumber), __funciones_trim(Other.SubString(__main_txtdulim.Items[__main_txtdulim.SelectedIndex].ToString(), 0, 3)));
 				return "";
 			} catch (Exception __ex__) {
+				__main_dbconfig.EndTransaction();
 				ShowError(__ex__, "__main_update_du");
 				return "";
 			}

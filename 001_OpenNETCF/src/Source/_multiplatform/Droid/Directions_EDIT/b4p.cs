@@ -380,10 +380,13 @@ namespace Telnorel
                                             {
                                                 break;
                                             }
-                                            __main_temp.AddRow(((var__datosonline_letranorte = ((string[])var__datosonline_words)[0]) == null ? "" : var__datosonline_letranorte), ((var__datosonline_letrasur = ((string[])var__datosonline_words)[1]) == null ? "" : var__datosonline_letrasur), ((var__datosonline_nombre_radar = ((string[])var__datosonline_words)[2]) == null ? "" : var__datosonline_nombre_radar), ((var__datosonline_multiplicador = ((string[])var__datosonline_words)[3]) == null ? "" : var__datosonline_multiplicador), ((var__datosonline_id = ((string[])var__datosonline_words)[4]) == null ? "" : var__datosonline_id), ((var__datosonline_tipo_limitador = ((string[])var__datosonline_words)[5]) == null ? "" : var__datosonline_tipo_limitador), ((var__datosonline_codigo_direccion = ((string[])var__datosonline_words)[6]) == null ? "" : var__datosonline_codigo_direccion), ((var__datosonline_codigo_rumbo = ((string[])var__datosonline_words)[7]) == null ? "" : var__datosonline_codigo_rumbo), "1000", "0", "N", "1000", "0", "N", "3", "S");
                                             double __datosonline__tmpvarin_FN_datosonline__cargardatosonline2temp194;
                                             __datosonline__tmpvarout__FN_datosonline__cargardatosonline2temp94 = (__datosonline__tmpvarin_FN_datosonline__cargardatosonline2temp194 = (_FN_datosonline__cargardatosonline2temp == "" ? 0d : double.Parse(_FN_datosonline__cargardatosonline2temp, (IFormatProvider)cul))) + 1d;
                                             _FN_datosonline__cargardatosonline2temp = __datosonline__tmpvarout__FN_datosonline__cargardatosonline2temp94.ToString(cul);
+                                        }
+                                        if (__datosonline__tmpvarout__FN_datosonline__cargardatosonline2temp94 > __datosonline__tmpvarout3983)
+                                        {
+                                            __main_temp.AddRow(((var__datosonline_letranorte = ((string[])var__datosonline_words)[0]) == null ? "" : var__datosonline_letranorte), ((var__datosonline_letrasur = ((string[])var__datosonline_words)[1]) == null ? "" : var__datosonline_letrasur), ((var__datosonline_nombre_radar = ((string[])var__datosonline_words)[2]) == null ? "" : var__datosonline_nombre_radar), ((var__datosonline_multiplicador = ((string[])var__datosonline_words)[3]) == null ? "" : var__datosonline_multiplicador), ((var__datosonline_id = ((string[])var__datosonline_words)[4]) == null ? "" : var__datosonline_id), ((var__datosonline_tipo_limitador = ((string[])var__datosonline_words)[5]) == null ? "" : var__datosonline_tipo_limitador), ((var__datosonline_codigo_direccion = ((string[])var__datosonline_words)[6]) == null ? "" : var__datosonline_codigo_direccion), ((var__datosonline_codigo_rumbo = ((string[])var__datosonline_words)[7]) == null ? "" : var__datosonline_codigo_rumbo), "1000", "0", "N", "1000", "0", "N", "3", "S");
                                         }
                                     }
                                     else
@@ -415,6 +418,11 @@ namespace Telnorel
             }
             catch (Exception e)
             {
+                if (htStreams.Contains("_datosonline_consms"))
+                {
+                    ((IStream)htStreams["_datosonline_consms"]).Close();
+                    htStreams.Remove("_datosonline_consms");
+                }
                 ShowError(e, "__datosonline_cargardatosonline2temp");
                 return "";
             }
