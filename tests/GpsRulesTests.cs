@@ -63,32 +63,24 @@ namespace Apro4Wm.Tests
 		[Fact]
 		public void TheGpsDriverWrapsTheHeadingPastNorthAndTheHourPastMidnight()
 		{
-			using (var pty = new Pty())
+			Pty.AsGpsDriver(pty =>
 			{
-				Environment.SetEnvironmentVariable("GPSDRIVER", pty.Device);
-				try
+				using (var app = App.Start(() =>
 				{
-					using (var app = App.Start(() =>
-					{
-						App.Sql("config.tsi", "UPDATE GPS SET HUSO_HORARIO=-5");
-						App.Sql("System.tsi", "INSERT INTO RADARES VALUES (300,42.003,2.5,'" + App.Encrypt("50") + "','" + App.Encrypt("355") + "','" + App.Encrypt("Norte") + "',1,'N',0,'2010-04-01 00:00:00')");
-					}))
-					{
-						var t = new DateTime(2026, 6, 1, 3, 30, 0);
-						Action<Func<bool>> fixUntil = taken => App.Wait(() => { t = t.AddSeconds(1); pty.Fix(42.0, 2.5, 30, 2, t); System.Threading.Thread.Sleep(300); return taken(); });
-						fixUntil(() => app.Text("__main_lat") != "");
-						Assert.Equal("22:30", app.Text("__main_hora"));
-						app.SetVar("main_contadortick2", "5");
-						fixUntil(() => app.Var("main_actgps") == "true");
-						Assert.Equal("Norte", app.Text("__main_lblavisocrta"));
-						Assert.Empty(app.Errors);
-					}
-				}
-				finally
+					App.Sql("config.tsi", "UPDATE GPS SET HUSO_HORARIO=-5");
+					App.Sql("System.tsi", "INSERT INTO RADARES VALUES (300,42.003,2.5,'" + App.Encrypt("50") + "','" + App.Encrypt("355") + "','" + App.Encrypt("Norte") + "',1,'N',0,'2010-04-01 00:00:00')");
+				}))
 				{
-					Environment.SetEnvironmentVariable("GPSDRIVER", null);
+					var t = new DateTime(2026, 6, 1, 3, 30, 0);
+					Action<Func<bool>> fixUntil = taken => App.Wait(() => { t = t.AddSeconds(1); pty.Fix(42.0, 2.5, 30, 2, t); System.Threading.Thread.Sleep(300); return taken(); });
+					fixUntil(() => app.Text("__main_lat") != "");
+					Assert.Equal("22:30", app.Text("__main_hora"));
+					app.SetVar("main_contadortick2", "5");
+					fixUntil(() => app.Var("main_actgps") == "true");
+					Assert.Equal("Norte", app.Text("__main_lblavisocrta"));
+					Assert.Empty(app.Errors);
 				}
-			}
+			});
 		}
 
 		// Within 300 m a camera with A.Prox=S loops the proximity sound while over its limit; back under the

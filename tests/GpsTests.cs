@@ -121,28 +121,20 @@ namespace Apro4Wm.Tests
 		[Fact]
 		public void TheGpsDriverGivesTheDashboardAndTheWarning()
 		{
-			using (var pty = new Pty())
+			Pty.AsGpsDriver(pty =>
 			{
-				Environment.SetEnvironmentVariable("GPSDRIVER", pty.Device);
-				try
+				using (var app = App.Start())
 				{
-					using (var app = App.Start())
-					{
-						// the same fix again every 300 ms or so, until the program has taken it
-						Action<Func<bool>> fixUntil = taken => App.Wait(() => { pty.Fix(41.3975, 2.15, 30, 0, DateTime.UtcNow); System.Threading.Thread.Sleep(300); return taken(); });
-						fixUntil(() => app.Text("__main_lat") != "");
-						Assert.Equal(new[] { " Sat. :8", "41.3975", "2.15", "56" }, new[] { app.Text("__main_label1"), app.Text("__main_lat"), app.Text("__main_lon"), app.Text("__main_vel") });
-						app.SetVar("main_contadortick2", "5");
-						fixUntil(() => app.Var("main_actgps") == "true");
-						Assert.Equal("Av. Diagonal (Barcelona)", app.Text("__main_lblavisocrta"));
-						Assert.Empty(app.Errors);
-					}
+					// the same fix again every 300 ms or so, until the program has taken it
+					Action<Func<bool>> fixUntil = taken => App.Wait(() => { pty.Fix(41.3975, 2.15, 30, 0, DateTime.UtcNow); System.Threading.Thread.Sleep(300); return taken(); });
+					fixUntil(() => app.Text("__main_lat") != "");
+					Assert.Equal(new[] { " Sat. :8", "41.3975", "2.15", "56" }, new[] { app.Text("__main_label1"), app.Text("__main_lat"), app.Text("__main_lon"), app.Text("__main_vel") });
+					app.SetVar("main_contadortick2", "5");
+					fixUntil(() => app.Var("main_actgps") == "true");
+					Assert.Equal("Av. Diagonal (Barcelona)", app.Text("__main_lblavisocrta"));
+					Assert.Empty(app.Errors);
 				}
-				finally
-				{
-					Environment.SetEnvironmentVariable("GPSDRIVER", null);
-				}
-			}
+			});
 		}
 
 		// The warning followed: distance counting down, the speed over the camera's limit red with the

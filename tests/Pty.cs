@@ -55,6 +55,17 @@ namespace Apro4Wm.Tests
 			Environment.SetEnvironmentVariable("COM" + port, Device);
 		}
 
+		// Runs test with a new device as the GPS Intermediate Driver's (GPSDRIVER), for the programs it starts.
+		public static void AsGpsDriver(Action<Pty> test)
+		{
+			using (var pty = new Pty())
+			{
+				Environment.SetEnvironmentVariable("GPSDRIVER", pty.Device);
+				try { test(pty); }
+				finally { Environment.SetEnvironmentVariable("GPSDRIVER", null); }
+			}
+		}
+
 		public void Write(params byte[] bytes)
 		{
 			output.Write(bytes, 0, bytes.Length);
