@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Apro4Wm.Tests
 {
-	// The Basic4ppc runtime (001_OpenNETCF/src/Telnorel) against a b4p whose constructor (the whole start) is not run.
+	// The Basic4ppc runtime (Apro4Wm/Telnorel) against a b4p whose constructor (the whole start) is not run.
 	public class RuntimeTests
 	{
 		static b4p NewOwner()

@@ -1,4 +1,4 @@
-/* Stand-in for Windows' iphlpapi.dll: GetAdaptersInfo, as 002_AdaptorsInfo imports it, built as
+/* Stand-in for Windows' iphlpapi.dll: GetAdaptersInfo, as AdaptorsInfo imports it, built as
  * libiphlpapi.so. It fills Windows' 32-bit IP_ADAPTER_INFO records (640 bytes each, one after
  * another) from this machine's network interfaces that are up, loopback left out as Windows
  * does, with Windows' buffer-size protocol (ERROR_BUFFER_OVERFLOW and the size needed).
