@@ -77,7 +77,7 @@ namespace Registry
 		public void CreateSubKey(string SubKey,string NewSubKey)    
 		{
 			uint lkey = 0;
-			uint parent=(uint) OpenSubKey(SubKey);
+			uint parent=OpenSubKey(SubKey);
 			KeyDisposition disposition= (KeyDisposition)0;
 			RegOptions options = RegOptions.NonVolatile ;
 
@@ -115,7 +115,7 @@ namespace Registry
 		//deletes a subkey and all it's descendants
 		public void DeleteSubKeyTree(string SubKey,string RemoveKey)
 		{
-			uint handle =(uint) OpenSubKey(SubKey);
+			uint handle =OpenSubKey(SubKey);
 			int retval=RegDeleteKey(handle,RemoveKey);
 			Close(handle);
 			if(retval != 0)
@@ -125,7 +125,7 @@ namespace Registry
 		//delete a subkey
 		public void DeleteSubKey(string SubKey,string RemoveKey)
 		{
-			uint handle =(uint) OpenSubKey(SubKey);
+			uint handle =OpenSubKey(SubKey);
 			int retval=RegDeleteKey(handle,RemoveKey);
 			Close(handle);
 			if(retval != 0)
@@ -135,7 +135,7 @@ namespace Registry
 		//retrieves an array of subkey names
 		public string[] GetSubKeyNames(string SubKey)
 		{
-			uint root=(uint)OpenSubKey(SubKey);
+			uint root=OpenSubKey(SubKey);
 			int result=0;			
 			ArrayList values= new ArrayList();
  
@@ -159,7 +159,7 @@ namespace Registry
 		//retrieves the count of subkeys
 		public int SubKeyCount(string SubKey)
 		{
-			uint root=(uint)OpenSubKey(SubKey);
+			uint root=OpenSubKey(SubKey);
 			int subkeyCount=0;
 			int valueCount=0;
 			int iMaxSubkeyLen=0;
@@ -235,7 +235,7 @@ namespace Registry
 					if (bufferSize < 4)
 						return lpData[0];
 					else
-						return (int)BitConverter.ToInt32(lpData,0);
+						return BitConverter.ToInt32(lpData,0);
 				case RegistryValueKind.REG_SZ:
 				case RegistryValueKind.REG_EXPAND_SZ:
 					string retSZ = System.Text.Encoding.Unicode.GetString(lpData,0,bufferSize);
