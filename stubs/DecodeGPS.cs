@@ -1,5 +1,5 @@
 // Stands in for Basic4ppc's GPS library (DecodeGPS.GPS): an NMEA 0183 decoder fed with the text read
-// from the GPS receiver; it takes the fix from RMC and GGA sentences whose checksum is right.
+// from the GPS receiver; it takes the fix from RMC and GGA sentences whose checksum, where they have one, is right.
 using System;
 using System.Globalization;
 

@@ -1,5 +1,5 @@
 /* Stand-in for Windows CE's coredll.dll: the registry functions that OpenNETCF's Registry
- * (OpenNETCF/Registry/Registry.cs) imports, built as libcoredll.so.
+ * (OpenNETCF/Registry/Registry.cs) calls, built as libcoredll.so.
  * It keeps a tree of keys and typed values under the four root handles and saves it to a text
  * file after every change, so that settings survive a restart: the file named by the environment
  * variable APRO4WM_REGISTRY, by default registry.txt beside this library (the build puts it
