@@ -751,7 +751,7 @@ namespace Telnorel
 		private string __main_donde_estoy(string var__main_locallat, string var__main_locallon)
 		{
 			string _ret1 = "";
-			int errc = 0;
+			int errorLabel = 0;
 			try
 			{
 				if (err__main_donde_estoy > 0)
@@ -765,7 +765,7 @@ namespace Telnorel
 						return "";
 					}
 				}
-				errc = 1;
+				errorLabel = 1;
 				#line 267 "E:\developing\Pro4Wm v0.8b\Source_Files\Main.bas"
 				if (this.Other.IsNumber (var__main_locallat) == "true" && this.Other.IsNumber (var__main_locallon) == "true")
 				{
@@ -826,9 +826,9 @@ namespace Telnorel
 				return "";
 			}
 			catch (Exception ex){ 
-				if(errc>0){
+				if(errorLabel>0){
 					lastError=ex;
-					err__main_donde_estoy = errc;
+					err__main_donde_estoy = errorLabel;
 					localVars = new string[]{_ret1}; 
 					return __main_donde_estoy(var__main_locallat, var__main_locallon);}
 				ShowError(ex, "__main_donde_estoy"); return "";}

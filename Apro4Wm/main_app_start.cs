@@ -9,7 +9,7 @@ namespace Telnorel
 			string			    loopIndex = "";
 			bool			    matched = false;
 			string			    selectValue = "";
-			int			        _ro = 0;
+			int			        errorLabel = 0;
 			try {
 				if (err__main_app_start > 0) //Error Handler
 				{
@@ -82,7 +82,7 @@ namespace Telnorel
 				CEnhancedObject.htShemotAzamim[__main_canalexceso] = "__main_canalexceso";
 				__main_inicializar_registro();
 				dateFormat = ("dd/mm/yyyy").ToLower(cul).Replace(("m"),("M"));
-				_ro = 1;
+				errorLabel = 1;
 				var__main_gblancho = ((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width / 1d)).ToString(cul);
 				var__main_gblalto = (((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 52d * scaleY) / 1d)).ToString(cul);
 				if ((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width / 1d) > ((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 52d * scaleY) / 1d)) {
@@ -665,9 +665,9 @@ namespace Telnorel
 			}
 			catch (Exception ex)
 			{
-				if (_ro != 0) {
+				if (errorLabel != 0) {
 					lastError = ex;
-					err__main_app_start = _ro;
+					err__main_app_start = errorLabel;
 					string[] savedVars = new string[28];
 					for (int k = 0; k < savedVars.Length; k++) savedVars[k] = controlName;
 					savedVars[19] = loopIndex;

@@ -29,9 +29,9 @@ localvar__funcionesgps_hours = ((int)((var__funcionesgps_hours=="")?0:double.Par
 return localvar__funcionesgps_hours;} catch (Exception __ex__ ){ShowError(__ex__,"__funcionesgps_disp");return "";}}
 		private string __main_registrar_click(){try {__main_fregistro.show();
 return "";} catch (Exception __ex__ ){ShowError(__ex__,"__main_registrar_click");return "";}}
-		private string __main_timer3_tick(){string localvar__main_estoytocando="";string localvar__main_nombre="";string localvar__main_tipoaviso="";int offset=0;try {if(err__main_timer3_tick>0){localvar__main_tipoaviso=localVars[2];localvar__main_nombre=localVars[1];localvar__main_estoytocando=localVars[0];if (err__main_timer3_tick==1) {err__main_timer3_tick=0;return "";}}
+		private string __main_timer3_tick(){string localvar__main_estoytocando="";string localvar__main_nombre="";string localvar__main_tipoaviso="";int errorLabel=0;try {if(err__main_timer3_tick>0){localvar__main_tipoaviso=localVars[2];localvar__main_nombre=localVars[1];localvar__main_estoytocando=localVars[0];if (err__main_timer3_tick==1) {err__main_timer3_tick=0;return "";}}
 System.Windows.Forms.Application.DoEvents();
-offset=1;
+errorLabel=1;
 localvar__main_nombre = __main_lbldistancia.Text;
 if (LCompareEqual(var__main_gpsexterno,"true")) {__main_lbldistancia.Text = __main_calcular_distancia(__main_gps1.DecimalLatitude.ToString(cul),__main_gps1.DecimalLongitude.ToString(cul),var__main_templat1,var__main_templon1);
 } else {__main_lbldistancia.Text = __main_calcular_distancia(__main_gpsdrv.Latitude.ToString(cul),__main_gpsdrv.Longitude.ToString(cul),var__main_templat1,var__main_templon1);
@@ -84,6 +84,6 @@ __main_speaker.close();
 __main_speaker.open((uint)(44100),(uint)(16),bool.Parse("true".ToLower(cul)),(uint)(0),(uint)(16));}if (LCompareEqual(var__main_hekkusvar,"1")) {__main_canalexceso.LoopChannel = bool.Parse("false".ToLower(cul));
 __main_speaker.close();
 __main_speaker.open((uint)(44100),(uint)(16),bool.Parse("true".ToLower(cul)),(uint)(0),(uint)(16));}var__main_hekkusvar = "0";}__main_desactivar_alarma_gps();}}
-return "";} catch (Exception __ex__ ){if (offset>0) {lastError=__ex__;err__main_timer3_tick=offset;localVars=new string[]{localvar__main_estoytocando, localvar__main_nombre, localvar__main_tipoaviso};return __main_timer3_tick();}ShowError(__ex__,"__main_timer3_tick");return "";}}
+return "";} catch (Exception __ex__ ){if (errorLabel>0) {lastError=__ex__;err__main_timer3_tick=errorLabel;localVars=new string[]{localvar__main_estoytocando, localvar__main_nombre, localvar__main_tipoaviso};return __main_timer3_tick();}ShowError(__ex__,"__main_timer3_tick");return "";}}
 	}
 }
