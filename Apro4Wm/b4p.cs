@@ -750,13 +750,13 @@ namespace Telnorel
 		
 		private string __main_donde_estoy(string var__main_locallat, string var__main_locallon)
 		{
-			string _ret1 = "";
+			string address = "";
 			int errorLabel = 0;
 			try
 			{
 				if (err__main_donde_estoy > 0)
 				{
-					_ret1 = (string)localVars[0];
+					address = (string)localVars[0];
 					if (err__main_donde_estoy == 1)
 					{
 						err__main_donde_estoy = 0;
@@ -784,25 +784,25 @@ namespace Telnorel
 					#line 272 "E:\developing\Pro4Wm v0.8b\Source_Files\Main.bas"
 					__main_httpresponse.Value = __main_httprequest.GetResponse();
 					#line 273 "E:\developing\Pro4Wm v0.8b\Source_Files\Main.bas"
-					_ret1 = __main_httpresponse.GetString();
+					address = __main_httpresponse.GetString();
 					#line 274 "E:\developing\Pro4Wm v0.8b\Source_Files\Main.bas"
 					__main_httpresponse.Close();
 					#line 275 "E:\developing\Pro4Wm v0.8b\Source_Files\Main.bas"
-					_ret1 = this.Other.SubString(_ret1, (int)(_ret1.IndexOf('"'.ToString (cul), 0) + 1d), 255);
+					address = this.Other.SubString(address, (int)(address.IndexOf('"'.ToString (cul), 0) + 1d), 255);
 					#line 276 "E:\developing\Pro4Wm v0.8b\Source_Files\Main.bas"
-					_ret1 = this.Other.SubString(_ret1, 0, _ret1.IndexOf('"'.ToString (cul), 0));
+					address = this.Other.SubString(address, 0, address.IndexOf('"'.ToString (cul), 0));
 					#line 277 "E:\developing\Pro4Wm v0.8b\Source_Files\Main.bas"
 					if (cPPC.ToLower (cul) == "true")
 					{
 						#line 278 "E:\developing\Pro4Wm v0.8b\Source_Files\Main.bas"
 						if (htControls["__main_popup"] != null)
 							CEnhancedObject.htShemotAzamim.Remove(htControls["__main_popup"]);
-						__main_popup = new PopUp2.PopUp2(_ret1, "APRO4WM", 30, bool.Parse("true".ToLower (cul))); htControls["__main_popup"] = __main_popup; CEnhancedObject.htShemotAzamim[__main_popup] = "__main_popup";
+						__main_popup = new PopUp2.PopUp2(address, "APRO4WM", 30, bool.Parse("true".ToLower (cul))); htControls["__main_popup"] = __main_popup; CEnhancedObject.htShemotAzamim[__main_popup] = "__main_popup";
 					}
 					else
 					{
 						#line 279 "E:\developing\Pro4Wm v0.8b\Source_Files\Main.bas"
-						Convert.ToString(System.Windows.Forms.MessageBox.Show(_ret1, "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToUpper (cul);
+						Convert.ToString(System.Windows.Forms.MessageBox.Show(address, "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToUpper (cul);
 					}
 				}
 				#line 280 "E:\developing\Pro4Wm v0.8b\Source_Files\Main.bas"
@@ -829,7 +829,7 @@ namespace Telnorel
 				if(errorLabel>0){
 					lastError=ex;
 					err__main_donde_estoy = errorLabel;
-					localVars = new string[]{_ret1}; 
+					localVars = new string[]{address}; 
 					return __main_donde_estoy(var__main_locallat, var__main_locallon);}
 				ShowError(ex, "__main_donde_estoy"); return "";}
 		}
