@@ -23,7 +23,7 @@ namespace Telnorel
 				__main_btninformar.Visible = bool.Parse("false".ToLower(cul));
 				__main_lblavisocrta.Text = (string)(__main_temp.GetCell("Carretera",(int)((var__main_tempi=="")?0:double.Parse(var__main_tempi,cul)),true));
 				__main_imglimitegps.Text = (string)(__main_temp.GetCell("Vel",(int)((var__main_tempi=="")?0:double.Parse(var__main_tempi,cul)),true));
-				__main_lbldistancia.Text = ((double)__main_temp.GetCell("Dst",(int)((var__main_tempi=="")?0:double.Parse(var__main_tempi,cul)),false) * (double)1000).ToString("F0".ToLower(cul),cul);
+				__main_lbldistancia.Text = ((double)__main_temp.GetCell("Dst",(int)((var__main_tempi=="")?0:double.Parse(var__main_tempi,cul)),false) * 1000).ToString("F0".ToLower(cul),cul);
 				((Control)__main_panelalarmaaviso).Visible = bool.Parse("true".ToLower(cul));
 				__main_timer3.Enabled = bool.Parse("true".ToLower(cul));
 				return "";

@@ -756,7 +756,7 @@ namespace Telnorel
 			{
 				if (err__main_donde_estoy > 0)
 				{
-					address = (string)localVars[0];
+					address = localVars[0];
 					if (err__main_donde_estoy == 1)
 					{
 						err__main_donde_estoy = 0;

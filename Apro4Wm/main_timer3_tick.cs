@@ -35,15 +35,15 @@ errorLabel=1;
 localvar__main_nombre = __main_lbldistancia.Text;
 if (LCompareEqual(var__main_gpsexterno,"true")) {__main_lbldistancia.Text = __main_calcular_distancia(__main_gps1.DecimalLatitude.ToString(cul),__main_gps1.DecimalLongitude.ToString(cul),var__main_templat1,var__main_templon1);
 } else {__main_lbldistancia.Text = __main_calcular_distancia(__main_gpsdrv.Latitude.ToString(cul),__main_gpsdrv.Longitude.ToString(cul),var__main_templat1,var__main_templon1);
-}__main_lbldistancia.Text = (double.Parse(__main_lbldistancia.Text,cul) * (double)1000).ToString("F0".ToLower(cul),cul);
+}__main_lbldistancia.Text = (double.Parse(__main_lbldistancia.Text,cul) * 1000).ToString("F0".ToLower(cul),cul);
 if (__main_imglimitegps.Text != "") {if (double.Parse(__main_vel.Text,cul) > double.Parse(__main_imglimitegps.Text,cul)) {__main_formlib.SetFontStyle((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "Vel")),bool.Parse("true".ToLower(cul)),bool.Parse("false".ToLower(cul)),bool.Parse("false".ToLower(cul)),bool.Parse("false".ToLower(cul)));__main_formlib.SetFontStyle((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "LblDistancia")),bool.Parse("true".ToLower(cul)),bool.Parse("false".ToLower(cul)),bool.Parse("false".ToLower(cul)),bool.Parse("false".ToLower(cul)));
 __main_vel.ForeColor = System.Drawing.Color.FromArgb(-65536);__main_lbldistancia.ForeColor = System.Drawing.Color.FromArgb(-65536);
-if (double.Parse(__main_lbldistancia.Text,cul) > (double)300) {if ((string)(__main_temp.GetCell("Nivel",(int)((var__main_tempi=="")?0:double.Parse(var__main_tempi,cul)),true))==("3") || (string)(__main_temp.GetCell("Nivel",(int)((var__main_tempi=="")?0:double.Parse(var__main_tempi,cul)),true))==("4")) {if (LCompareEqual(var__main_estoysonando,"false")) {var__main_estoysonando = "true";
+if (double.Parse(__main_lbldistancia.Text,cul) > 300) {if ((string)(__main_temp.GetCell("Nivel",(int)((var__main_tempi=="")?0:double.Parse(var__main_tempi,cul)),true))==("3") || (string)(__main_temp.GetCell("Nivel",(int)((var__main_tempi=="")?0:double.Parse(var__main_tempi,cul)),true))==("4")) {if (LCompareEqual(var__main_estoysonando,"false")) {var__main_estoysonando = "true";
 __main_sonidoexceso.volume((uint)((var__main_sonidovolex=="")?0:double.Parse(var__main_sonidovolex,cul)));__main_sonidoexceso.pan((uint)((var__main_sonidopanex=="")?0:double.Parse(var__main_sonidopanex,cul)));localvar__main_estoytocando = __main_speaker.playSound(__main_sonidoexceso.Value()).ToString(cul);__main_canalexceso.Value = __main_speaker.channel((int)((localvar__main_estoytocando=="")?0:double.Parse(localvar__main_estoytocando,cul)));
 __main_canalexceso.LoopChannel = bool.Parse("true".ToLower(cul));
-var__main_hekkusvar = "1";}}} else if (double.Parse(__main_lbldistancia.Text,cul) <= (double)300) {if ((string)(__main_temp.GetCell("Proxi",(int)((var__main_tempi=="")?0:double.Parse(var__main_tempi,cul)),true))==("S")) {if (LCompareEqual(var__main_hekkusvar,"1")) {__main_canalexceso.LoopChannel = bool.Parse("false".ToLower(cul));
+var__main_hekkusvar = "1";}}} else if (double.Parse(__main_lbldistancia.Text,cul) <= 300) {if ((string)(__main_temp.GetCell("Proxi",(int)((var__main_tempi=="")?0:double.Parse(var__main_tempi,cul)),true))==("S")) {if (LCompareEqual(var__main_hekkusvar,"1")) {__main_canalexceso.LoopChannel = bool.Parse("false".ToLower(cul));
 __main_speaker.close();
-__main_speaker.open((uint)(44100),(uint)(16),bool.Parse("true".ToLower(cul)),(uint)(0),(uint)(16));var__main_estoysonando = "false";}if (LCompareEqual(var__main_estoysonando,"false")) {__main_sonidoalarmaprox.volume((uint)((var__main_sonidovolprox=="")?0:double.Parse(var__main_sonidovolprox,cul)));__main_sonidoalarmaprox.pan((uint)((var__main_sonidopanex=="")?0:double.Parse(var__main_sonidopanex,cul)));localvar__main_estoytocando = __main_speaker.playSound(__main_sonidoalarmaprox.Value()).ToString(cul);__main_canalprox.Value = __main_speaker.channel((int)((localvar__main_estoytocando=="")?0:double.Parse(localvar__main_estoytocando,cul)));
+__main_speaker.open(44100,16,bool.Parse("true".ToLower(cul)),0,16);var__main_estoysonando = "false";}if (LCompareEqual(var__main_estoysonando,"false")) {__main_sonidoalarmaprox.volume((uint)((var__main_sonidovolprox=="")?0:double.Parse(var__main_sonidovolprox,cul)));__main_sonidoalarmaprox.pan((uint)((var__main_sonidopanex=="")?0:double.Parse(var__main_sonidopanex,cul)));localvar__main_estoytocando = __main_speaker.playSound(__main_sonidoalarmaprox.Value()).ToString(cul);__main_canalprox.Value = __main_speaker.channel((int)((localvar__main_estoytocando=="")?0:double.Parse(localvar__main_estoytocando,cul)));
 __main_canalprox.LoopChannel = bool.Parse("true".ToLower(cul));
 var__main_estoysonando = "true";}var__main_hekkusvar = "2";} else if ((string)(__main_temp.GetCell("Nivel",(int)((var__main_tempi=="")?0:double.Parse(var__main_tempi,cul)),true))==("3") || (string)(__main_temp.GetCell("Nivel",(int)((var__main_tempi=="")?0:double.Parse(var__main_tempi,cul)),true))==("4")) {if (LCompareEqual(var__main_estoysonando,"false")) {var__main_estoysonando = "true";
 __main_sonidoexceso.volume((uint)((var__main_sonidovolex=="")?0:double.Parse(var__main_sonidovolex,cul)));__main_sonidoexceso.pan((uint)((var__main_sonidopanex=="")?0:double.Parse(var__main_sonidopanex,cul)));localvar__main_estoytocando = __main_speaker.playSound(__main_sonidoexceso.Value()).ToString(cul);__main_canalexceso.Value = __main_speaker.channel((int)((localvar__main_estoytocando=="")?0:double.Parse(localvar__main_estoytocando,cul)));
@@ -53,10 +53,10 @@ if (LCompareEqual(var__main_dianoche,"1")) {__main_vel.ForeColor = System.Drawin
 if (LCompareEqual(var__main_estoysonando,"true")) {var__main_estoysonando = "false";
 if (LCompareEqual(var__main_hekkusvar,"2")) {__main_canalprox.LoopChannel = bool.Parse("false".ToLower(cul));
 __main_speaker.close();
-__main_speaker.open((uint)(44100),(uint)(16),bool.Parse("true".ToLower(cul)),(uint)(0),(uint)(16));}if (LCompareEqual(var__main_hekkusvar,"1")) {__main_canalexceso.LoopChannel = bool.Parse("false".ToLower(cul));
+__main_speaker.open(44100,16,bool.Parse("true".ToLower(cul)),0,16);}if (LCompareEqual(var__main_hekkusvar,"1")) {__main_canalexceso.LoopChannel = bool.Parse("false".ToLower(cul));
 __main_speaker.close();
-__main_speaker.open((uint)(44100),(uint)(16),bool.Parse("true".ToLower(cul)),(uint)(0),(uint)(16));}var__main_hekkusvar = "0";}}}
-if (double.Parse(__main_lbldistancia.Text,cul) >= (double)130 && double.Parse(__main_lbldistancia.Text,cul) <= (double)150 && (string)(__main_temp.GetCell("Nivel",(int)((var__main_tempi=="")?0:double.Parse(var__main_tempi,cul)),true))==("4")) {if (LCompareEqual(var__main_sueno100,"false")) {var__main_sueno100 = "true";
+__main_speaker.open(44100,16,bool.Parse("true".ToLower(cul)),0,16);}var__main_hekkusvar = "0";}}}
+if (double.Parse(__main_lbldistancia.Text,cul) >= 130 && double.Parse(__main_lbldistancia.Text,cul) <= 150 && (string)(__main_temp.GetCell("Nivel",(int)((var__main_tempi=="")?0:double.Parse(var__main_tempi,cul)),true))==("4")) {if (LCompareEqual(var__main_sueno100,"false")) {var__main_sueno100 = "true";
 var__main_estoysonando = "true";
 __main_sonidovoces.load(b4pdir + @"\100mts" + var__main_lang + ".wav");__main_sonidovoces.volume((uint)((var__main_sonidovolvoz=="")?0:double.Parse(var__main_sonidovolvoz,cul)));__main_sonidovoces.pan((uint)((var__main_sonidopanvoz=="")?0:double.Parse(var__main_sonidopanvoz,cul)));localvar__main_estoytocando = __main_speaker.playSound(__main_sonidovoces.Value()).ToString(cul);__main_canalvoces.Value = __main_speaker.channel((int)((localvar__main_estoytocando=="")?0:double.Parse(localvar__main_estoytocando,cul)));
 __main_timer10.Enabled = bool.Parse("true".ToLower(cul));
@@ -81,9 +81,9 @@ __main_temp.dataTable.AcceptChanges();}
 if (LCompareEqual(var__main_estoysonando,"true")) {var__main_estoysonando = "false";
 if (LCompareEqual(var__main_hekkusvar,"2")) {__main_canalprox.LoopChannel = bool.Parse("false".ToLower(cul));
 __main_speaker.close();
-__main_speaker.open((uint)(44100),(uint)(16),bool.Parse("true".ToLower(cul)),(uint)(0),(uint)(16));}if (LCompareEqual(var__main_hekkusvar,"1")) {__main_canalexceso.LoopChannel = bool.Parse("false".ToLower(cul));
+__main_speaker.open(44100,16,bool.Parse("true".ToLower(cul)),0,16);}if (LCompareEqual(var__main_hekkusvar,"1")) {__main_canalexceso.LoopChannel = bool.Parse("false".ToLower(cul));
 __main_speaker.close();
-__main_speaker.open((uint)(44100),(uint)(16),bool.Parse("true".ToLower(cul)),(uint)(0),(uint)(16));}var__main_hekkusvar = "0";}__main_desactivar_alarma_gps();}}
+__main_speaker.open(44100,16,bool.Parse("true".ToLower(cul)),0,16);}var__main_hekkusvar = "0";}__main_desactivar_alarma_gps();}}
 return "";} catch (Exception __ex__ ){if (errorLabel>0) {lastError=__ex__;err__main_timer3_tick=errorLabel;localVars=new string[]{localvar__main_estoytocando, localvar__main_nombre, localvar__main_tipoaviso};return __main_timer3_tick();}ShowError(__ex__,"__main_timer3_tick");return "";}}
 	}
 }
