@@ -5,8 +5,6 @@ namespace Telnorel
 {
     public partial class b4p
     {
-		#region BA.Methods
-
 		private string __main_chkboxgpsconfig_click()
 		{
 			try
@@ -24,7 +22,5 @@ return "";
 				return "";
 			}
 		}
-
-		#endregion
     }
 }

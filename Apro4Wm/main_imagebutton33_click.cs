@@ -6,9 +6,6 @@ namespace Telnorel
 {
 	public partial class b4p
 	{
-		#region fin variables subs
-		//----------------------------------------
-		//creando subs en Console
 		//subroutine:imagebutton33_click 
 		string __main_imagebutton33_click()
 		{
@@ -29,6 +26,5 @@ namespace Telnorel
 			__main_fvolumen.show();
 			return "";}catch(Exception e){ShowError(e, "__main_mnusonido_click");return "";};
 		}
-		#endregion
 		}
 	}
