@@ -9,7 +9,7 @@ namespace Telnorel
 			string			    loopIndex = "";
 			bool			    matched = false;
 			string			    selectValue = "";
-			int			        _ro = 0;
+			int			        errorLabel = 0;
 			try {
 				if (err__main_app_start > 0) //Error Handler
 				{
@@ -82,7 +82,7 @@ namespace Telnorel
 				CEnhancedObject.htShemotAzamim[__main_canalexceso] = "__main_canalexceso";
 				__main_inicializar_registro();
 				dateFormat = ("dd/mm/yyyy").ToLower(cul).Replace(("m"),("M"));
-				_ro = 1;
+				errorLabel = 1;
 				var__main_gblancho = ((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width / 1d)).ToString(cul);
 				var__main_gblalto = (((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 52d * scaleY) / 1d)).ToString(cul);
 				if ((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width / 1d) > ((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 52d * scaleY) / 1d)) {
@@ -248,40 +248,40 @@ namespace Telnorel
 				htControls[("__main_formlib")] = __main_formlib;
 				CEnhancedObject.htShemotAzamim[__main_formlib] = "__main_formlib";
 				__main_formlib.Resize += new System.EventHandler(CEnhancedObject.MetapelEruim);
-				__main_formlib.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main", "Label1"),  Convert.ToInt32(__main_formlib.alLeft));
-				__main_formlib.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main", "LblTCCGpsTitulo"),  Convert.ToInt32(__main_formlib.alCenter));
-				__main_formlib.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main", "LblDistancia"),  Convert.ToInt32(__main_formlib.alRight));
+				__main_formlib.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main", "Label1"),  __main_formlib.alLeft);
+				__main_formlib.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main", "LblTCCGpsTitulo"),  __main_formlib.alCenter);
+				__main_formlib.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main", "LblDistancia"),  __main_formlib.alRight);
 				__main_formlib.MinimizeBox = Convert.ToBoolean(("true").ToLower(cul));
 				if (htControls[("__main_trackvolvoz")] != null) { CEnhancedObject.htShemotAzamim.Remove(htControls[("__main_trackvolvoz")]); }
-				__main_trackvolvoz = new TrackBar.TrackBar(((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "FVolumen"))),(int)((15 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul))),(int)((20 * Convert.ToDouble((var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)),cul))),(int)((50 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul))),(int)((100 * Convert.ToDouble((var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)),cul))),Convert.ToBoolean(("true").ToLower(cul)));
+				__main_trackvolvoz = new TrackBar.TrackBar(((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "FVolumen"))),(int)((15 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)))),(int)((20 * (var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)))),(int)((50 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)))),(int)((100 * (var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)))),Convert.ToBoolean(("true").ToLower(cul)));
 				htControls[("__main_trackvolvoz")] = __main_trackvolvoz;
 				CEnhancedObject.htShemotAzamim[__main_trackvolvoz] = "__main_trackvolvoz";
 				if (htControls[("__main_trackvolex")] != null) { CEnhancedObject.htShemotAzamim.Remove(htControls[("__main_trackvolex")]); }
-				__main_trackvolex = new TrackBar.TrackBar(((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "FVolumen"))),(int)((76 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul))),(int)((20 * Convert.ToDouble((var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)),cul))),(int)((50 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul))),(int)((100 * Convert.ToDouble((var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)),cul))),Convert.ToBoolean(("true").ToLower(cul)));
+				__main_trackvolex = new TrackBar.TrackBar(((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "FVolumen"))),(int)((76 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)))),(int)((20 * (var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)))),(int)((50 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)))),(int)((100 * (var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)))),Convert.ToBoolean(("true").ToLower(cul)));
 				htControls[("__main_trackvolex")] = __main_trackvolex;
 				CEnhancedObject.htShemotAzamim[__main_trackvolex] = "__main_trackvolex";
 				if (htControls[("__main_trackvolprox")] != null) { CEnhancedObject.htShemotAzamim.Remove(htControls[("__main_trackvolprox")]); }
-				__main_trackvolprox = new TrackBar.TrackBar(((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "FVolumen"))),(int)((136 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul))),(int)((20 * Convert.ToDouble((var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)),cul))),(int)((50 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul))),(int)((100 * Convert.ToDouble((var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)),cul))),Convert.ToBoolean(("true").ToLower(cul)));
+				__main_trackvolprox = new TrackBar.TrackBar(((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "FVolumen"))),(int)((136 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)))),(int)((20 * (var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)))),(int)((50 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)))),(int)((100 * (var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)))),Convert.ToBoolean(("true").ToLower(cul)));
 				htControls[("__main_trackvolprox")] = __main_trackvolprox;
 				CEnhancedObject.htShemotAzamim[__main_trackvolprox] = "__main_trackvolprox";
 				if (htControls[("__main_trackvolrd")] != null) { CEnhancedObject.htShemotAzamim.Remove(htControls[("__main_trackvolrd")]); }
-				__main_trackvolrd = new TrackBar.TrackBar(((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "FVolumen"))),(int)((196 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul))),(int)((20 * Convert.ToDouble((var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)),cul))),(int)((50 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul))),(int)((100 * Convert.ToDouble((var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)),cul))),Convert.ToBoolean(("true").ToLower(cul)));
+				__main_trackvolrd = new TrackBar.TrackBar(((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "FVolumen"))),(int)((196 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)))),(int)((20 * (var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)))),(int)((50 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)))),(int)((100 * (var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)))),Convert.ToBoolean(("true").ToLower(cul)));
 				htControls[("__main_trackvolrd")] = __main_trackvolrd;
 				CEnhancedObject.htShemotAzamim[__main_trackvolrd] = "__main_trackvolrd";
 				if (htControls[("__main_trackpanvoz")] != null) { CEnhancedObject.htShemotAzamim.Remove(htControls[("__main_trackpanvoz")]); }
-				__main_trackpanvoz = new TrackBar.TrackBar(((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "FVolumen"))),(int)((0 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul))),(int)((120 * Convert.ToDouble((var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)),cul))),(int)((50 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul))),(int)((30 * Convert.ToDouble((var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)),cul))),Convert.ToBoolean(("false").ToLower(cul)));
+				__main_trackpanvoz = new TrackBar.TrackBar(((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "FVolumen"))),(int)((0 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)))),(int)((120 * (var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)))),(int)((50 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)))),(int)((30 * (var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)))),Convert.ToBoolean(("false").ToLower(cul)));
 				htControls[("__main_trackpanvoz")] = __main_trackpanvoz;
 				CEnhancedObject.htShemotAzamim[__main_trackpanvoz] = "__main_trackpanvoz";
 				if (htControls[("__main_trackpanex")] != null) { CEnhancedObject.htShemotAzamim.Remove(htControls[("__main_trackpanex")]); }
-				__main_trackpanex = new TrackBar.TrackBar(((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "FVolumen"))),(int)((60 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul))),(int)((120 * Convert.ToDouble((var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)),cul))),(int)((50 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul))),(int)((30 * Convert.ToDouble((var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)),cul))),Convert.ToBoolean(("false").ToLower(cul)));
+				__main_trackpanex = new TrackBar.TrackBar(((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "FVolumen"))),(int)((60 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)))),(int)((120 * (var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)))),(int)((50 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)))),(int)((30 * (var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)))),Convert.ToBoolean(("false").ToLower(cul)));
 				htControls[("__main_trackpanex")] = __main_trackpanex;
 				CEnhancedObject.htShemotAzamim[__main_trackpanex] = "__main_trackpanex";
 				if (htControls[("__main_trackpanprox")] != null) { CEnhancedObject.htShemotAzamim.Remove(htControls[("__main_trackpanprox")]); }
-				__main_trackpanprox = new TrackBar.TrackBar(((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "FVolumen"))),(int)((120 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul))),(int)((120 * Convert.ToDouble((var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)),cul))),(int)((50 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul))),(int)((30 * Convert.ToDouble((var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)),cul))),Convert.ToBoolean(("false").ToLower(cul)));
+				__main_trackpanprox = new TrackBar.TrackBar(((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "FVolumen"))),(int)((120 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)))),(int)((120 * (var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)))),(int)((50 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)))),(int)((30 * (var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)))),Convert.ToBoolean(("false").ToLower(cul)));
 				htControls[("__main_trackpanprox")] = __main_trackpanprox;
 				CEnhancedObject.htShemotAzamim[__main_trackpanprox] = "__main_trackpanprox";
 				if (htControls[("__main_trackpanrd")] != null) { CEnhancedObject.htShemotAzamim.Remove(htControls[("__main_trackpanrd")]); }
-				__main_trackpanrd = new TrackBar.TrackBar(((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "FVolumen"))),(int)((180 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul))),(int)((120 * Convert.ToDouble((var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)),cul))),(int)((50 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul))),(int)((30 * Convert.ToDouble((var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)),cul))),Convert.ToBoolean(("false").ToLower(cul)));
+				__main_trackpanrd = new TrackBar.TrackBar(((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "FVolumen"))),(int)((180 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)))),(int)((120 * (var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)))),(int)((50 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)))),(int)((30 * (var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)))),Convert.ToBoolean(("false").ToLower(cul)));
 				htControls[("__main_trackpanrd")] = __main_trackpanrd;
 				CEnhancedObject.htShemotAzamim[__main_trackpanrd] = "__main_trackpanrd";
 				__main_trackvolvoz.Minimum = 0;
@@ -486,7 +486,7 @@ namespace Telnorel
 				__main_dsconfig.Close();
 				AddRuntimeEvent(("_" + Other.FixRuntimeControlName(("ImgAlarmaGPS"),"main")),("click"),("_" + Other.FixRuntimeControlName(("ImgLimiteGPS_Click"),"main")));
 				if (htControls[("__main_progressbarupdate")] != null) { CEnhancedObject.htShemotAzamim.Remove(htControls[("__main_progressbarupdate")]); }
-				__main_progressbarupdate = new ProgressBar.ProgressBar(((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "FFTPDowload"))),(int)((10 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul))),(int)((250 * Convert.ToDouble((var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)),cul))),(int)((210 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul))),(int)((10 * Convert.ToDouble((var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)),cul))));
+				__main_progressbarupdate = new ProgressBar.ProgressBar(((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "FFTPDowload"))),(int)((10 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)))),(int)((250 * (var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)))),(int)((210 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)))),(int)((10 * (var__main_gblfactoralto == ("") ? 0 : Convert.ToDouble(var__main_gblfactoralto,cul)))));
 				htControls[("__main_progressbarupdate")] = __main_progressbarupdate;
 				CEnhancedObject.htShemotAzamim[__main_progressbarupdate] = "__main_progressbarupdate";
 				__main_qryconfig.CommandText = ("SELECT * FROM LIMITADOR WHERE ID=1");
@@ -579,49 +579,49 @@ namespace Telnorel
 				__main_rotate(("0"));
 				__main_temp.HeaderBackColor = System.Drawing.Color.FromArgb(-256);
 				__main_temp.HeaderForeColor = System.Drawing.Color.FromArgb(-16777216);
-				__main_temp.AddCol(typeof(double),("ID"),Convert.ToInt32((10)),Convert.ToBoolean(("false").ToLower(cul)));
-				__main_temp.AddCol(typeof(double),("Lat"),Convert.ToInt32((9)),Convert.ToBoolean(("false").ToLower(cul)));
-				__main_temp.AddCol(typeof(double),("Lon"),Convert.ToInt32((10)),Convert.ToBoolean(("false").ToLower(cul)));
-				__main_temp.AddCol(typeof(double),("Vel"),Convert.ToInt32((3)),Convert.ToBoolean(("false").ToLower(cul)));
-				__main_temp.AddCol(typeof(double),("Rbo"),Convert.ToInt32((3)),Convert.ToBoolean(("false").ToLower(cul)));
-				__main_temp.AddCol(typeof(string),("Carretera"),Convert.ToInt32((50)),Convert.ToBoolean(("false").ToLower(cul)));
-				__main_temp.AddCol(typeof(string),("PK"),Convert.ToInt32((10)),Convert.ToBoolean(("false").ToLower(cul)));
-				__main_temp.AddCol(typeof(double),("Tipo"),Convert.ToInt32((2)),Convert.ToBoolean(("false").ToLower(cul)));
-				__main_temp.AddCol(typeof(double),("Dst"),Convert.ToInt32((5)),Convert.ToBoolean(("false").ToLower(cul)));
-				__main_temp.AddCol(typeof(double),("X"),Convert.ToInt32((1)),Convert.ToBoolean(("false").ToLower(cul)));
-				__main_temp.AddCol(typeof(string),("ESP"),Convert.ToInt32((1)),Convert.ToBoolean(("false").ToLower(cul)));
-				__main_temp.AddCol(typeof(double),("Dst1"),Convert.ToInt32((6)),Convert.ToBoolean(("false").ToLower(cul)));
-				__main_temp.AddCol(typeof(double),("DR"),Convert.ToInt32((3)),Convert.ToBoolean(("false").ToLower(cul)));
-				__main_temp.AddCol(typeof(string),("Mute"),Convert.ToInt32((1)),Convert.ToBoolean(("false").ToLower(cul)));
-				__main_temp.AddCol(typeof(double),("Nivel"),Convert.ToInt32((2)),Convert.ToBoolean(("false").ToLower(cul)));
-				__main_temp.AddCol(typeof(string),("Proxi"),Convert.ToInt32((1)),Convert.ToBoolean(("false").ToLower(cul)));
+				__main_temp.AddCol(typeof(double),("ID"),(10),Convert.ToBoolean(("false").ToLower(cul)));
+				__main_temp.AddCol(typeof(double),("Lat"),(9),Convert.ToBoolean(("false").ToLower(cul)));
+				__main_temp.AddCol(typeof(double),("Lon"),(10),Convert.ToBoolean(("false").ToLower(cul)));
+				__main_temp.AddCol(typeof(double),("Vel"),(3),Convert.ToBoolean(("false").ToLower(cul)));
+				__main_temp.AddCol(typeof(double),("Rbo"),(3),Convert.ToBoolean(("false").ToLower(cul)));
+				__main_temp.AddCol(typeof(string),("Carretera"),(50),Convert.ToBoolean(("false").ToLower(cul)));
+				__main_temp.AddCol(typeof(string),("PK"),(10),Convert.ToBoolean(("false").ToLower(cul)));
+				__main_temp.AddCol(typeof(double),("Tipo"),(2),Convert.ToBoolean(("false").ToLower(cul)));
+				__main_temp.AddCol(typeof(double),("Dst"),(5),Convert.ToBoolean(("false").ToLower(cul)));
+				__main_temp.AddCol(typeof(double),("X"),(1),Convert.ToBoolean(("false").ToLower(cul)));
+				__main_temp.AddCol(typeof(string),("ESP"),(1),Convert.ToBoolean(("false").ToLower(cul)));
+				__main_temp.AddCol(typeof(double),("Dst1"),(6),Convert.ToBoolean(("false").ToLower(cul)));
+				__main_temp.AddCol(typeof(double),("DR"),(3),Convert.ToBoolean(("false").ToLower(cul)));
+				__main_temp.AddCol(typeof(string),("Mute"),(1),Convert.ToBoolean(("false").ToLower(cul)));
+				__main_temp.AddCol(typeof(double),("Nivel"),(2),Convert.ToBoolean(("false").ToLower(cul)));
+				__main_temp.AddCol(typeof(string),("Proxi"),(1),Convert.ToBoolean(("false").ToLower(cul)));
 				__main_temp.dataTable.DefaultView.Sort = ("Dst ASC");
-				__main_temp.TableStyles[0].GridColumnStyles[("ID")].Width = (int)(((0 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul)) * 1));
-				__main_temp.TableStyles[0].GridColumnStyles[("Lat")].Width = (int)(((0 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul)) * 1));
-				__main_temp.TableStyles[0].GridColumnStyles[("Lon")].Width = (int)(((0 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul)) * 1));
-				__main_temp.TableStyles[0].GridColumnStyles[("Vel")].Width = (int)(((30 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul)) * 1));
-				__main_temp.TableStyles[0].GridColumnStyles[("Rbo")].Width = (int)(((30 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul)) * 1));
-				__main_temp.TableStyles[0].GridColumnStyles[("Carretera")].Width = (int)(((90 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul)) * 1));
-				__main_temp.TableStyles[0].GridColumnStyles[("pk")].Width = (int)(((0 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul)) * 1));
-				__main_temp.TableStyles[0].GridColumnStyles[("Tipo")].Width = (int)(((30 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul)) * 1));
-				__main_temp.TableStyles[0].GridColumnStyles[("Dst")].Width = (int)(((40 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul)) * 1));
-				__main_temp.TableStyles[0].GridColumnStyles[("X")].Width = (int)(((0 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul)) * 1));
-				__main_temp.TableStyles[0].GridColumnStyles[("ESP")].Width = (int)(((0 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul)) * 1));
-				__main_temp.TableStyles[0].GridColumnStyles[("Dst1")].Width = (int)(((0 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul)) * 1));
-				__main_temp.TableStyles[0].GridColumnStyles[("DR")].Width = (int)(((0 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul)) * 1));
-				__main_temp.TableStyles[0].GridColumnStyles[("Mute")].Width = (int)(((0 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul)) * 1));
-				__main_temp.TableStyles[0].GridColumnStyles[("Nivel")].Width = (int)(((30 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul)) * 1));
-				__main_temp.TableStyles[0].GridColumnStyles[("Proxi")].Width = (int)(((20 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul)) * 1));
-				__veralarmas_veralarmastable.AddCol(typeof(string),("Lat."),Convert.ToInt32((60)),Convert.ToBoolean(("false").ToLower(cul)));
-				__veralarmas_veralarmastable.AddCol(typeof(string),("Lon."),Convert.ToInt32((60)),Convert.ToBoolean(("false").ToLower(cul)));
-				__veralarmas_veralarmastable.AddCol(typeof(string),("Rbo"),Convert.ToInt32((30)),Convert.ToBoolean(("false").ToLower(cul)));
-				__veralarmas_veralarmastable.AddCol(typeof(string),("Fecha"),Convert.ToInt32((70)),Convert.ToBoolean(("false").ToLower(cul)));
-				__veralarmas_veralarmastable.AddCol(typeof(string),("Com."),Convert.ToInt32((60)),Convert.ToBoolean(("false").ToLower(cul)));
-				__veralarmas_veralarmastable.TableStyles[0].GridColumnStyles[("Lat.")].Width = (int)(((60 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul)) * 1));
-				__veralarmas_veralarmastable.TableStyles[0].GridColumnStyles[("Lon.")].Width = (int)(((60 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul)) * 1));
-				__veralarmas_veralarmastable.TableStyles[0].GridColumnStyles[("Rbo")].Width = (int)(((30 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul)) * 1));
-				__veralarmas_veralarmastable.TableStyles[0].GridColumnStyles[("Fecha")].Width = (int)(((70 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul)) * 1));
-				__veralarmas_veralarmastable.TableStyles[0].GridColumnStyles[("Com.")].Width = (int)(((60 * Convert.ToDouble((var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul)),cul)) * 1));
+				__main_temp.TableStyles[0].GridColumnStyles[("ID")].Width = (int)(((0 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul))) * 1));
+				__main_temp.TableStyles[0].GridColumnStyles[("Lat")].Width = (int)(((0 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul))) * 1));
+				__main_temp.TableStyles[0].GridColumnStyles[("Lon")].Width = (int)(((0 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul))) * 1));
+				__main_temp.TableStyles[0].GridColumnStyles[("Vel")].Width = (int)(((30 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul))) * 1));
+				__main_temp.TableStyles[0].GridColumnStyles[("Rbo")].Width = (int)(((30 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul))) * 1));
+				__main_temp.TableStyles[0].GridColumnStyles[("Carretera")].Width = (int)(((90 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul))) * 1));
+				__main_temp.TableStyles[0].GridColumnStyles[("pk")].Width = (int)(((0 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul))) * 1));
+				__main_temp.TableStyles[0].GridColumnStyles[("Tipo")].Width = (int)(((30 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul))) * 1));
+				__main_temp.TableStyles[0].GridColumnStyles[("Dst")].Width = (int)(((40 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul))) * 1));
+				__main_temp.TableStyles[0].GridColumnStyles[("X")].Width = (int)(((0 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul))) * 1));
+				__main_temp.TableStyles[0].GridColumnStyles[("ESP")].Width = (int)(((0 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul))) * 1));
+				__main_temp.TableStyles[0].GridColumnStyles[("Dst1")].Width = (int)(((0 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul))) * 1));
+				__main_temp.TableStyles[0].GridColumnStyles[("DR")].Width = (int)(((0 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul))) * 1));
+				__main_temp.TableStyles[0].GridColumnStyles[("Mute")].Width = (int)(((0 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul))) * 1));
+				__main_temp.TableStyles[0].GridColumnStyles[("Nivel")].Width = (int)(((30 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul))) * 1));
+				__main_temp.TableStyles[0].GridColumnStyles[("Proxi")].Width = (int)(((20 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul))) * 1));
+				__veralarmas_veralarmastable.AddCol(typeof(string),("Lat."),(60),Convert.ToBoolean(("false").ToLower(cul)));
+				__veralarmas_veralarmastable.AddCol(typeof(string),("Lon."),(60),Convert.ToBoolean(("false").ToLower(cul)));
+				__veralarmas_veralarmastable.AddCol(typeof(string),("Rbo"),(30),Convert.ToBoolean(("false").ToLower(cul)));
+				__veralarmas_veralarmastable.AddCol(typeof(string),("Fecha"),(70),Convert.ToBoolean(("false").ToLower(cul)));
+				__veralarmas_veralarmastable.AddCol(typeof(string),("Com."),(60),Convert.ToBoolean(("false").ToLower(cul)));
+				__veralarmas_veralarmastable.TableStyles[0].GridColumnStyles[("Lat.")].Width = (int)(((60 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul))) * 1));
+				__veralarmas_veralarmastable.TableStyles[0].GridColumnStyles[("Lon.")].Width = (int)(((60 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul))) * 1));
+				__veralarmas_veralarmastable.TableStyles[0].GridColumnStyles[("Rbo")].Width = (int)(((30 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul))) * 1));
+				__veralarmas_veralarmastable.TableStyles[0].GridColumnStyles[("Fecha")].Width = (int)(((70 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul))) * 1));
+				__veralarmas_veralarmastable.TableStyles[0].GridColumnStyles[("Com.")].Width = (int)(((60 * (var__main_gblfactorancho == ("") ? 0 : Convert.ToDouble(var__main_gblfactorancho,cul))) * 1));
 				__veralarmas_veralarmastable.dataTable.DefaultView.Sort = ("Fecha ASC");
 				__main_imglimitegps.MyBitmap = this.Other.GetBitmapFromString(b4pdir + ("\\signal.gif"));
 				var__main_actgps = ("false");
@@ -665,9 +665,9 @@ namespace Telnorel
 			}
 			catch (Exception ex)
 			{
-				if (_ro != 0) {
+				if (errorLabel != 0) {
 					lastError = ex;
-					err__main_app_start = _ro;
+					err__main_app_start = errorLabel;
 					string[] savedVars = new string[28];
 					for (int k = 0; k < savedVars.Length; k++) savedVars[k] = controlName;
 					savedVars[19] = loopIndex;
