@@ -17,7 +17,7 @@ namespace Telnorel {
             string timer2State = "";
             string heading = "";
             string latitude = "";
-            int errorLine = 0;
+            int errorLabel = 0;
             try {
                 if(err__main_btnmemorizar1_click>0) {
                     latitude = localVars[5];
@@ -44,7 +44,7 @@ namespace Telnorel {
                 if((__main_gpsdrv.Heading.ToString(cul)==(__main_gpsdrv.InvalidData).ToString(cul))) {
                     return "";
                 }
-                errorLine = 1;
+                errorLabel = 1;
                 timer2State = __main_timer2.Enabled.ToString(cul).ToLower(cul);
                 timer3State = __main_timer3.Enabled.ToString(cul).ToLower(cul);
                 __main_timer2.Enabled = Boolean.Parse("false".ToLower(cul));
@@ -108,9 +108,9 @@ namespace Telnorel {
                 __main_btnmemorizar1.Enabled = Boolean.Parse("true".ToLower(cul));
                 return "";
             } catch(System.Exception ex) {
-                if (errorLine>0) {
+                if (errorLabel>0) {
                     lastError = ex;
-                    err__main_btnmemorizar1_click = errorLine;
+                    err__main_btnmemorizar1_click = errorLabel;
                     localVars = new string[]{timer3State, longitude, timestamp, timer2State, heading, latitude};
                     return __main_btnmemorizar1_click();
                 }
@@ -329,7 +329,7 @@ namespace Telnorel {
             }
         }
         string __main_apagar_966(){
-            int errorLine = 0;
+            int errorLabel = 0;
             try {
                 if(err__main_apagar_966>0) {
                     if(err__main_apagar_966==1) {
@@ -338,7 +338,7 @@ namespace Telnorel {
                         return "";
                     }
                 }
-                errorLine = 1;
+                errorLabel = 1;
                 ((byte[])var__main_enviord)[0] = 0;
                 ((byte[])var__main_enviord)[1] = 0;
                 if(__main_serial2.PortOpen.ToString(cul).ToLower(cul)=="true") {
@@ -346,9 +346,9 @@ namespace Telnorel {
                 }
                 return "";
             } catch(System.Exception ex) {
-                if (errorLine>0) {
+                if (errorLabel>0) {
                     lastError = ex;
-                    err__main_apagar_966 = errorLine;
+                    err__main_apagar_966 = errorLabel;
                     localVars = new string[]{};
                     return __main_apagar_966();
                 }
@@ -357,7 +357,7 @@ namespace Telnorel {
             }
         }
         string __main_encender_merlin(){
-            int errorLine = 0;
+            int errorLabel = 0;
             try {
                 if(err__main_encender_merlin>0) {
                     if(err__main_encender_merlin==1) {
@@ -366,7 +366,7 @@ namespace Telnorel {
                     }
                 }
 
-                errorLine = 1;
+                errorLabel = 1;
                 ((byte[])var__main_enviord)[0] = 128;
                 ((byte[])var__main_enviord)[1] = 160;
                 if(__main_serial2.PortOpen.ToString(cul).ToLower(cul)=="true") {
@@ -375,9 +375,9 @@ namespace Telnorel {
                 var__main_antenaencendida = "true";
                 return "";
             } catch(System.Exception ex) {
-                if (errorLine>0) {
+                if (errorLabel>0) {
                     lastError = ex;
-                    err__main_encender_merlin = errorLine;
+                    err__main_encender_merlin = errorLabel;
                     localVars = new string[]{};
                     return __main_encender_merlin();
                 }

@@ -22,7 +22,7 @@ string _fmtalt = "";
 string _ls_time = "";
 string _fmtrumbo = "";
 string _fmt2 = "";
-int _errortxt__main_timer1_tick2 = 0;
+int errorLabel = 0;
 try {
 if (err__main_timer1_tick2 > 0) {
 _fmt2 = localVars[9];
@@ -48,7 +48,7 @@ __main_hardware.KeepAlive();
 return "";
 }
 }
-_errortxt__main_timer1_tick2 = 1;
+errorLabel = 1;
 System.Windows.Forms.Application.DoEvents();
 if (LCompareEqual(var__main_monitornmea,"true")) { 
 ((System.Windows.Forms.Control)__main_txtnmea).Text = "Service status: " + __main_gpsdrv.ServiceState + " - Device status: " + __main_gpsdrv.DeviceState;
@@ -237,9 +237,9 @@ __funciones_borrartablatemp();
 __main_hardware.KeepAlive();
 return "";
 } catch (System.Exception e) {
-if (_errortxt__main_timer1_tick2 > 0) {
+if (errorLabel > 0) {
 lastError = e;
-err__main_timer1_tick2 = _errortxt__main_timer1_tick2;
+err__main_timer1_tick2 = errorLabel;
 localVars = new string[] { _ls_sun, _fmt3, _fmt1, _ls_sunrise, _ls, _ls_sunset, _fmtalt, _ls_time, _fmtrumbo, _fmt2 };
 return __main_timer1_tick2();
 }
@@ -302,7 +302,7 @@ string _str1 = "";
 string _timer2ok = "";
 string _horaort = "";
 string _menort = "";
-int _errortxt__main_btnmemorizar360_click = 0;
+int errorLabel = 0;
 try {
 if (err__main_btnmemorizar360_click > 0) {
 _menort = localVars[5];
@@ -327,7 +327,7 @@ return "";
 }else if (__main_gpsdrv.Heading.ToString(cul) == __main_gpsdrv.InvalidData.ToString(cul)) { 
 return "";
 }
-_errortxt__main_btnmemorizar360_click = 1;
+errorLabel = 1;
 _timer2ok = __main_timer2.Enabled.ToString().ToLower(cul);
 _timer3ok = __main_timer3.Enabled.ToString().ToLower(cul);
 __main_timer2.Enabled = false;
@@ -378,9 +378,9 @@ __main_timer3.Enabled = bool.Parse(_timer3ok);
 __main_btnmemorizar360.Enabled = true;
 return "";
 } catch (System.Exception e) {
-if (_errortxt__main_btnmemorizar360_click > 0) {
+if (errorLabel > 0) {
 lastError = e;
-err__main_btnmemorizar360_click = _errortxt__main_btnmemorizar360_click;
+err__main_btnmemorizar360_click = errorLabel;
 localVars = new string[] { _timer3ok, _lonort, _str1, _timer2ok, _horaort, _menort };
 return __main_btnmemorizar360_click();
 }

@@ -32,7 +32,7 @@ namespace Telnorel
 			string lonFrom = "";
 			string puntoExtra = "";
 			string fechaRadar = "";
-			int step = 0;
+			int errorLabel = 0;
 			try
 			{
 				if (err__main_timer2_tick1 > 0)
@@ -65,7 +65,7 @@ namespace Telnorel
 						return "";
 					}
 				}
-				step = 1;
+				errorLabel = 1;
 				System.Windows.Forms.Application.DoEvents();
 
 				// A valid fix with a usable speed is required
@@ -395,10 +395,10 @@ namespace Telnorel
 			}
 			catch (Exception ex)
 			{
-				if (step > 0)
+				if (errorLabel > 0)
 				{
 					lastError = ex;
-					err__main_timer2_tick1 = step;
+					err__main_timer2_tick1 = errorLabel;
 					string[] saved = new string[21];
 					saved[0] = longg;
 					saved[1] = dist;

@@ -32,7 +32,7 @@ namespace Telnorel {
 			string var__main_punto_col2 = "";
 			string var__main_lon_inf = "";
 			string var__main_recorrido = "";
-			int lineaActual = 0;
+			int errorLabel = 0;
 			try {
 				if (err__main_timer2_tick2 > 0) {
 					var__main_recorrido = localVars[20];
@@ -62,7 +62,7 @@ namespace Telnorel {
 						return "";
 					}
 				}
-				lineaActual = 1;
+				errorLabel = 1;
 				System.Windows.Forms.Application.DoEvents();
 				// Sin datos válidos del GPS o parado no se hace nada
 				if (__main_gpsdrv.Speed.ToString(cul) == __main_gpsdrv.InvalidData.ToString(cul)
@@ -381,9 +381,9 @@ namespace Telnorel {
 				}
 				return "";
 			} catch (System.Exception e) {
-				if (lineaActual > 0) {
+				if (errorLabel > 0) {
 					lastError = e;
-					err__main_timer2_tick2 = lineaActual;
+					err__main_timer2_tick2 = errorLabel;
 					localVars = new string[] {
 						var__main_gpslong,
 						var__main_distancia,
