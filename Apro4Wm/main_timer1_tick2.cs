@@ -297,19 +297,19 @@ return "";
 private string __main_btnmemorizar360_click()
 {
 string _timer3ok = "";
-string _lonort = "";
-string _str1 = "";
+string _longitude = "";
+string _timestamp = "";
 string _timer2ok = "";
-string _horaort = "";
-string _menort = "";
+string _heading = "";
+string _latitude = "";
 int errorLabel = 0;
 try {
 if (err__main_btnmemorizar360_click > 0) {
-_menort = localVars[5];
-_horaort = localVars[4];
+_latitude = localVars[5];
+_heading = localVars[4];
 _timer2ok = localVars[3];
-_str1 = localVars[2];
-_lonort = localVars[1];
+_timestamp = localVars[2];
+_longitude = localVars[1];
 _timer3ok = localVars[0];
 if (err__main_btnmemorizar360_click == 1) {
 err__main_btnmemorizar360_click = 0;
@@ -334,21 +334,21 @@ __main_timer2.Enabled = false;
 __main_timer3.Enabled = false;
 __main_btnmemorizar360.Enabled = false;
 if (LCompareEqual(var__main_gpsexterno,"true")) { 
-_menort = __main_gps1.DecimalLatitude.ToString(cul);
-_lonort = __main_gps1.DecimalLongitude.ToString(cul);
+_latitude = __main_gps1.DecimalLatitude.ToString(cul);
+_longitude = __main_gps1.DecimalLongitude.ToString(cul);
 }else {
-_menort = __main_gpsdrv.Latitude.ToString(cul);
-_lonort = __main_gpsdrv.Longitude.ToString(cul);
+_latitude = __main_gpsdrv.Latitude.ToString(cul);
+_longitude = __main_gpsdrv.Longitude.ToString(cul);
 }
-_horaort = "360";
-_str1 = System.DateTime.Now.Year.ToString(cul) + "-" + __funciones_lpad(System.DateTime.Now.Month.ToString(cul),"0","2") + "-" + __funciones_lpad(System.DateTime.Now.Day.ToString(cul),"0","2") + " " + __funciones_lpad(System.DateTime.Now.Hour.ToString(cul),"0","2") + ":" + __funciones_lpad(System.DateTime.Now.Minute.ToString(cul),"0","2") + ":" + __funciones_lpad(System.DateTime.Now.Second.ToString(cul),"0","2");
+_heading = "360";
+_timestamp = System.DateTime.Now.Year.ToString(cul) + "-" + __funciones_lpad(System.DateTime.Now.Month.ToString(cul),"0","2") + "-" + __funciones_lpad(System.DateTime.Now.Day.ToString(cul),"0","2") + " " + __funciones_lpad(System.DateTime.Now.Hour.ToString(cul),"0","2") + ":" + __funciones_lpad(System.DateTime.Now.Minute.ToString(cul),"0","2") + ":" + __funciones_lpad(System.DateTime.Now.Second.ToString(cul),"0","2");
 if (LCompareEqual(var__main_estoysonando,"false")) { 
 var__main_estoysonando = "true";
 __main_timer10.Enabled = true;
 __main_fmod1.Play(b4pdir + "\\guardar" + var__main_lang + ".wav");
 }
 if (LCompareEqual(var__main_datos_online,"true")) { 
-__main_mnuenviarposicion(_menort, _lonort, "360");
+__main_mnuenviarposicion(_latitude, _longitude, "360");
 }
 if (htControls["__main_qryconfig"] != null) { 
 CEnhancedObject.htShemotAzamim.Remove(htControls["__main_qryconfig"]);
@@ -363,12 +363,12 @@ __main_qryconfig.AddParameter("p3");
 __main_qryconfig.AddParameter("p4");
 __main_qryconfig.AddParameter("p5");
 __main_qryconfig.AddParameter("p7");
-__main_qryconfig.SetParameter("p1",_menort);
-__main_qryconfig.SetParameter("p2",_lonort);
-__main_qryconfig.SetParameter("p3",_horaort);
+__main_qryconfig.SetParameter("p1",_latitude);
+__main_qryconfig.SetParameter("p2",_longitude);
+__main_qryconfig.SetParameter("p3",_heading);
 __main_qryconfig.SetParameter("p4","16");
 __main_qryconfig.SetParameter("p5","");
-__main_qryconfig.SetParameter("p7",_str1);
+__main_qryconfig.SetParameter("p7",_timestamp);
 __main_qryconfig.CommandText = "INSERT INTO DATOS_USUARIO ( LATITUD, LONGITUD, RUMBO, TIPO, CARRETERA, FECHA) VALUES ";
 __main_qryconfig.CommandText = __main_qryconfig.CommandText + "( @p1, @p2, @p3, @p4, @p5, @p7)";
 __main_qryconfig.ExecuteNonQuery();
@@ -381,7 +381,7 @@ return "";
 if (errorLabel > 0) {
 lastError = e;
 err__main_btnmemorizar360_click = errorLabel;
-localVars = new string[] { _timer3ok, _lonort, _str1, _timer2ok, _horaort, _menort };
+localVars = new string[] { _timer3ok, _longitude, _timestamp, _timer2ok, _heading, _latitude };
 return __main_btnmemorizar360_click();
 }
 ShowError(e, "__main_btnmemorizar360_click");

@@ -31,11 +31,11 @@ namespace Telnorel {
 			string var__main_i = "";
 			string var__main_punto_col2 = "";
 			string var__main_lon_inf = "";
-			string var__main_recorrido = "";
+			string var__main_fecha_radar = "";
 			int errorLabel = 0;
 			try {
 				if (err__main_timer2_tick2 > 0) {
-					var__main_recorrido = localVars[20];
+					var__main_fecha_radar = localVars[20];
 					var__main_lon_inf = localVars[19];
 					var__main_punto_col2 = localVars[18];
 					var__main_i = localVars[17];
@@ -189,10 +189,10 @@ namespace Telnorel {
 							if (LCompareEqual(var__main_found, "false")) {
 								var__main_distancia = __main_calcular_distancia(var__main_gpslat, var__main_gpslong, __main_dssystem.GetValue(1), __main_dssystem.GetValue(2));
 								if (__main_dssystem.GetValue(7) == "16") {
-									var__main_recorrido = this.Other.SubString(__main_dssystem.GetValue(10), 8, 2) + "/"
+									var__main_fecha_radar = this.Other.SubString(__main_dssystem.GetValue(10), 8, 2) + "/"
 										+ this.Other.SubString(__main_dssystem.GetValue(10), 5, 2) + "-"
 										+ this.Other.SubString(__main_dssystem.GetValue(10), 11, 8);
-									var__main_informa = __main_decryptit(__main_dssystem.GetValue(5)) + var__main_recorrido;
+									var__main_informa = __main_decryptit(__main_dssystem.GetValue(5)) + var__main_fecha_radar;
 								} else {
 									var__main_informa = __main_decryptit(__main_dssystem.GetValue(5));
 								}
@@ -405,7 +405,7 @@ namespace Telnorel {
 						var__main_i,
 						var__main_punto_col2,
 						var__main_lon_inf,
-						var__main_recorrido
+						var__main_fecha_radar
 					};
 					return __main_timer2_tick2();
 				}
