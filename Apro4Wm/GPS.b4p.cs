@@ -276,13 +276,13 @@ namespace Telnorel
                 var__funcionesgps_dh2 = "";
                 var__funcionesgps_dh2 = __funcionesgps_tishrei1(var__funcionesgps_nyearh);
                 var__funcionesgps_dh1 = __funcionesgps_tishrei1(((var__funcionesgps_nyearh == "" ? 0d : double.Parse(var__funcionesgps_nyearh, cul)) + 1).ToString(cul));
-                var__funcionesgps_dd3 = new DateTime((long)Other.DateTimeParse(var__funcionesgps_dh2, dateFormat)).DayOfYear.ToString(cul);
-                var__funcionesgps_dd1 = new DateTime((long)Other.DateTimeParse(var__funcionesgps_dh1, dateFormat)).DayOfYear.ToString(cul);
+                var__funcionesgps_dd3 = new DateTime(Other.DateTimeParse(var__funcionesgps_dh2, dateFormat)).DayOfYear.ToString(cul);
+                var__funcionesgps_dd1 = new DateTime(Other.DateTimeParse(var__funcionesgps_dh1, dateFormat)).DayOfYear.ToString(cul);
                 var__funcionesgps_dd2 = ((var__funcionesgps_dd1 == "" ? 0d : double.Parse(var__funcionesgps_dd1, cul)) - (var__funcionesgps_dd3 == "" ? 0d : double.Parse(var__funcionesgps_dd3, cul))).ToString(cul);
                 if ((var__funcionesgps_dd2 == "" ? 0d : double.Parse(var__funcionesgps_dd2, cul)) < 353)
                 {
                     var__funcionesgps_date_split = var__funcionesgps_dh2.Split(".".ToCharArray());
-                    var__funcionesgps_c = new DateTime((long)Other.DateTimeParse("31.12." + ((string[])var__funcionesgps_date_split)[2], dateFormat)).DayOfYear.ToString(cul);
+                    var__funcionesgps_c = new DateTime(Other.DateTimeParse("31.12." + ((string[])var__funcionesgps_date_split)[2], dateFormat)).DayOfYear.ToString(cul);
                     var__funcionesgps_dd2 = ((var__funcionesgps_dd2 == "" ? 0d : double.Parse(var__funcionesgps_dd2, cul)) + (var__funcionesgps_c == "" ? 0d : double.Parse(var__funcionesgps_c, cul))).ToString(cul);
                 }
                 return var__funcionesgps_dd2;
@@ -325,7 +325,7 @@ namespace Telnorel
 
                 var__funcionesgps_dd = (29.53059413580247).ToString(cul);
                 var__funcionesgps_dd2 = ((var__funcionesgps_dd == "" ? 0d : double.Parse(var__funcionesgps_dd, cul)) * 12.368421052631579).ToString(cul);
-                var__funcionesgps_dg = new DateTime((long)Other.DateTimeParse("01.01.1900", dateFormat)).ToString(dateFormat, cul);
+                var__funcionesgps_dg = new DateTime(Other.DateTimeParse("01.01.1900", dateFormat)).ToString(dateFormat, cul);
                 var__funcionesgps_dd1 = __funcionesgps_daysbetweendates(var__funcionesgps_dgreg, var__funcionesgps_dg);
                 var__funcionesgps_dd1 = ((var__funcionesgps_dd1 == "" ? 0d : double.Parse(var__funcionesgps_dd1, cul)) + 2067025).ToString(cul);
                 var__funcionesgps_nyearh = ((Math.Floor((var__funcionesgps_dd1 == "" ? 0d : double.Parse(var__funcionesgps_dd1, cul)) / (var__funcionesgps_dd2 == "" ? 0d : double.Parse(var__funcionesgps_dd2, cul)))) + 1).ToString(cul);

@@ -79,14 +79,14 @@ namespace Telnorel {
                     __main_mnuenviarposicion(latitude, longitude, heading);
                 }
                 __main_dbconfig.BeginTransaction();
-                if(htControls[(object)"__main_qryconfig"]!=null) {
-                    CEnhancedObject.htShemotAzamim.Remove(htControls[(object)"__main_qryconfig"]);
+                if(htControls["__main_qryconfig"]!=null) {
+                    CEnhancedObject.htShemotAzamim.Remove(htControls["__main_qryconfig"]);
                 }
 
                 __main_qryconfig = new B4PSQL.Command("", __main_dbconfig.Value);
 
-                htControls[(object)"__main_qryconfig"] = (object)__main_qryconfig;
-                CEnhancedObject.htShemotAzamim[(object)__main_qryconfig] = (object)"__main_qryconfig";
+                htControls["__main_qryconfig"] = __main_qryconfig;
+                CEnhancedObject.htShemotAzamim[__main_qryconfig] = "__main_qryconfig";
                 __main_qryconfig.AddParameter("p1");
                 __main_qryconfig.AddParameter("p2");
                 __main_qryconfig.AddParameter("p3");
@@ -233,23 +233,23 @@ namespace Telnorel {
                 __main_numgpsancho.Maximum = 10000;
                 __main_configgpsnum1.Minimum = 0;
                 __main_configgpsnum1.Maximum = 4;
-                if(htControls[(object)"__main_qryconfig"]!=null) {
-                    CEnhancedObject.htShemotAzamim.Remove(htControls[(object)"__main_qryconfig"]);
+                if(htControls["__main_qryconfig"]!=null) {
+                    CEnhancedObject.htShemotAzamim.Remove(htControls["__main_qryconfig"]);
                 }
 
                 __main_qryconfig = new B4PSQL.Command("", __main_dbconfig.Value);
 
-                htControls[(object)"__main_qryconfig"] = (object)__main_qryconfig;
-                CEnhancedObject.htShemotAzamim[(object)__main_qryconfig] = (object)"__main_qryconfig";
+                htControls["__main_qryconfig"] = __main_qryconfig;
+                CEnhancedObject.htShemotAzamim[__main_qryconfig] = "__main_qryconfig";
                 __main_qryconfig.CommandText = "SELECT * FROM GPS WHERE ID=1";
-                if(htControls[(object)"__main_dsconfig"]!=null) {
-                    CEnhancedObject.htShemotAzamim.Remove(htControls[(object)"__main_dsconfig"]);
+                if(htControls["__main_dsconfig"]!=null) {
+                    CEnhancedObject.htShemotAzamim.Remove(htControls["__main_dsconfig"]);
                 }
 
                 __main_dsconfig = new B4PSQL.DataReader();
 
-                htControls[(object)"__main_dsconfig"] = (object)__main_dsconfig;
-                CEnhancedObject.htShemotAzamim[(object)__main_dsconfig] = (object)"__main_dsconfig";
+                htControls["__main_dsconfig"] = __main_dsconfig;
+                CEnhancedObject.htShemotAzamim[__main_dsconfig] = "__main_dsconfig";
                 __main_dsconfig.Value = __main_qryconfig.ExecuteReader();
                 ((Control)__main_txtpuerto).Text = __main_dsconfig.GetValue(1);
                 ((Control)__main_txtbaudios).Text = __main_dsconfig.GetValue(2);

@@ -99,7 +99,7 @@ __main_lat.Text = this.Other.SubString(__main_gpsdrv.Latitude.ToString(cul), 0, 
 __main_lon.Text = this.Other.SubString(__main_gpsdrv.Longitude.ToString(cul), 0, 8);
 if (__main_gpsdrv.SeaLevelAltitude.ToString(cul) != __main_gpsdrv.InvalidData.ToString(cul)) { 
 _fmtalt = "f2";
-__main_alt.Text = "Alt. " + ((double)__main_gpsdrv.SeaLevelAltitude).ToString(_fmtalt, cul);
+__main_alt.Text = "Alt. " + __main_gpsdrv.SeaLevelAltitude.ToString(_fmtalt, cul);
 }else if (__main_gpsdrv.EllipsoidAltitude.ToString(cul) != __main_gpsdrv.InvalidData.ToString(cul)) { 
 __main_alt.Text = "Alt. " + __main_gpsdrv.EllipsoidAltitude.ToString(cul);
 }
@@ -110,7 +110,7 @@ if (__main_gpsdrv.Heading.ToString(cul) == __main_gpsdrv.InvalidData.ToString(cu
 __main_rumbo.Text = "";
 }else {
 _fmtrumbo = "f0";
-__main_rumbo.Text = __main_dirrumbo(__main_gpsdrv.Heading.ToString(cul)) + ((double)__main_gpsdrv.Heading).ToString(_fmtrumbo, cul);
+__main_rumbo.Text = __main_dirrumbo(__main_gpsdrv.Heading.ToString(cul)) + __main_gpsdrv.Heading.ToString(_fmtrumbo, cul);
 if (__main_gpsdrv.Speed > 3) { 
 __main_rotate(__main_gpsdrv.Heading.ToString(cul));
 }
@@ -128,7 +128,7 @@ __main_vel.Text = (__main_gpsdrv.Speed * 1.151).ToString(_fmt2, cul);
 }
 else if (LCompareEqual(var__main_tipo_vel,"3")) { 
 _fmt3 = "f0";
-__main_vel.Text = ((double)__main_gpsdrv.Speed).ToString(_fmt3, cul);
+__main_vel.Text = __main_gpsdrv.Speed.ToString(_fmt3, cul);
 }
 if (double.Parse(__main_vel.Text, cul) >= (var__main_velordcon == "" ? 0d : double.Parse(var__main_velordcon, cul)) || LCompareEqual(var__main_velordcon,"0")) { 
 if (LCompareEqual(var__main_antenaencendida,"false") && LCompareEqual(var__main_actrd,"true")) { 
@@ -178,28 +178,28 @@ __main_imgsignal.Visible = false;
 }
 }
 if (__main_gpsdrv.Time.ToString(cul) != __main_gpsdrv.InvalidData.ToString(cul)) { 
-_ls = new System.DateTime((long)__main_gpsdrv.Time).ToString(dateFormat, cul);
+_ls = new System.DateTime(__main_gpsdrv.Time).ToString(dateFormat, cul);
 _ls = this.Other.SubString(_ls, 0, 6) + this.Other.SubString(_ls, 8, 2);
 __main_fecha.Text = _ls;
-if (double.Parse(this.Other.SubString(new System.DateTime((long)__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul)) > 24) { 
-_ls = (double.Parse(this.Other.SubString(new System.DateTime((long)__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul)) - 24d).ToString(cul);
-}else if (double.Parse(this.Other.SubString(new System.DateTime((long)__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul)) < 0) { 
-_ls = (double.Parse(this.Other.SubString(new System.DateTime((long)__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul)) + 24d).ToString(cul);
+if (double.Parse(this.Other.SubString(new System.DateTime(__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul)) > 24) { 
+_ls = (double.Parse(this.Other.SubString(new System.DateTime(__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul)) - 24d).ToString(cul);
+}else if (double.Parse(this.Other.SubString(new System.DateTime(__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul)) < 0) { 
+_ls = (double.Parse(this.Other.SubString(new System.DateTime(__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul)) + 24d).ToString(cul);
 }else {
-_ls = (double.Parse(this.Other.SubString(new System.DateTime((long)__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul))).ToString(cul);
+_ls = (double.Parse(this.Other.SubString(new System.DateTime(__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul))).ToString(cul);
 }
 if (LCompareEqual(_ls,"24")) { 
 _ls = "00";
 }
 }
-_ls = _ls + ":" + this.Other.SubString(new System.DateTime((long)__main_gpsdrv.Time).ToString(timeFormat, cul), 3, 2);
+_ls = _ls + ":" + this.Other.SubString(new System.DateTime(__main_gpsdrv.Time).ToString(timeFormat, cul), 3, 2);
 __main_hora.Text = _ls;
-if (this.Other.SubString(new System.DateTime((long)__main_gpsdrv.Time).ToString(timeFormat, cul), 3, 2) == "00" && LCompareEqual(var__main_aviso_hora,"1")) { 
+if (this.Other.SubString(new System.DateTime(__main_gpsdrv.Time).ToString(timeFormat, cul), 3, 2) == "00" && LCompareEqual(var__main_aviso_hora,"1")) { 
 if (LCompareEqual(var__main_avisado_hora,"false")) { 
 this.Other.Sound(System.IO.Path.Combine(b4pdir, b4pdir + var__main_fichero_aviso_hora));
 var__main_avisado_hora = "true";
 }
-}else if (this.Other.SubString(new System.DateTime((long)__main_gpsdrv.Time).ToString(timeFormat, cul), 3, 2) == "01" && LCompareEqual(var__main_aviso_hora,"1")) { 
+}else if (this.Other.SubString(new System.DateTime(__main_gpsdrv.Time).ToString(timeFormat, cul), 3, 2) == "01" && LCompareEqual(var__main_aviso_hora,"1")) { 
 var__main_avisado_hora = "false";
 }
 }else {
