@@ -82,8 +82,7 @@ namespace Telnorel
 				}
 				if (!fixOk) return "";
 
-				int commPort = __main_serial1.CommPort;
-				if (commPort.ToString(cul) == "false") return "";
+				if (__main_serial1.CommPort.ToString(cul) == "false") return "";
 
 				latg = __main_gps1.DecimalLatitude.ToString(cul);
 				longg = __main_gps1.DecimalLongitude.ToString(cul);
