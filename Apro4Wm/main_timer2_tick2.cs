@@ -7,7 +7,6 @@ using Microsoft.Win32;
 using Telnorel.EnhancedControls;
 using Telnorel;
 
-// Telnorel namespace
 namespace Telnorel {
 	public partial class b4p {
 		private string __main_timer2_tick2() {
