@@ -22,7 +22,7 @@ string _fmtalt = "";
 string _ls_time = "";
 string _fmtrumbo = "";
 string _fmt2 = "";
-int _errortxt__main_timer1_tick2 = 0;
+int errorLabel = 0;
 try {
 if (err__main_timer1_tick2 > 0) {
 _fmt2 = localVars[9];
@@ -48,7 +48,7 @@ __main_hardware.KeepAlive();
 return "";
 }
 }
-_errortxt__main_timer1_tick2 = 1;
+errorLabel = 1;
 System.Windows.Forms.Application.DoEvents();
 if (LCompareEqual(var__main_monitornmea,"true")) { 
 ((System.Windows.Forms.Control)__main_txtnmea).Text = "Service status: " + __main_gpsdrv.ServiceState + " - Device status: " + __main_gpsdrv.DeviceState;
@@ -99,7 +99,7 @@ __main_lat.Text = this.Other.SubString(__main_gpsdrv.Latitude.ToString(cul), 0, 
 __main_lon.Text = this.Other.SubString(__main_gpsdrv.Longitude.ToString(cul), 0, 8);
 if (__main_gpsdrv.SeaLevelAltitude.ToString(cul) != __main_gpsdrv.InvalidData.ToString(cul)) { 
 _fmtalt = "f2";
-__main_alt.Text = "Alt. " + ((double)__main_gpsdrv.SeaLevelAltitude).ToString(_fmtalt, cul);
+__main_alt.Text = "Alt. " + __main_gpsdrv.SeaLevelAltitude.ToString(_fmtalt, cul);
 }else if (__main_gpsdrv.EllipsoidAltitude.ToString(cul) != __main_gpsdrv.InvalidData.ToString(cul)) { 
 __main_alt.Text = "Alt. " + __main_gpsdrv.EllipsoidAltitude.ToString(cul);
 }
@@ -110,7 +110,7 @@ if (__main_gpsdrv.Heading.ToString(cul) == __main_gpsdrv.InvalidData.ToString(cu
 __main_rumbo.Text = "";
 }else {
 _fmtrumbo = "f0";
-__main_rumbo.Text = __main_dirrumbo(__main_gpsdrv.Heading.ToString(cul)) + ((double)__main_gpsdrv.Heading).ToString(_fmtrumbo, cul);
+__main_rumbo.Text = __main_dirrumbo(__main_gpsdrv.Heading.ToString(cul)) + __main_gpsdrv.Heading.ToString(_fmtrumbo, cul);
 if (__main_gpsdrv.Speed > 3) { 
 __main_rotate(__main_gpsdrv.Heading.ToString(cul));
 }
@@ -128,7 +128,7 @@ __main_vel.Text = (__main_gpsdrv.Speed * 1.151).ToString(_fmt2, cul);
 }
 else if (LCompareEqual(var__main_tipo_vel,"3")) { 
 _fmt3 = "f0";
-__main_vel.Text = ((double)__main_gpsdrv.Speed).ToString(_fmt3, cul);
+__main_vel.Text = __main_gpsdrv.Speed.ToString(_fmt3, cul);
 }
 if (double.Parse(__main_vel.Text, cul) >= (var__main_velordcon == "" ? 0d : double.Parse(var__main_velordcon, cul)) || LCompareEqual(var__main_velordcon,"0")) { 
 if (LCompareEqual(var__main_antenaencendida,"false") && LCompareEqual(var__main_actrd,"true")) { 
@@ -178,28 +178,28 @@ __main_imgsignal.Visible = false;
 }
 }
 if (__main_gpsdrv.Time.ToString(cul) != __main_gpsdrv.InvalidData.ToString(cul)) { 
-_ls = new System.DateTime((long)__main_gpsdrv.Time).ToString(dateFormat, cul);
+_ls = new System.DateTime(__main_gpsdrv.Time).ToString(dateFormat, cul);
 _ls = this.Other.SubString(_ls, 0, 6) + this.Other.SubString(_ls, 8, 2);
 __main_fecha.Text = _ls;
-if (double.Parse(this.Other.SubString(new System.DateTime((long)__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul)) > 24) { 
-_ls = (double.Parse(this.Other.SubString(new System.DateTime((long)__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul)) - 24d).ToString(cul);
-}else if (double.Parse(this.Other.SubString(new System.DateTime((long)__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul)) < 0) { 
-_ls = (double.Parse(this.Other.SubString(new System.DateTime((long)__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul)) + 24d).ToString(cul);
+if (double.Parse(this.Other.SubString(new System.DateTime(__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul)) > 24) { 
+_ls = (double.Parse(this.Other.SubString(new System.DateTime(__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul)) - 24d).ToString(cul);
+}else if (double.Parse(this.Other.SubString(new System.DateTime(__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul)) < 0) { 
+_ls = (double.Parse(this.Other.SubString(new System.DateTime(__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul)) + 24d).ToString(cul);
 }else {
-_ls = (double.Parse(this.Other.SubString(new System.DateTime((long)__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul))).ToString(cul);
+_ls = (double.Parse(this.Other.SubString(new System.DateTime(__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul))).ToString(cul);
 }
 if (LCompareEqual(_ls,"24")) { 
 _ls = "00";
 }
 }
-_ls = _ls + ":" + this.Other.SubString(new System.DateTime((long)__main_gpsdrv.Time).ToString(timeFormat, cul), 3, 2);
+_ls = _ls + ":" + this.Other.SubString(new System.DateTime(__main_gpsdrv.Time).ToString(timeFormat, cul), 3, 2);
 __main_hora.Text = _ls;
-if (this.Other.SubString(new System.DateTime((long)__main_gpsdrv.Time).ToString(timeFormat, cul), 3, 2) == "00" && LCompareEqual(var__main_aviso_hora,"1")) { 
+if (this.Other.SubString(new System.DateTime(__main_gpsdrv.Time).ToString(timeFormat, cul), 3, 2) == "00" && LCompareEqual(var__main_aviso_hora,"1")) { 
 if (LCompareEqual(var__main_avisado_hora,"false")) { 
 this.Other.Sound(System.IO.Path.Combine(b4pdir, b4pdir + var__main_fichero_aviso_hora));
 var__main_avisado_hora = "true";
 }
-}else if (this.Other.SubString(new System.DateTime((long)__main_gpsdrv.Time).ToString(timeFormat, cul), 3, 2) == "01" && LCompareEqual(var__main_aviso_hora,"1")) { 
+}else if (this.Other.SubString(new System.DateTime(__main_gpsdrv.Time).ToString(timeFormat, cul), 3, 2) == "01" && LCompareEqual(var__main_aviso_hora,"1")) { 
 var__main_avisado_hora = "false";
 }
 }else {
@@ -237,9 +237,9 @@ __funciones_borrartablatemp();
 __main_hardware.KeepAlive();
 return "";
 } catch (System.Exception e) {
-if (_errortxt__main_timer1_tick2 > 0) {
+if (errorLabel > 0) {
 lastError = e;
-err__main_timer1_tick2 = _errortxt__main_timer1_tick2;
+err__main_timer1_tick2 = errorLabel;
 localVars = new string[] { _ls_sun, _fmt3, _fmt1, _ls_sunrise, _ls, _ls_sunset, _fmtalt, _ls_time, _fmtrumbo, _fmt2 };
 return __main_timer1_tick2();
 }
@@ -297,19 +297,19 @@ return "";
 private string __main_btnmemorizar360_click()
 {
 string _timer3ok = "";
-string _lonort = "";
-string _str1 = "";
+string _longitude = "";
+string _timestamp = "";
 string _timer2ok = "";
-string _horaort = "";
-string _menort = "";
-int _errortxt__main_btnmemorizar360_click = 0;
+string _heading = "";
+string _latitude = "";
+int errorLabel = 0;
 try {
 if (err__main_btnmemorizar360_click > 0) {
-_menort = localVars[5];
-_horaort = localVars[4];
+_latitude = localVars[5];
+_heading = localVars[4];
 _timer2ok = localVars[3];
-_str1 = localVars[2];
-_lonort = localVars[1];
+_timestamp = localVars[2];
+_longitude = localVars[1];
 _timer3ok = localVars[0];
 if (err__main_btnmemorizar360_click == 1) {
 err__main_btnmemorizar360_click = 0;
@@ -327,28 +327,28 @@ return "";
 }else if (__main_gpsdrv.Heading.ToString(cul) == __main_gpsdrv.InvalidData.ToString(cul)) { 
 return "";
 }
-_errortxt__main_btnmemorizar360_click = 1;
+errorLabel = 1;
 _timer2ok = __main_timer2.Enabled.ToString().ToLower(cul);
 _timer3ok = __main_timer3.Enabled.ToString().ToLower(cul);
 __main_timer2.Enabled = false;
 __main_timer3.Enabled = false;
 __main_btnmemorizar360.Enabled = false;
 if (LCompareEqual(var__main_gpsexterno,"true")) { 
-_menort = __main_gps1.DecimalLatitude.ToString(cul);
-_lonort = __main_gps1.DecimalLongitude.ToString(cul);
+_latitude = __main_gps1.DecimalLatitude.ToString(cul);
+_longitude = __main_gps1.DecimalLongitude.ToString(cul);
 }else {
-_menort = __main_gpsdrv.Latitude.ToString(cul);
-_lonort = __main_gpsdrv.Longitude.ToString(cul);
+_latitude = __main_gpsdrv.Latitude.ToString(cul);
+_longitude = __main_gpsdrv.Longitude.ToString(cul);
 }
-_horaort = "360";
-_str1 = System.DateTime.Now.Year.ToString(cul) + "-" + __funciones_lpad(System.DateTime.Now.Month.ToString(cul),"0","2") + "-" + __funciones_lpad(System.DateTime.Now.Day.ToString(cul),"0","2") + " " + __funciones_lpad(System.DateTime.Now.Hour.ToString(cul),"0","2") + ":" + __funciones_lpad(System.DateTime.Now.Minute.ToString(cul),"0","2") + ":" + __funciones_lpad(System.DateTime.Now.Second.ToString(cul),"0","2");
+_heading = "360";
+_timestamp = System.DateTime.Now.Year.ToString(cul) + "-" + __funciones_lpad(System.DateTime.Now.Month.ToString(cul),"0","2") + "-" + __funciones_lpad(System.DateTime.Now.Day.ToString(cul),"0","2") + " " + __funciones_lpad(System.DateTime.Now.Hour.ToString(cul),"0","2") + ":" + __funciones_lpad(System.DateTime.Now.Minute.ToString(cul),"0","2") + ":" + __funciones_lpad(System.DateTime.Now.Second.ToString(cul),"0","2");
 if (LCompareEqual(var__main_estoysonando,"false")) { 
 var__main_estoysonando = "true";
 __main_timer10.Enabled = true;
 __main_fmod1.Play(b4pdir + "\\guardar" + var__main_lang + ".wav");
 }
 if (LCompareEqual(var__main_datos_online,"true")) { 
-__main_mnuenviarposicion(_menort, _lonort, "360");
+__main_mnuenviarposicion(_latitude, _longitude, "360");
 }
 if (htControls["__main_qryconfig"] != null) { 
 CEnhancedObject.htShemotAzamim.Remove(htControls["__main_qryconfig"]);
@@ -363,12 +363,12 @@ __main_qryconfig.AddParameter("p3");
 __main_qryconfig.AddParameter("p4");
 __main_qryconfig.AddParameter("p5");
 __main_qryconfig.AddParameter("p7");
-__main_qryconfig.SetParameter("p1",_menort);
-__main_qryconfig.SetParameter("p2",_lonort);
-__main_qryconfig.SetParameter("p3",_horaort);
+__main_qryconfig.SetParameter("p1",_latitude);
+__main_qryconfig.SetParameter("p2",_longitude);
+__main_qryconfig.SetParameter("p3",_heading);
 __main_qryconfig.SetParameter("p4","16");
 __main_qryconfig.SetParameter("p5","");
-__main_qryconfig.SetParameter("p7",_str1);
+__main_qryconfig.SetParameter("p7",_timestamp);
 __main_qryconfig.CommandText = "INSERT INTO DATOS_USUARIO ( LATITUD, LONGITUD, RUMBO, TIPO, CARRETERA, FECHA) VALUES ";
 __main_qryconfig.CommandText = __main_qryconfig.CommandText + "( @p1, @p2, @p3, @p4, @p5, @p7)";
 __main_qryconfig.ExecuteNonQuery();
@@ -378,10 +378,10 @@ __main_timer3.Enabled = bool.Parse(_timer3ok);
 __main_btnmemorizar360.Enabled = true;
 return "";
 } catch (System.Exception e) {
-if (_errortxt__main_btnmemorizar360_click > 0) {
+if (errorLabel > 0) {
 lastError = e;
-err__main_btnmemorizar360_click = _errortxt__main_btnmemorizar360_click;
-localVars = new string[] { _timer3ok, _lonort, _str1, _timer2ok, _horaort, _menort };
+err__main_btnmemorizar360_click = errorLabel;
+localVars = new string[] { _timer3ok, _longitude, _timestamp, _timer2ok, _heading, _latitude };
 return __main_btnmemorizar360_click();
 }
 ShowError(e, "__main_btnmemorizar360_click");

@@ -32,7 +32,7 @@ namespace Telnorel
 			string lonFrom = "";
 			string puntoExtra = "";
 			string fechaRadar = "";
-			int step = 0;
+			int errorLabel = 0;
 			try
 			{
 				if (err__main_timer2_tick1 > 0)
@@ -65,7 +65,7 @@ namespace Telnorel
 						return "";
 					}
 				}
-				step = 1;
+				errorLabel = 1;
 				System.Windows.Forms.Application.DoEvents();
 
 				// A valid fix with a usable speed is required
@@ -82,8 +82,7 @@ namespace Telnorel
 				}
 				if (!fixOk) return "";
 
-				int commPort = __main_serial1.CommPort;
-				if (commPort.ToString(cul) == "false") return "";
+				if (__main_serial1.CommPort.ToString(cul) == "false") return "";
 
 				latg = __main_gps1.DecimalLatitude.ToString(cul);
 				longg = __main_gps1.DecimalLongitude.ToString(cul);
@@ -395,10 +394,10 @@ namespace Telnorel
 			}
 			catch (Exception ex)
 			{
-				if (step > 0)
+				if (errorLabel > 0)
 				{
 					lastError = ex;
-					err__main_timer2_tick1 = step;
+					err__main_timer2_tick1 = errorLabel;
 					string[] saved = new string[21];
 					saved[0] = longg;
 					saved[1] = dist;
