@@ -55,27 +55,27 @@ namespace Telnorel {
                                 __main_rdmonitor.Text = ((byte[])(var__main_bufferrd))[0].ToString(cul);
                                 __ctatemp_bufferindex = "0";
                                 double __ctatemp_j = ((System.Array)(var__main_bufferrd)).GetLength(0) - 1;
-                                double ctatemp_i = double.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul);
+                                double ctatemp_i = double.Parse(__ctatemp_bufferindex, cul);
                                 while (ctatemp_i <= __ctatemp_j) {
-                                    if (145 <= ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)]) {
-                                        if (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] <= 153) {
+                                    if (145 <= ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)]) {
+                                        if (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)] <= 153) {
                                             if (LCompareEqual(var__main_actrd_ku, "S")) {
-                                                if (((var__main_intkusignalstrength == "" ? 0 : int.Parse(var__main_intkusignalstrength, (System.IFormatProvider)cul)) < ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] - 144)) {
-                                                    var__main_intkusignalstrength = (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] - 144).ToString(cul);
+                                                if (((var__main_intkusignalstrength == "" ? 0 : int.Parse(var__main_intkusignalstrength, cul)) < ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)] - 144)) {
+                                                    var__main_intkusignalstrength = (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)] - 144).ToString(cul);
                                                 }
                                             }
-                                        } else if (161 <= ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)]) {
-                                            if (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] <= 169) {
+                                        } else if (161 <= ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)]) {
+                                            if (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)] <= 169) {
                                                 if (LCompareEqual(var__main_actrd_k, "S")) {
-                                                    if (((var__main_intksignalstrength == "" ? 0 : int.Parse(var__main_intksignalstrength, (System.IFormatProvider)cul)) < ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] - 160)) {
-                                                        var__main_intksignalstrength = (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] - 160).ToString(cul);
+                                                    if (((var__main_intksignalstrength == "" ? 0 : int.Parse(var__main_intksignalstrength, cul)) < ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)] - 160)) {
+                                                        var__main_intksignalstrength = (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)] - 160).ToString(cul);
                                                     }
                                                 }
-                                            } else if (177 <= ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)]) {
-                                                if (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] <= 185) {
+                                            } else if (177 <= ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)]) {
+                                                if (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)] <= 185) {
                                                     if (LCompareEqual(var__main_actrd_ka, "S")) {
-                                                        if (((var__main_intkasignalstrength == "" ? 0 : int.Parse(var__main_intkasignalstrength, (System.IFormatProvider)cul)) < ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] - 176)) {
-                                                            var__main_intkasignalstrength = (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] - 176).ToString(cul);
+                                                        if (((var__main_intkasignalstrength == "" ? 0 : int.Parse(var__main_intkasignalstrength, cul)) < ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)] - 176)) {
+                                                            var__main_intkasignalstrength = (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)] - 176).ToString(cul);
                                                         }
                                                     }
                                                 }
@@ -84,10 +84,10 @@ namespace Telnorel {
                                     }
                                     ctatemp_i = ctatemp_i + 1; __ctatemp_bufferindex = ctatemp_i.ToString(cul);
                                 }
-                                if ((var__main_intkasignalstrength == "" ? 0 : int.Parse(var__main_intkasignalstrength, (System.IFormatProvider)cul)) > 0) {
+                                if ((var__main_intkasignalstrength == "" ? 0 : int.Parse(var__main_intkasignalstrength, cul)) > 0) {
                                     if (LCompareEqual(var__main_actrd_ka, "S")) {
                                         if (LCompareEqual(var__main_luzfondo, "0")) {
-                                            __main_hardware.MouseClick((int)(40 * (var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, (System.IFormatProvider)cul))), (int)(165 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, (System.IFormatProvider)cul))));
+                                            __main_hardware.MouseClick((int)(40 * (var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, cul))), (int)(165 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul))));
                                         }
                                         __main_ajustar_intensidad(var__main_intkasignalstrength);
                                         __main_mostrar_intensidad("Ka", var__main_intkasignalstrength);
@@ -96,18 +96,18 @@ namespace Telnorel {
                                             __main_timersonidos.Enabled = bool.Parse("true".ToLower(cul));
                                             if (LCompareEqual(var__main_muterd, "false")) {
                                                 __main_sonidord.load(b4pdir + "\\Ka.wav");
-                                                __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, (System.IFormatProvider)cul))));
-                                                __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, (System.IFormatProvider)cul))));
+                                                __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, cul))));
+                                                __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, cul))));
                                                 ctatemp_j = __main_speaker.playSound(__main_sonidord.Value()).ToString(cul);
-                                                __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, (System.IFormatProvider)cul)));
+                                                __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, cul)));
                                             }
                                         }
                                         if (LCompareEqual(var__main_muterd, "false")) {
                                             __main_sonidord.load(b4pdir + "\\Ka.wav");
-                                            __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, (System.IFormatProvider)cul))));
-                                            __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, (System.IFormatProvider)cul))));
+                                            __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, cul))));
+                                            __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, cul))));
                                             ctatemp_j = __main_speaker.playSound(__main_sonidord.Value()).ToString(cul);
-                                            __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, (System.IFormatProvider)cul)));
+                                            __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, cul)));
                                         }
                                         if (LCompareEqual(var__main_guardandodatosrd, "false")) {
                                             if (LCompareEqual(var__main_actgps, "false")) {
@@ -116,10 +116,10 @@ namespace Telnorel {
                                             }
                                         }
                                     }
-                                } else if ((var__main_intksignalstrength == "" ? 0 : int.Parse(var__main_intksignalstrength, (System.IFormatProvider)cul)) > 0) {
+                                } else if ((var__main_intksignalstrength == "" ? 0 : int.Parse(var__main_intksignalstrength, cul)) > 0) {
                                     if (LCompareEqual(var__main_actrd_k, "S")) {
                                         if (LCompareEqual(var__main_luzfondo, "0")) {
-                                            __main_hardware.MouseClick((int)(40 * (var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, (System.IFormatProvider)cul))), (int)(165 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, (System.IFormatProvider)cul))));
+                                            __main_hardware.MouseClick((int)(40 * (var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, cul))), (int)(165 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul))));
                                         }
                                         __main_ajustar_intensidad(var__main_intksignalstrength);
                                         __main_mostrar_intensidad("K", var__main_intksignalstrength);
@@ -128,10 +128,10 @@ namespace Telnorel {
                                             __main_timersonidos.Enabled = bool.Parse("true".ToLower(cul));
                                             if (LCompareEqual(var__main_muterd, "false")) {
                                                 __main_sonidord.load(b4pdir + "\\K.wav");
-                                                __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, (System.IFormatProvider)cul))));
-                                                __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, (System.IFormatProvider)cul))));
+                                                __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, cul))));
+                                                __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, cul))));
                                                 ctatemp_j = __main_speaker.playSound(__main_sonidord.Value()).ToString(cul);
-                                                __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, (System.IFormatProvider)cul)));
+                                                __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, cul)));
                                             }
                                             if (LCompareEqual(var__main_guardandodatosrd, "false")) {
                                                 if (LCompareEqual(var__main_actgps, "false")) {
@@ -142,16 +142,16 @@ namespace Telnorel {
                                         }
                                         if (LCompareEqual(var__main_muterd, "false")) {
                                             __main_sonidord.load(b4pdir + "\\K.wav");
-                                            __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, (System.IFormatProvider)cul))));
-                                            __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, (System.IFormatProvider)cul))));
+                                            __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, cul))));
+                                            __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, cul))));
                                             ctatemp_j = __main_speaker.playSound(__main_sonidord.Value()).ToString(cul);
-                                            __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, (System.IFormatProvider)cul)));
+                                            __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, cul)));
                                         }
                                     }
-                                } else if ((var__main_intkusignalstrength == "" ? 0 : int.Parse(var__main_intkusignalstrength, (System.IFormatProvider)cul)) > 0) {
+                                } else if ((var__main_intkusignalstrength == "" ? 0 : int.Parse(var__main_intkusignalstrength, cul)) > 0) {
                                     if (LCompareEqual(var__main_actrd_ku, "S")) {
                                         if (LCompareEqual(var__main_luzfondo, "0")) {
-                                            __main_hardware.MouseClick((int)(40 * (var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, (System.IFormatProvider)cul))), (int)(165 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, (System.IFormatProvider)cul))));
+                                            __main_hardware.MouseClick((int)(40 * (var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, cul))), (int)(165 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul))));
                                         }
                                         __main_ajustar_intensidad(var__main_intkusignalstrength);
                                         __main_mostrar_intensidad("Ku", var__main_intkusignalstrength);
@@ -160,10 +160,10 @@ namespace Telnorel {
                                             __main_timersonidos.Enabled = bool.Parse("true".ToLower(cul));
                                             if (LCompareEqual(var__main_muterd, "false")) {
                                                 __main_sonidord.load(b4pdir + "\\X.wav");
-                                                __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, (System.IFormatProvider)cul))));
-                                                __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, (System.IFormatProvider)cul))));
+                                                __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, cul))));
+                                                __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, cul))));
                                                 ctatemp_j = __main_speaker.playSound(__main_sonidord.Value()).ToString(cul);
-                                                __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, (System.IFormatProvider)cul)));
+                                                __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, cul)));
                                             }
                                         }
                                         if (LCompareEqual(var__main_guardandodatosrd, "false")) {
@@ -193,29 +193,29 @@ namespace Telnorel {
                                 __main_rdmonitor.Text = ((byte[])(var__main_bufferrd))[0].ToString(cul);
                                 __ctatemp_bufferindex = "0";
                                 double ctatemp_j2 = ((System.Array)(var__main_bufferrd)).GetLength(0) - 1;
-                                double ctatemp_i2 = double.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul);
+                                double ctatemp_i2 = double.Parse(__ctatemp_bufferindex, cul);
                                 while (ctatemp_i2 <= ctatemp_j2) {
-                                    if (129 <= ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)]) {
-                                        if (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] <= 137) {
-                                            if ((var__main_intkusignalstrength == "" ? 0 : int.Parse(var__main_intkusignalstrength, (System.IFormatProvider)cul)) < ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] - 128) {
-                                                var__main_intkusignalstrength = (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] - 128).ToString(cul);
+                                    if (129 <= ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)]) {
+                                        if (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)] <= 137) {
+                                            if ((var__main_intkusignalstrength == "" ? 0 : int.Parse(var__main_intkusignalstrength, cul)) < ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)] - 128) {
+                                                var__main_intkusignalstrength = (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)] - 128).ToString(cul);
                                             }
-                                        } else if (145 <= ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)]) {
-                                            if (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] <= 153) {
-                                                if ((var__main_intksignalstrength == "" ? 0 : int.Parse(var__main_intksignalstrength, (System.IFormatProvider)cul)) < ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] - 144) {
-                                                    var__main_intksignalstrength = (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] - 144).ToString(cul);
+                                        } else if (145 <= ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)]) {
+                                            if (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)] <= 153) {
+                                                if ((var__main_intksignalstrength == "" ? 0 : int.Parse(var__main_intksignalstrength, cul)) < ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)] - 144) {
+                                                    var__main_intksignalstrength = (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)] - 144).ToString(cul);
                                                 }
-                                            } else if (161 <= ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)]) {
-                                                if (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] <= 169) {
-                                                    if ((var__main_intkasignalstrength == "" ? 0 : int.Parse(var__main_intkasignalstrength, (System.IFormatProvider)cul)) < ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] - 160) {
-                                                        var__main_intkasignalstrength = (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] - 160).ToString(cul);
+                                            } else if (161 <= ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)]) {
+                                                if (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)] <= 169) {
+                                                    if ((var__main_intkasignalstrength == "" ? 0 : int.Parse(var__main_intkasignalstrength, cul)) < ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)] - 160) {
+                                                        var__main_intkasignalstrength = (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)] - 160).ToString(cul);
                                                     }
                                                     __main_lblka.Text = "Ka";
-                                                } else if (241 <= ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)]) {
-                                                    if (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] <= 249) {
+                                                } else if (241 <= ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)]) {
+                                                    if (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)] <= 249) {
                                                         if (LCompareEqual(var__main_actrd_ka, "S")) {
-                                                            if ((var__main_intkasignalstrength == "" ? 0 : int.Parse(var__main_intkasignalstrength, (System.IFormatProvider)cul)) < ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] - 240) {
-                                                                var__main_intkasignalstrength = (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)] - 240).ToString(cul);
+                                                            if ((var__main_intkasignalstrength == "" ? 0 : int.Parse(var__main_intkasignalstrength, cul)) < ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)] - 240) {
+                                                                var__main_intkasignalstrength = (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)] - 240).ToString(cul);
                                                             }
                                                             __main_lblka.Text = "Ka SW";
                                                         }
@@ -226,10 +226,10 @@ namespace Telnorel {
                                     }
                                     ctatemp_i2 = ctatemp_i2 + 1; __ctatemp_bufferindex = ctatemp_i2.ToString(cul);
                                 }
-                                if ((var__main_intkasignalstrength == "" ? 0 : int.Parse(var__main_intkasignalstrength, (System.IFormatProvider)cul)) > 0) {
+                                if ((var__main_intkasignalstrength == "" ? 0 : int.Parse(var__main_intkasignalstrength, cul)) > 0) {
                                     __main_fpral.show();
                                     if (LCompareEqual(var__main_luzfondo, "0")) {
-                                        __main_hardware.MouseClick((int)(40 * (var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, (System.IFormatProvider)cul))), (int)(165 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, (System.IFormatProvider)cul))));
+                                        __main_hardware.MouseClick((int)(40 * (var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, cul))), (int)(165 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul))));
                                     }
                                     __main_ajustar_intensidad(var__main_intkasignalstrength);
                                     __main_mostrar_intensidad("Ka", var__main_intkasignalstrength);
@@ -238,18 +238,18 @@ namespace Telnorel {
                                         __main_timersonidos.Enabled = bool.Parse("true".ToLower(cul));
                                         if (LCompareEqual(var__main_muterd, "false")) {
                                             __main_sonidord.load(b4pdir + "\\Ka.wav");
-                                            __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, (System.IFormatProvider)cul))));
-                                            __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, (System.IFormatProvider)cul))));
+                                            __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, cul))));
+                                            __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, cul))));
                                             ctatemp_j = __main_speaker.playSound(__main_sonidord.Value()).ToString(cul);
-                                            __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, (System.IFormatProvider)cul)));
+                                            __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, cul)));
                                         }
                                     }
                                     if (LCompareEqual(var__main_muterd, "false")) {
                                         __main_sonidord.load(b4pdir + "\\Ka.wav");
-                                        __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, (System.IFormatProvider)cul))));
-                                        __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, (System.IFormatProvider)cul))));
+                                        __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, cul))));
+                                        __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, cul))));
                                         ctatemp_j = __main_speaker.playSound(__main_sonidord.Value()).ToString(cul);
-                                        __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, (System.IFormatProvider)cul)));
+                                        __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, cul)));
                                     }
                                     if (LCompareEqual(var__main_guardandodatosrd, "false")) {
                                         if (LCompareEqual(var__main_actgps, "false")) {
@@ -257,9 +257,9 @@ namespace Telnorel {
                                             __main_guardarposrd("Banda Ka");
                                         }
                                     }
-                                } else if ((var__main_intksignalstrength == "" ? 0 : int.Parse(var__main_intksignalstrength, (System.IFormatProvider)cul)) > 0) {
+                                } else if ((var__main_intksignalstrength == "" ? 0 : int.Parse(var__main_intksignalstrength, cul)) > 0) {
                                     if (LCompareEqual(var__main_luzfondo, "0")) {
-                                        __main_hardware.MouseClick((int)(40 * (var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, (System.IFormatProvider)cul))), (int)(165 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, (System.IFormatProvider)cul))));
+                                        __main_hardware.MouseClick((int)(40 * (var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, cul))), (int)(165 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul))));
                                     }
                                     __main_ajustar_intensidad(var__main_intksignalstrength);
                                     __main_mostrar_intensidad("K", var__main_intksignalstrength);
@@ -268,18 +268,18 @@ namespace Telnorel {
                                         __main_timersonidos.Enabled = bool.Parse("true".ToLower(cul));
                                         if (LCompareEqual(var__main_muterd, "false")) {
                                             __main_sonidord.load(b4pdir + "\\K.wav");
-                                            __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, (System.IFormatProvider)cul))));
-                                            __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, (System.IFormatProvider)cul))));
+                                            __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, cul))));
+                                            __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, cul))));
                                             ctatemp_j = __main_speaker.playSound(__main_sonidord.Value()).ToString(cul);
-                                            __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, (System.IFormatProvider)cul)));
+                                            __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, cul)));
                                         }
                                     }
                                     if (LCompareEqual(var__main_muterd, "false")) {
                                         __main_sonidord.load(b4pdir + "\\K.wav");
-                                        __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, (System.IFormatProvider)cul))));
-                                        __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, (System.IFormatProvider)cul))));
+                                        __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, cul))));
+                                        __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, cul))));
                                         ctatemp_j = __main_speaker.playSound(__main_sonidord.Value()).ToString(cul);
-                                        __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, (System.IFormatProvider)cul)));
+                                        __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, cul)));
                                     }
                                     if (LCompareEqual(var__main_guardandodatosrd, "false")) {
                                         if (LCompareEqual(var__main_actgps, "false")) {
@@ -287,9 +287,9 @@ namespace Telnorel {
                                             __main_guardarposrd("Banda K");
                                         }
                                     }
-                                } else if ((var__main_intkusignalstrength == "" ? 0 : int.Parse(var__main_intkusignalstrength, (System.IFormatProvider)cul)) > 0) {
+                                } else if ((var__main_intkusignalstrength == "" ? 0 : int.Parse(var__main_intkusignalstrength, cul)) > 0) {
                                     if (LCompareEqual(var__main_luzfondo, "0")) {
-                                        __main_hardware.MouseClick((int)(40 * (var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, (System.IFormatProvider)cul))), (int)(165 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, (System.IFormatProvider)cul))));
+                                        __main_hardware.MouseClick((int)(40 * (var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, cul))), (int)(165 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul))));
                                     }
                                     __main_ajustar_intensidad(var__main_intkusignalstrength);
                                     __main_mostrar_intensidad("Ku", var__main_intkusignalstrength);
@@ -298,10 +298,10 @@ namespace Telnorel {
                                         __main_timersonidos.Enabled = bool.Parse("true".ToLower(cul));
                                         if (LCompareEqual(var__main_muterd, "false")) {
                                             __main_sonidord.load(b4pdir + "\\X.wav");
-                                            __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, (System.IFormatProvider)cul))));
-                                            __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, (System.IFormatProvider)cul))));
+                                            __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, cul))));
+                                            __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, cul))));
                                             ctatemp_j = __main_speaker.playSound(__main_sonidord.Value()).ToString(cul);
-                                            __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, (System.IFormatProvider)cul)));
+                                            __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, cul)));
                                         }
                                     }
                                     if (LCompareEqual(var__main_guardandodatosrd, "false")) {
@@ -330,9 +330,9 @@ namespace Telnorel {
                                 __main_rdmonitor.Text = "";
                                 __ctatemp_bufferindex = "0";
                                 double ctatemp_j3 = ((System.Array)(var__main_bufferrd)).GetLength(0) - 1;
-                                double ctatemp_i3 = double.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul);
+                                double ctatemp_i3 = double.Parse(__ctatemp_bufferindex, cul);
                                 while (ctatemp_i3 <= ctatemp_j3) {
-                                    __main_rdmonitor.Text = __main_rdmonitor.Text + ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, (System.IFormatProvider)cul)].ToString(cul);
+                                    __main_rdmonitor.Text = __main_rdmonitor.Text + ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)].ToString(cul);
                                     ctatemp_i3 = ctatemp_i3 + 1; __ctatemp_bufferindex = ctatemp_i3.ToString(cul);
                                 }
                                 if (((byte[])(var__main_bufferrd)).Length >= 4 && LCompareEqual(((byte[])(var__main_bufferrd))[0].ToString(cul), "0")) {
@@ -344,10 +344,10 @@ namespace Telnorel {
                                                 if (Swith2 == "32") {
                                                     {
                                                         var__main_intksignalstrength = ((byte[])(var__main_bufferrd))[3].ToString(cul);
-                                                        if ((var__main_intksignalstrength == "" ? 0 : double.Parse(var__main_intksignalstrength, (System.IFormatProvider)cul)) > 0) {
+                                                        if ((var__main_intksignalstrength == "" ? 0 : double.Parse(var__main_intksignalstrength, cul)) > 0) {
                                                             if (LCompareEqual(var__main_actrd_k, "S")) {
                                                                 if (LCompareEqual(var__main_luzfondo, "0")) {
-                                                                    __main_hardware.MouseClick((int)(40 * (var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, (System.IFormatProvider)cul))), (int)(165 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, (System.IFormatProvider)cul))));
+                                                                    __main_hardware.MouseClick((int)(40 * (var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, cul))), (int)(165 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul))));
                                                                 }
                                                                 __main_ajustar_intensidad(var__main_intksignalstrength);
                                                                 __main_mostrar_intensidad("K", var__main_intksignalstrength);
@@ -356,18 +356,18 @@ namespace Telnorel {
                                                                     __main_timersonidos.Enabled = bool.Parse("true".ToLower(cul));
                                                                     if (LCompareEqual(var__main_muterd, "false")) {
                                                                         __main_sonidord.load(b4pdir + "\\K.wav");
-                                                                        __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, (System.IFormatProvider)cul))));
-                                                                        __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, (System.IFormatProvider)cul))));
+                                                                        __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, cul))));
+                                                                        __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, cul))));
                                                                         ctatemp_j = __main_speaker.playSound(__main_sonidord.Value()).ToString(cul);
-                                                                        __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, (System.IFormatProvider)cul)));
+                                                                        __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, cul)));
                                                                     }
                                                                 }
                                                                 if (LCompareEqual(var__main_muterd, "false")) {
                                                                     __main_sonidord.load(b4pdir + "\\K.wav");
-                                                                    __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, (System.IFormatProvider)cul))));
-                                                                    __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, (System.IFormatProvider)cul))));
+                                                                    __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, cul))));
+                                                                    __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, cul))));
                                                                     ctatemp_j = __main_speaker.playSound(__main_sonidord.Value()).ToString(cul);
-                                                                    __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, (System.IFormatProvider)cul)));
+                                                                    __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, cul)));
                                                                 }
                                                                 if (LCompareEqual(var__main_guardandodatosrd, "false")) {
                                                                     if (LCompareEqual(var__main_actgps, "false")) {
@@ -414,10 +414,10 @@ namespace Telnorel {
                                                                 Swith3 = "0";
                                                             }
                                                         }
-                                                        if ((var__main_intkasignalstrength == "" ? 0 : double.Parse(var__main_intkasignalstrength, (System.IFormatProvider)cul)) > 0) {
+                                                        if ((var__main_intkasignalstrength == "" ? 0 : double.Parse(var__main_intkasignalstrength, cul)) > 0) {
                                                             if (LCompareEqual(var__main_actrd_ka, "S")) {
                                                                 if (LCompareEqual(var__main_luzfondo, "0")) {
-                                                                    __main_hardware.MouseClick((int)(40 * (var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, (System.IFormatProvider)cul))), (int)(165 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, (System.IFormatProvider)cul))));
+                                                                    __main_hardware.MouseClick((int)(40 * (var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, cul))), (int)(165 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul))));
                                                                 }
                                                                 __main_ajustar_intensidad(var__main_intkasignalstrength);
                                                                 __main_mostrar_intensidad("Ka", var__main_intkasignalstrength);
@@ -426,18 +426,18 @@ namespace Telnorel {
                                                                     __main_timersonidos.Enabled = bool.Parse("true".ToLower(cul));
                                                                     if (LCompareEqual(var__main_muterd, "false")) {
                                                                         __main_sonidord.load(b4pdir + "\\Ka.wav");
-                                                                        __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, (System.IFormatProvider)cul))));
-                                                                        __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, (System.IFormatProvider)cul))));
+                                                                        __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, cul))));
+                                                                        __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, cul))));
                                                                         ctatemp_j = __main_speaker.playSound(__main_sonidord.Value()).ToString(cul);
-                                                                        __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, (System.IFormatProvider)cul)));
+                                                                        __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, cul)));
                                                                     }
                                                                 }
                                                                 if (LCompareEqual(var__main_muterd, "false")) {
                                                                     __main_sonidord.load(b4pdir + "\\Ka.wav");
-                                                                    __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, (System.IFormatProvider)cul))));
-                                                                    __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, (System.IFormatProvider)cul))));
+                                                                    __main_sonidord.volume((uint)((var__main_sonidovolrd == "" ? 0 : double.Parse(var__main_sonidovolrd, cul))));
+                                                                    __main_sonidord.pan((uint)((var__main_sonidopanrd == "" ? 0 : double.Parse(var__main_sonidopanrd, cul))));
                                                                     ctatemp_j = __main_speaker.playSound(__main_sonidord.Value()).ToString(cul);
-                                                                    __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, (System.IFormatProvider)cul)));
+                                                                    __main_canalrd.Value = __main_speaker.channel((int)(ctatemp_j == "" ? 0 : double.Parse(ctatemp_j, cul)));
                                                                 }
                                                                 if (LCompareEqual(var__main_guardandodatosrd, "false")) {
                                                                     if (LCompareEqual(var__main_actgps, "false")) {
