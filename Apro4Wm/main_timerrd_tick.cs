@@ -4,7 +4,7 @@ namespace Telnorel {
             string result = "";
             string __ctatemp_bufferindex = "";
             string ctatemp_j = "";
-            int stackpointer = 0;
+            int errorLabel = 0;
             try {
                 if (err__main_timerrd_tick > 0) {
                     __ctatemp_bufferindex = localVars[1];
@@ -38,7 +38,7 @@ namespace Telnorel {
                 if (LCompareEqual(var__main_antenaencendida, "false") || __main_serial2.PortOpen.ToString(cul).ToLower(cul) == "false") {
                     return result;
                 }
-                stackpointer = 1;
+                errorLabel = 1;
                 var__main_intkusignalstrength = "0";
                 var__main_intksignalstrength = "0";
                 var__main_intkasignalstrength = "0";
@@ -47,16 +47,16 @@ namespace Telnorel {
                 __main_timerrd.Enabled = bool.Parse("false".ToLower(cul));
                 bool opselect = false;
                 {
-                    string Swith1 = var__main_tipord;
+                    string selectValue = var__main_tipord;
                     while (true) {
-                        if (Swith1 == "1") {
+                        if (selectValue == "1") {
                             if (__main_serial2.InBufferCount > 0) {
                                 var__main_bufferrd = __main_serial2.InputArray();
                                 __main_rdmonitor.Text = ((byte[])(var__main_bufferrd))[0].ToString(cul);
                                 __ctatemp_bufferindex = "0";
-                                double __ctatemp_j = ((System.Array)(var__main_bufferrd)).GetLength(0) - 1;
-                                double ctatemp_i = double.Parse(__ctatemp_bufferindex, cul);
-                                while (ctatemp_i <= __ctatemp_j) {
+                                double loopEnd = ((System.Array)(var__main_bufferrd)).GetLength(0) - 1;
+                                double loopCounter = double.Parse(__ctatemp_bufferindex, cul);
+                                while (loopCounter <= loopEnd) {
                                     if (145 <= ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)]) {
                                         if (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)] <= 153) {
                                             if (LCompareEqual(var__main_actrd_ku, "S")) {
@@ -82,7 +82,7 @@ namespace Telnorel {
                                             }
                                         }
                                     }
-                                    ctatemp_i = ctatemp_i + 1; __ctatemp_bufferindex = ctatemp_i.ToString(cul);
+                                    loopCounter = loopCounter + 1; __ctatemp_bufferindex = loopCounter.ToString(cul);
                                 }
                                 if ((var__main_intkasignalstrength == "" ? 0 : int.Parse(var__main_intkasignalstrength, cul)) > 0) {
                                     if (LCompareEqual(var__main_actrd_ka, "S")) {
@@ -187,14 +187,14 @@ namespace Telnorel {
                                 }
                             }
                             opselect = true;
-                        } else if (Swith1 == "2") {
+                        } else if (selectValue == "2") {
                             if (__main_serial2.InBufferCount > 0) {
                                 var__main_bufferrd = __main_serial2.InputArray();
                                 __main_rdmonitor.Text = ((byte[])(var__main_bufferrd))[0].ToString(cul);
                                 __ctatemp_bufferindex = "0";
-                                double ctatemp_j2 = ((System.Array)(var__main_bufferrd)).GetLength(0) - 1;
-                                double ctatemp_i2 = double.Parse(__ctatemp_bufferindex, cul);
-                                while (ctatemp_i2 <= ctatemp_j2) {
+                                double loopEnd = ((System.Array)(var__main_bufferrd)).GetLength(0) - 1;
+                                double loopCounter = double.Parse(__ctatemp_bufferindex, cul);
+                                while (loopCounter <= loopEnd) {
                                     if (129 <= ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)]) {
                                         if (((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)] <= 137) {
                                             if ((var__main_intkusignalstrength == "" ? 0 : int.Parse(var__main_intkusignalstrength, cul)) < ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)] - 128) {
@@ -224,7 +224,7 @@ namespace Telnorel {
                                             }
                                         }
                                     }
-                                    ctatemp_i2 = ctatemp_i2 + 1; __ctatemp_bufferindex = ctatemp_i2.ToString(cul);
+                                    loopCounter = loopCounter + 1; __ctatemp_bufferindex = loopCounter.ToString(cul);
                                 }
                                 if ((var__main_intkasignalstrength == "" ? 0 : int.Parse(var__main_intkasignalstrength, cul)) > 0) {
                                     __main_fpral.show();
@@ -324,24 +324,24 @@ namespace Telnorel {
                                 }
                             }
                             opselect = true;
-                        } else if (Swith1 == "3") {
+                        } else if (selectValue == "3") {
                             if (__main_serial2.InBufferCount > 0) {
                                 var__main_bufferrd = __main_serial2.InputArray();
                                 __main_rdmonitor.Text = "";
                                 __ctatemp_bufferindex = "0";
-                                double ctatemp_j3 = ((System.Array)(var__main_bufferrd)).GetLength(0) - 1;
-                                double ctatemp_i3 = double.Parse(__ctatemp_bufferindex, cul);
-                                while (ctatemp_i3 <= ctatemp_j3) {
+                                double loopEnd = ((System.Array)(var__main_bufferrd)).GetLength(0) - 1;
+                                double loopCounter = double.Parse(__ctatemp_bufferindex, cul);
+                                while (loopCounter <= loopEnd) {
                                     __main_rdmonitor.Text = __main_rdmonitor.Text + ((byte[])(var__main_bufferrd))[__ctatemp_bufferindex == "" ? 0 : int.Parse(__ctatemp_bufferindex, cul)].ToString(cul);
-                                    ctatemp_i3 = ctatemp_i3 + 1; __ctatemp_bufferindex = ctatemp_i3.ToString(cul);
+                                    loopCounter = loopCounter + 1; __ctatemp_bufferindex = loopCounter.ToString(cul);
                                 }
                                 if (((byte[])(var__main_bufferrd)).Length >= 4 && LCompareEqual(((byte[])(var__main_bufferrd))[0].ToString(cul), "0")) {
                                     if (LCompareEqual(((byte[])(var__main_bufferrd))[1].ToString(cul), "0")) {
                                         bool opselect2 = false;
                                         {
-                                            string Swith2 = ((byte[])(var__main_bufferrd))[2].ToString(cul);
+                                            string selectValue2 = ((byte[])(var__main_bufferrd))[2].ToString(cul);
                                             while (true) {
-                                                if (Swith2 == "32") {
+                                                if (selectValue2 == "32") {
                                                     {
                                                         var__main_intksignalstrength = ((byte[])(var__main_bufferrd))[3].ToString(cul);
                                                         if ((var__main_intksignalstrength == "" ? 0 : double.Parse(var__main_intksignalstrength, cul)) > 0) {
@@ -380,38 +380,38 @@ namespace Telnorel {
                                                         opselect2 = true;
                                                         break;
                                                     }
-                                                } else if (Swith2 == "16" || Swith2 == "8" || Swith2 == "4" || Swith2 == "2" || Swith2 == "1") {
+                                                } else if (selectValue2 == "16" || selectValue2 == "8" || selectValue2 == "4" || selectValue2 == "2" || selectValue2 == "1") {
                                                     {
                                                         var__main_intkasignalstrength = ((byte[])(var__main_bufferrd))[3].ToString(cul);
                                                         bool opselect3 = false;
                                                         {
-                                                            string Swith3 = ((byte[])(var__main_bufferrd))[2].ToString(cul);
+                                                            string selectValue3 = ((byte[])(var__main_bufferrd))[2].ToString(cul);
                                                             while (true) {
-                                                                if (Swith3 == "16") {
+                                                                if (selectValue3 == "16") {
                                                                     __main_lblka.Text = "Ka";
                                                                     opselect3 = true;
                                                                     break;
-                                                                } else if (Swith3 == "8") {
+                                                                } else if (selectValue3 == "8") {
                                                                     __main_lblka.Text = "Ka34.26";
                                                                     opselect3 = true;
                                                                     break;
-                                                                } else if (Swith3 == "4") {
+                                                                } else if (selectValue3 == "4") {
                                                                     __main_lblka.Text = "Ka34.36";
                                                                     opselect3 = true;
                                                                     break;
-                                                                } else if (Swith3 == "2") {
+                                                                } else if (selectValue3 == "2") {
                                                                     __main_lblka.Text = "Ka34.70";
                                                                     opselect3 = true;
                                                                     break;
-                                                                } else if (Swith3 == "1") {
+                                                                } else if (selectValue3 == "1") {
                                                                     __main_lblka.Text = "Ka35.55";
                                                                     opselect3 = true;
                                                                     break;
                                                                 }
-                                                                if (opselect3 || !(Swith3 == "")) {
+                                                                if (opselect3 || !(selectValue3 == "")) {
                                                                     break;
                                                                 }
-                                                                Swith3 = "0";
+                                                                selectValue3 = "0";
                                                             }
                                                         }
                                                         if ((var__main_intkasignalstrength == "" ? 0 : double.Parse(var__main_intkasignalstrength, cul)) > 0) {
@@ -451,10 +451,10 @@ namespace Telnorel {
                                                         break;
                                                     }
                                                 }
-                                                if (opselect2 || !(Swith2 == "")) {
+                                                if (opselect2 || !(selectValue2 == "")) {
                                                     break;
                                                 }
-                                                Swith2 = "0";
+                                                selectValue2 = "0";
                                             }
                                         }
                                     }
@@ -467,20 +467,20 @@ namespace Telnorel {
                                 var__main_muterd = "false";
                             }
                             opselect = true;
-                        } else if (Swith1 == "4") {
+                        } else if (selectValue == "4") {
                             opselect = true;
                         }
-                        if (opselect || !(Swith1 == "")) break;
-                        Swith1 = "0";
+                        if (opselect || !(selectValue == "")) break;
+                        selectValue = "0";
                     }
                 }
                 var__main_bufferrd = __main_serial2.InputArray();
                 __main_timerrd.Enabled = bool.Parse("true".ToLower(cul));
             }
             catch (System.Exception ErrorVar2) {
-                if (stackpointer > 0) {
+                if (errorLabel > 0) {
                     lastError = ErrorVar2;
-                    err__main_timerrd_tick = stackpointer;
+                    err__main_timerrd_tick = errorLabel;
                     localVars = new string[]{ctatemp_j, __ctatemp_bufferindex};
                     return __main_timerrd_tick();
                 } else ShowError(ErrorVar2, "__main_timerrd_tick");
