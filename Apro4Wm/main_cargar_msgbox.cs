@@ -875,7 +875,7 @@ return "";
 #region _main_encender_966
 private string __main_encender_966()
 {
-int var__main_try = 0;
+int errorLabel = 0;
 
 try{
 //Línea 1384 main.b4p
@@ -886,7 +886,7 @@ if (this.err__main_encender_966>0 && this.err__main_encender_966==1)
 }
 else
 {
- var__main_try = 1;
+ errorLabel = 1;
 
 //Línea 1388 main.b4p
  ((byte[])this.var__main_enviord)[0] = 128;
@@ -909,11 +909,11 @@ return "";
 }
 catch (Exception ex1)
 {
-if (var__main_try>0)
+if (errorLabel>0)
 {
 this.lastError = ex1;
 
- this.err__main_encender_966 = var__main_try;
+ this.err__main_encender_966 = errorLabel;
 
  this.localVars = new string[]{};
  return this.__main_encender_966();

@@ -219,7 +219,7 @@ namespace  Telnorel
 			//var__main_auxminpuesta         String       Local
 			//var__main_auxpuesta         String       Local
 			/*****/ 
-			int __telnorel_setdebug = 0;
+			int errorLabel = 0;
 			try
 			{ /*Source/main.bas(2.2)*/
 #line 2 "Source/main.bas"
@@ -254,7 +254,7 @@ namespace  Telnorel
 						return "";
 					}
 				}
-__telnorel_setdebug = 1;
+errorLabel = 1;
 #line 6 "Source/main.bas"
 				System.Windows.Forms.Application.DoEvents(); /*Source/main.bas(10.3)*/
 #line 10 "Source/main.bas"
@@ -753,9 +753,9 @@ __telnorel_setdebug = 1;
 			catch(Exception __telnorel_e)
 			{
 				/*Source/main.bas(2.2)*/
-				if (__telnorel_setdebug > 0) {
+				if (errorLabel > 0) {
 					lastError = __telnorel_e;
-					err__main_timer1_tick1 = __telnorel_setdebug;
+					err__main_timer1_tick1 = errorLabel;
 					localVars = new String[]{var__main_gpsBuffer,var__main_bin,var__main_entercoltrdplus,var__main_angulo,var__main_auxhora,var__main_auxhorasalida,var__main_auxminsalida,var__main_auxhorapuesta,var__main_auxminpuesta,var__main_auxpuesta};
 					return __main_timer1_tick1();
 				}
@@ -833,7 +833,7 @@ __telnorel_setdebug = 1;
 			//Nombre            Tipo Ámbito 
 			//
 			/*****/ 
-			int __telnorel_setdebug = 0;
+			int errorLabel = 0;
 			try
 			{ /*sources/veralarmas.bas(167.2)*/
 #line 167 "sources/veralarmas.bas"
@@ -841,7 +841,7 @@ __telnorel_setdebug = 1;
 					err__veralarmas_fveralarmas_show = 0;
 				}
 				else {
-__telnorel_setdebug = 1;
+errorLabel = 1;
 #line 171 "sources/veralarmas.bas"
 					__veralarmas_veralarmastable.LoadCSV(b4pdir + "\\AvisosRD.txt", ";"[0], bool.Parse("false".ToLower(cul)), bool.Parse("false".ToLower(cul))); /*sources/veralarmas.bas(173.3)*/
 #line 173 "sources/veralarmas.bas"
@@ -855,9 +855,9 @@ __telnorel_setdebug = 1;
 			catch(Exception __telnorel_e)
 			{
 				/*sources/veralarmas.bas(167.2)*/
-				if (__telnorel_setdebug > 0) {
+				if (errorLabel > 0) {
 					lastError = __telnorel_e;
-					err__veralarmas_fveralarmas_show = __telnorel_setdebug;
+					err__veralarmas_fveralarmas_show = errorLabel;
 					localVars = new String[]{};
 					return __veralarmas_fveralarmas_show();
 				}
