@@ -1028,7 +1028,7 @@ this.__main_timer2.Enabled = bool.Parse("false".ToLower(cul));
 this.__main_timer3.Enabled = bool.Parse("false".ToLower(cul));
 
 //Línea 480 main.b4p
-this.__main_progressbarupdate.Value = (int)(0);
+this.__main_progressbarupdate.Value = 0;
 
 //Línea 481 main.b4p
 this.__main_imgbtnftpdownload.MyBitmap =this.Other.GetBitmapFromString(this.b4pdir+"\\p_descargar1.gif");
