@@ -6,9 +6,6 @@ using Telnorel.EnhancedControls;
 
 namespace  Telnorel 
 {
-	///<summary>
-	/// Telnorel b4p class
-	///</summary>
 	public partial class b4p
 	{
 		private string __main_timer2_tick()
