@@ -16,7 +16,6 @@ string swap = "";
 string days = "";
 string lastYear = "";
 double lastYearValue, yearValue;
-string result;
 
 try {
 if (this.Other.DateTimeParse(var__funcionesgps_early, dateFormat) > this.Other.DateTimeParse(var__funcionesgps_late, dateFormat))//ignore
@@ -30,14 +29,12 @@ var__funcionesgps_s = (-1d).ToString(cul);
 var__funcionesgps_s = "1";
 }
 var__funcionesgps_date_split = var__funcionesgps_early.Split(new char[] {'.'});
-string earlyPart = ((string[])var__funcionesgps_date_split)[(int)(2)];
-earlyYearText = earlyPart;
-earlyYear = earlyPart==null?"":earlyYearText;
+earlyYearText = ((string[])var__funcionesgps_date_split)[(int)(2)];
+earlyYear = earlyYearText==null?"":earlyYearText;
 days = "0";
 var__funcionesgps_date_split = var__funcionesgps_late.Split(new char[] {'.'});
-string latePart = ((string[])var__funcionesgps_date_split)[(int)(2)];
-lateYear = latePart;
-lastYear = ((latePart==null?0d:double.Parse(lateYear == "" ? "0" : lateYear, cul))-1d).ToString(cul);
+lateYear = ((string[])var__funcionesgps_date_split)[(int)(2)];
+lastYear = ((lateYear==null?0d:double.Parse(lateYear == "" ? "0" : lateYear, cul))-1d).ToString(cul);
 year = earlyYear;
  {lastYearValue= (lastYear == "" ? 0d : double.Parse(lastYear, cul));
 }
@@ -45,15 +42,14 @@ yearValue = double.Parse(year, cul);
 while (yearValue<=lastYearValue) { //ignore
  {days = ((days == "" ? 0d : double.Parse(days, cul))+new DateTime((long)(this.Other.DateTimeParse("31.12."+year, dateFormat))).DayOfYear).ToString(cul);
 }
-{double nextYear = yearValue=yearValue+1d;
-year = nextYear.ToString(cul);}
+{yearValue=yearValue+1d;
+year = yearValue.ToString(cul);}
 }
 days = ((days == "" ? 0d : double.Parse(days, cul))+new DateTime((long)(this.Other.DateTimeParse(var__funcionesgps_late, dateFormat))).DayOfYear-new DateTime((long)(this.Other.DateTimeParse(var__funcionesgps_early, dateFormat))).DayOfYear).ToString(cul);
-result = ((days == "" ? 0d : double.Parse(days, cul))*(var__funcionesgps_s == "" ? 0d : double.Parse(var__funcionesgps_s, cul))).ToString(cul);
-return result;
+return ((days == "" ? 0d : double.Parse(days, cul))*(var__funcionesgps_s == "" ? 0d : double.Parse(var__funcionesgps_s, cul))).ToString(cul);
 } catch (Exception ex) {
 ShowError(ex,"__funcionesgps_daysbetweendates");
-return result = "";
+return "";
 }
 }
 		private string __main_cambiares() {
@@ -199,7 +195,6 @@ return "";
 }
 }
 		private string __main_fconfigrdb_close() {
-string result;
 try {
 if(htControls ["__main_qryconfig"]!=null){CEnhancedObject.htShemotAzamim.Remove(htControls["__main_qryconfig"]);}
 __main_qryconfig = new B4PSQL.Command("", __main_dbconfig.Value);
@@ -321,11 +316,10 @@ var__main_antenaencendida = "true";
 var__main_actrd = "true";
 }
 
-result = "";
-return result;
+return "";
 } catch (Exception ex) {
 ShowError(ex,"__main_fconfigrdb_close");
-return result = "";
+return "";
 }
 }
 		private string __main_inicializo_rd() {
