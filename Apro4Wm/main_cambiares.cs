@@ -29,23 +29,23 @@ var__funcionesgps_s = (-1d).ToString(cul);
 var__funcionesgps_s = "1";
 }
 var__funcionesgps_date_split = var__funcionesgps_early.Split(new char[] {'.'});
-earlyYearText = ((string[])var__funcionesgps_date_split)[(int)(2)];
+earlyYearText = ((string[])var__funcionesgps_date_split)[2];
 earlyYear = earlyYearText==null?"":earlyYearText;
 days = "0";
 var__funcionesgps_date_split = var__funcionesgps_late.Split(new char[] {'.'});
-lateYear = ((string[])var__funcionesgps_date_split)[(int)(2)];
+lateYear = ((string[])var__funcionesgps_date_split)[2];
 lastYear = ((lateYear==null?0d:double.Parse(lateYear == "" ? "0" : lateYear, cul))-1d).ToString(cul);
 year = earlyYear;
  {lastYearValue= (lastYear == "" ? 0d : double.Parse(lastYear, cul));
 }
 yearValue = double.Parse(year, cul);
 while (yearValue<=lastYearValue) { //ignore
- {days = ((days == "" ? 0d : double.Parse(days, cul))+new DateTime((long)(this.Other.DateTimeParse("31.12."+year, dateFormat))).DayOfYear).ToString(cul);
+ {days = ((days == "" ? 0d : double.Parse(days, cul))+new DateTime(this.Other.DateTimeParse("31.12."+year, dateFormat)).DayOfYear).ToString(cul);
 }
 {yearValue=yearValue+1d;
 year = yearValue.ToString(cul);}
 }
-days = ((days == "" ? 0d : double.Parse(days, cul))+new DateTime((long)(this.Other.DateTimeParse(var__funcionesgps_late, dateFormat))).DayOfYear-new DateTime((long)(this.Other.DateTimeParse(var__funcionesgps_early, dateFormat))).DayOfYear).ToString(cul);
+days = ((days == "" ? 0d : double.Parse(days, cul))+new DateTime(this.Other.DateTimeParse(var__funcionesgps_late, dateFormat)).DayOfYear-new DateTime(this.Other.DateTimeParse(var__funcionesgps_early, dateFormat)).DayOfYear).ToString(cul);
 return ((days == "" ? 0d : double.Parse(days, cul))*(var__funcionesgps_s == "" ? 0d : double.Parse(var__funcionesgps_s, cul))).ToString(cul);
 } catch (Exception ex) {
 ShowError(ex,"__funcionesgps_daysbetweendates");
@@ -357,60 +357,60 @@ __main_dsconfig = new B4PSQL.DataReader();
 htControls["__main_dsconfig"] = __main_dsconfig;
 CEnhancedObject.htShemotAzamim[__main_dsconfig] = "__main_dsconfig";
 __main_dsconfig.Value = __main_qryconfig.ExecuteReader();
-var__main_actrd_ku = __main_dsconfig.GetValue((int)(0));
-var__main_actrd_x = __main_dsconfig.GetValue((int)(1));
-var__main_actrd_k = __main_dsconfig.GetValue((int)(2));
-var__main_actrd_ka = __main_dsconfig.GetValue((int)(3));
-var__main_actrd_ka1 = __main_dsconfig.GetValue((int)(4));
-var__main_actrd_ka2 = __main_dsconfig.GetValue((int)(5));
-var__main_actrd_ka3 = __main_dsconfig.GetValue((int)(6));
-var__main_actrd_ka4 = __main_dsconfig.GetValue((int)(7));
-var__main_velordcon = __main_dsconfig.GetValue((int)(9));
-var__main_puertord = __main_dsconfig.GetValue((int)(8));
-if(__main_dsconfig.GetValue((int)(11))=="S") { //ignore
+var__main_actrd_ku = __main_dsconfig.GetValue(0);
+var__main_actrd_x = __main_dsconfig.GetValue(1);
+var__main_actrd_k = __main_dsconfig.GetValue(2);
+var__main_actrd_ka = __main_dsconfig.GetValue(3);
+var__main_actrd_ka1 = __main_dsconfig.GetValue(4);
+var__main_actrd_ka2 = __main_dsconfig.GetValue(5);
+var__main_actrd_ka3 = __main_dsconfig.GetValue(6);
+var__main_actrd_ka4 = __main_dsconfig.GetValue(7);
+var__main_velordcon = __main_dsconfig.GetValue(9);
+var__main_puertord = __main_dsconfig.GetValue(8);
+if(__main_dsconfig.GetValue(11)=="S") { //ignore
 var__main_actrd_log = "true";
 }//ignore
  else { //ignore
 var__main_actrd_log = "N";
 }//ignore
 
-var__main_act_rd_ya = __main_dsconfig.GetValue((int)(12));
-var__main_act_rd_singps = __main_dsconfig.GetValue((int)(13));
+var__main_act_rd_ya = __main_dsconfig.GetValue(12);
+var__main_act_rd_singps = __main_dsconfig.GetValue(13);
 __main_dsconfig.Close();
 if(htControls ["__main_progressbarka"]!=null){CEnhancedObject.htShemotAzamim.Remove(htControls["__main_progressbarka"]);}
 __main_progressbarka = new ProgressBar.ProgressBar((Control) CEnhancedObject.GetControlStringOrRef("main", "FPral"), (int)(10d*(var__main_gblfactorancho == "" ? 0d : double.Parse(var__main_gblfactorancho, cul))), (int)(60d*(var__main_gblfactoralto == "" ? 0d : double.Parse(var__main_gblfactoralto, cul))), (int)(100d*(var__main_gblfactorancho == "" ? 0d : double.Parse(var__main_gblfactorancho, cul))), (int)(10d*(var__main_gblfactoralto == "" ? 0d : double.Parse(var__main_gblfactoralto, cul))));
 htControls["__main_progressbarka"] = __main_progressbarka;
 CEnhancedObject.htShemotAzamim[__main_progressbarka] = "__main_progressbarka";
-__main_progressbarka.Minimum = (int)(0);
-__main_progressbarka.Maximum = (int)(10);
-__main_progressbarka.Value = (int)(0);
+__main_progressbarka.Minimum = 0;
+__main_progressbarka.Maximum = 10;
+__main_progressbarka.Value = 0;
 __main_progressbarka.BringToFront();
 __main_progressbarka.Visible = (bool.Parse("false".ToLower(cul)));
 if(htControls ["__main_progressbark"]!=null){CEnhancedObject.htShemotAzamim.Remove(htControls["__main_progressbark"]);}
 __main_progressbark = new ProgressBar.ProgressBar((Control) CEnhancedObject.GetControlStringOrRef("main", "FPral"), (int)(10d*(var__main_gblfactorancho == "" ? 0d : double.Parse(var__main_gblfactorancho, cul))), (int)(70d*(var__main_gblfactoralto == "" ? 0d : double.Parse(var__main_gblfactoralto, cul))), (int)(100d*(var__main_gblfactorancho == "" ? 0d : double.Parse(var__main_gblfactorancho, cul))), (int)(10d*(var__main_gblfactoralto == "" ? 0d : double.Parse(var__main_gblfactoralto, cul))));
 htControls["__main_progressbark"] = __main_progressbark;
 CEnhancedObject.htShemotAzamim[__main_progressbark] = "__main_progressbark";
-__main_progressbark.Minimum = (int)(0);
-__main_progressbark.Maximum = (int)(10);
-__main_progressbark.Value = (int)(0);
+__main_progressbark.Minimum = 0;
+__main_progressbark.Maximum = 10;
+__main_progressbark.Value = 0;
 __main_progressbark.BringToFront();
 __main_progressbark.Visible = (bool.Parse("false".ToLower(cul)));
 if(htControls ["__main_progressbarx"]!=null){CEnhancedObject.htShemotAzamim.Remove(htControls["__main_progressbarx"]);}
 __main_progressbarx = new ProgressBar.ProgressBar((Control) CEnhancedObject.GetControlStringOrRef("main", "FPral"), (int)(10d*(var__main_gblfactorancho == "" ? 0d : double.Parse(var__main_gblfactorancho, cul))), (int)(80d*(var__main_gblfactoralto == "" ? 0d : double.Parse(var__main_gblfactoralto, cul))), (int)(100d*(var__main_gblfactorancho == "" ? 0d : double.Parse(var__main_gblfactorancho, cul))), (int)(10d*(var__main_gblfactoralto == "" ? 0d : double.Parse(var__main_gblfactoralto, cul))));
 htControls["__main_progressbarx"] = __main_progressbarx;
 CEnhancedObject.htShemotAzamim[__main_progressbarx] = "__main_progressbarx";
-__main_progressbarx.Minimum = (int)(0);
-__main_progressbarx.Maximum = (int)(10);
-__main_progressbarx.Value = (int)(0);
+__main_progressbarx.Minimum = 0;
+__main_progressbarx.Maximum = 10;
+__main_progressbarx.Value = 0;
 __main_progressbarx.BringToFront();
 __main_progressbarx.Visible = (bool.Parse("false".ToLower(cul)));
 if(htControls ["__main_progressbarku"]!=null){CEnhancedObject.htShemotAzamim.Remove(htControls["__main_progressbarku"]);}
 __main_progressbarku = new ProgressBar.ProgressBar((Control) CEnhancedObject.GetControlStringOrRef("main", "FPral"), (int)(10d*(var__main_gblfactorancho == "" ? 0d : double.Parse(var__main_gblfactorancho, cul))), (int)(90d*(var__main_gblfactoralto == "" ? 0d : double.Parse(var__main_gblfactoralto, cul))), (int)(100d*(var__main_gblfactorancho == "" ? 0d : double.Parse(var__main_gblfactorancho, cul))), (int)(10d*(var__main_gblfactoralto == "" ? 0d : double.Parse(var__main_gblfactoralto, cul))));
 htControls["__main_progressbarku"] = __main_progressbarku;
 CEnhancedObject.htShemotAzamim[__main_progressbarku] = "__main_progressbarku";
-__main_progressbarku.Minimum = (int)(0);
-__main_progressbarku.Maximum = (int)(10);
-__main_progressbarku.Value = (int)(0);
+__main_progressbarku.Minimum = 0;
+__main_progressbarku.Maximum = 10;
+__main_progressbarku.Value = 0;
 __main_progressbarku.BringToFront();
 __main_progressbarku.Visible = (bool.Parse("false".ToLower(cul)));
 __main_lblka.Visible = (bool.Parse("false".ToLower(cul)));
@@ -419,7 +419,7 @@ __main_lblku.Visible = (bool.Parse("false".ToLower(cul)));
 __main_lblx.Visible = (bool.Parse("false".ToLower(cul)));
 resumeStep = 1;
 if(htControls ["__main_serial2"]!=null){CEnhancedObject.htShemotAzamim.Remove(htControls["__main_serial2"]);}
-__main_serial2 = new Serial.Serial((int) (var__main_puertord == "" ? 0d : double.Parse(var__main_puertord, cul)), (int) (9600), "N", (int) (8), 1f);
+__main_serial2 = new Serial.Serial((int) (var__main_puertord == "" ? 0d : double.Parse(var__main_puertord, cul)), 9600, "N", 8, 1f);
 htControls["__main_serial2"] = __main_serial2;
 CEnhancedObject.htShemotAzamim[__main_serial2] = "__main_serial2";
 __main_abrir_puertord();
