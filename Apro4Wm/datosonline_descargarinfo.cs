@@ -263,7 +263,7 @@ namespace Telnorel
     }
     private string __main_dirrumbo(string var__main_x)
     {
-        int errorStep = 0;
+        int errorLabel = 0;
         try
         {
             if (err__main_dirrumbo > 0 && err__main_dirrumbo == 1)
@@ -272,7 +272,7 @@ namespace Telnorel
             }
             else
             {
-                errorStep = 1;
+                errorLabel = 1;
                 if ((var__main_x == "" ? 0d : double.Parse(var__main_x, cul)) >= 0d)
                 {
                     if ((var__main_x == "" ? 0d : double.Parse(var__main_x, cul)) <= 15d)
@@ -342,10 +342,10 @@ namespace Telnorel
         catch (System.Exception ex)
         {
 
-            if (errorStep > 0)
+            if (errorLabel > 0)
             {
                 lastError = ex;
-                err__main_dirrumbo = errorStep;
+                err__main_dirrumbo = errorLabel;
                 localVars = new string[0];
                 return __main_dirrumbo(var__main_x);
             }
@@ -562,7 +562,7 @@ namespace Telnorel
     }
     private string __main_encender_rd()
     {
-        int errorStep = 0;
+        int errorLabel = 0;
         try
         {
             if (err__main_encender_rd > 0 && err__main_encender_rd == 1)
@@ -571,7 +571,7 @@ namespace Telnorel
             }
             else
             {
-                errorStep = 1;
+                errorLabel = 1;
                 if (__main_serial2.PortOpen.ToString(cul).ToLower(cul) == "false")
                 {
                     __main_serial2.PortOpen = bool.Parse("true".ToLower(cul));
@@ -620,10 +620,10 @@ namespace Telnorel
         }
         catch (System.Exception ex)
         {
-            if (errorStep > 0)
+            if (errorLabel > 0)
             {
                 lastError = ex;
-                err__main_encender_rd = errorStep;
+                err__main_encender_rd = errorLabel;
                 localVars = new string[0];
                 return __main_encender_rd();
             }

@@ -255,7 +255,7 @@ return "";
             String ssos = "";
             String telefono1 = "";
             String telefono2 = "";
-        int err = 0;try {
+        int errorLabel = 0;try {
 if (err__main_btninformar_click > 0) 
 {
 telefono2 = localVars[2]; telefono1 = localVars[1]; ssos = localVars[0];
@@ -266,7 +266,7 @@ System.Windows.Forms.MessageBox.Show(__main_msg_box(var__main_lang, "29"), "", S
 return "";
 }
 }
-err = 1;
+errorLabel = 1;
             ssos = "";
             telefono1 = "";
             telefono2 = "";
@@ -308,7 +308,7 @@ err = 1;
                 }
             }
             return "";
-        }		catch (Exception ex) {if (err>0) {lastError = ex;err__main_btninformar_click=err;localVars = new String[]{ssos, telefono1, telefono2};return __main_btninformar_click();}ShowError(ex, "__main_btninformar_click");return "";}
+        }		catch (Exception ex) {if (errorLabel>0) {lastError = ex;err__main_btninformar_click=errorLabel;localVars = new String[]{ssos, telefono1, telefono2};return __main_btninformar_click();}ShowError(ex, "__main_btninformar_click");return "";}
 
     }
 
@@ -405,14 +405,14 @@ return "";
 
         //----Función: Funcion que abre el puerto Serial-RD.
         string __main_abrir_puertord()
-        {int err = 0;try {
+        {int errorLabel = 0;try {
 if (err__main_abrir_puertord == 1)
 {
 err__main_abrir_puertord = 0;
 }
 else
 {
-err = 1;
+errorLabel = 1;
             if ((var__main_tipord == "" ? 0d : double.Parse(var__main_tipord, cul)) > 0)
             {
                 System.Windows.Forms.Cursor.Current = Convert.ToBoolean(("true").ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default;
@@ -438,9 +438,9 @@ err = 1;
         }
         catch (Exception ex) 
         {
-        	if (err > 0) 
+        	if (errorLabel > 0) 
 	        {
-                lastError = ex; err__main_abrir_puertord = err; localVars = new String[]{};return __main_abrir_puertord();
+                lastError = ex; err__main_abrir_puertord = errorLabel; localVars = new String[]{};return __main_abrir_puertord();
 	        }
 
              ShowError(ex, "__main_abrir_puertord");

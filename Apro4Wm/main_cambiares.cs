@@ -323,7 +323,7 @@ return "";
 }
 }
 		private string __main_inicializo_rd() {
-int resumeStep = 0;
+int errorLabel = 0;
 try {
 if(err__main_inicializo_rd>0 && err__main_inicializo_rd==1) {
 err__main_inicializo_rd=0;
@@ -417,7 +417,7 @@ __main_lblka.Visible = (bool.Parse("false".ToLower(cul)));
 __main_lblk.Visible = (bool.Parse("false".ToLower(cul)));
 __main_lblku.Visible = (bool.Parse("false".ToLower(cul)));
 __main_lblx.Visible = (bool.Parse("false".ToLower(cul)));
-resumeStep = 1;
+errorLabel = 1;
 if(htControls ["__main_serial2"]!=null){CEnhancedObject.htShemotAzamim.Remove(htControls["__main_serial2"]);}
 __main_serial2 = new Serial.Serial((int) (var__main_puertord == "" ? 0d : double.Parse(var__main_puertord, cul)), 9600, "N", 8, 1f);
 htControls["__main_serial2"] = __main_serial2;
@@ -430,9 +430,9 @@ var__main_actrd = "false";
 var__main_tipord = "0";
 return "";
  } catch (Exception ex) {
-if(resumeStep>0){
+if(errorLabel>0){
 lastError = ex;
-err__main_inicializo_rd = resumeStep;
+err__main_inicializo_rd = errorLabel;
 localVars = new string[0];
 return __main_inicializo_rd();
 }//ignore

@@ -151,7 +151,7 @@ namespace Telnorel {
 private string __funcionesgps_phase() {
     string var__funcionesgps_diahebreo = "", var__funcionesgps_mesheb = "", var__funcionesgps_anyoheb = "", var__funcionesgps_diagreg = "", var__funcionesgps_mesgreg = "", var__funcionesgps_anyogreg = "", var__funcionesgps_grerut = "", var__funcionesgps_heb = "";
     dynamic _ex;
-    int label = 0;
+    int errorLabel = 0;
     
     try {
 		if (err__funcionesgps_phase > 0) {
@@ -168,7 +168,7 @@ private string __funcionesgps_phase() {
 				return "1";
 			}
 		}
-		label = 1;
+		errorLabel = 1;
         var__funcionesgps_anyogreg = __funcionesgps_year.Text;
         var__funcionesgps_mesgreg = __funcionesgps_month.Text;
         var__funcionesgps_diagreg = __funcionesgps_day.Text;
@@ -180,9 +180,9 @@ private string __funcionesgps_phase() {
     }
     catch (Exception ex1) {
 		_ex = ex1;
-		if (label > 0) {
+		if (errorLabel > 0) {
 			lastError = _ex;
-			err__funcionesgps_phase = label;
+			err__funcionesgps_phase = errorLabel;
 			localVars = new string[]{var__funcionesgps_diahebreo,var__funcionesgps_mesheb,var__funcionesgps_anyoheb,var__funcionesgps_diagreg,var__funcionesgps_mesgreg,var__funcionesgps_anyogreg,var__funcionesgps_grerut,var__funcionesgps_heb};
 			return __funcionesgps_phase();
 		}
