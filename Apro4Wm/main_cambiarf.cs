@@ -5,8 +5,6 @@ namespace Telnorel {
     public partial class b4p
     {
         private string __main_cambiarnl() {
-    dynamic _ex;
-
     try {
         __main_mnuopciones.Text = "Opties";
         __main_mnuusuario.Text = "Punten gebruiker";
@@ -144,13 +142,11 @@ namespace Telnorel {
         __main_lbldulim.Text = "Neperken";
         return "";}
     catch (Exception ex1) {
-		_ex = ex1;
-		ShowError(_ex, "__main_cambiarnl");}
+		ShowError(ex1, "__main_cambiarnl");}
     return "";
 }
 private string __funcionesgps_phase() {
     string var__funcionesgps_diahebreo = "", var__funcionesgps_mesheb = "", var__funcionesgps_anyoheb = "", var__funcionesgps_diagreg = "", var__funcionesgps_mesgreg = "", var__funcionesgps_anyogreg = "", var__funcionesgps_grerut = "", var__funcionesgps_heb = "";
-    dynamic _ex;
     int errorLabel = 0;
     
     try {
@@ -179,20 +175,18 @@ private string __funcionesgps_phase() {
         return "1";
     }
     catch (Exception ex1) {
-		_ex = ex1;
 		if (errorLabel > 0) {
-			lastError = _ex;
+			lastError = ex1;
 			err__funcionesgps_phase = errorLabel;
 			localVars = new string[]{var__funcionesgps_diahebreo,var__funcionesgps_mesheb,var__funcionesgps_anyoheb,var__funcionesgps_diagreg,var__funcionesgps_mesgreg,var__funcionesgps_anyogreg,var__funcionesgps_grerut,var__funcionesgps_heb};
 			return __funcionesgps_phase();
 		}
-		ShowError(_ex, "__funcionesgps_phase");
+		ShowError(ex1, "__funcionesgps_phase");
 	return "";     }
 }
 
 string __main_imagebutton5_click()
 {
-    dynamic _ex;
     try {
         __main_speaker.close();
         __main_speaker.open((44100), (16), bool.Parse("true".ToLower(cul)), 0, (16));
@@ -203,19 +197,16 @@ string __main_imagebutton5_click()
         __main_canalrd.Value = __main_speaker.channel((int)(var__main_result == "" ? 0 : double.Parse(var__main_result, cul)));
         return "";}
     catch (Exception ex1) {
-		_ex = ex1;
-		ShowError(_ex, "__main_imagebutton5_click");}
+		ShowError(ex1, "__main_imagebutton5_click");}
     return "";
 }
 string __main_mnuenviarsos_click()
 {
-    dynamic _ex;
     try {
         __main_btninformar_click();
         return "";}
     catch (Exception ex1) {
-		_ex = ex1;
-		ShowError(_ex, "__main_mnuenviarsos_click");}
+		ShowError(ex1, "__main_mnuenviarsos_click");}
     return "";
 }
 string __main_inicializar_registro()
@@ -295,7 +286,6 @@ int label = 0;
 }
 string __main_calcular_angulo(string var__main_x)
 {
-    dynamic _ex;
     try {
         if ((var__main_x == "" ? 0 : double.Parse(var__main_x, cul)) > 0)
          {
@@ -306,13 +296,11 @@ string __main_calcular_angulo(string var__main_x)
         }
         return var__main_x;}
     catch (Exception ex1) {
-		_ex = ex1;
-		ShowError(_ex, "__main_calcular_angulo");}
+		ShowError(ex1, "__main_calcular_angulo");}
     return "";
 }
 string __main_msg_box(string var__main_lng,string var__main_id)
 {
-    dynamic _ex;
     try {
 		string switchVar0 = "" + var__main_lng + "";
 		while (true) {
@@ -338,24 +326,19 @@ string __main_msg_box(string var__main_lng,string var__main_id)
 		}
 		return "";}
     catch (Exception ex1) {
-		_ex = ex1;
-		ShowError(_ex, "__main_msg_box");}
+		ShowError(ex1, "__main_msg_box");}
     return "";
 }
 string __main_imggpsconfig_click()
 {
-    dynamic _ex;
     try {
         __main_fgps.close();
         return "";}
     catch (Exception ex1) {
-		_ex = ex1;
-		ShowError(_ex, "__main_imggpsconfig_click");}
+		ShowError(ex1, "__main_imggpsconfig_click");}
     return "";
 }
 private string __main_cambiarf() {
-    dynamic _ex;
-
     try {
         __main_mnuopciones.Text = "Options";
         __main_mnuusuario.Text = "Points utilisateur";
@@ -493,8 +476,7 @@ private string __main_cambiarf() {
         __main_lbldulim.Text = "Limite";
         return "";}
     catch (Exception ex1) {
-		_ex = ex1;
-		ShowError(_ex, "__main_cambiarf");}
+		ShowError(ex1, "__main_cambiarf");}
     return "";
 }
 }
