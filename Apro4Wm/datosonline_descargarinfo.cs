@@ -251,7 +251,7 @@ namespace Telnorel
     {
         try
         {
-            ((System.Windows.Forms.ListControl)__main_numlimitadorvel).SelectedIndex = 7;
+            __main_numlimitadorvel.SelectedIndex = 7;
             return "";
         }
         catch (System.Exception ex)
@@ -576,7 +576,7 @@ namespace Telnorel
                 {
                     __main_serial2.PortOpen = bool.Parse("true".ToLower(cul));
                 }
-                ((System.Windows.Forms.Control)__main_rdmonitor).Visible = bool.Parse("true".ToLower(cul));
+                __main_rdmonitor.Visible = bool.Parse("true".ToLower(cul));
                 switch (var__main_tipord)
                 {
                     case "1":
@@ -607,13 +607,13 @@ namespace Telnorel
             var__main_antenaencendida = "false";
             __main_activar_menu_rd();
             __main_imgbtnreset.Text = "";
-            if (htControls[(object)"__main_fmod1"] != null)
+            if (htControls["__main_fmod1"] != null)
             {
-                CEnhancedObject.htShemotAzamim.Remove(htControls[(object)"__main_fmod1"]);
+                CEnhancedObject.htShemotAzamim.Remove(htControls["__main_fmod1"]);
             }
             __main_fmod1 = new FMOD.FMOD();
-            htControls[(object)"__main_fmod1"] = (object)__main_fmod1;
-            CEnhancedObject.htShemotAzamim[(object)__main_fmod1] = (object)"__main_fmod1";
+            htControls["__main_fmod1"] = __main_fmod1;
+            CEnhancedObject.htShemotAzamim[__main_fmod1] = "__main_fmod1";
             __main_fmod1.Play(b4pdir + "\\woconn.mp3");
             return "";
 

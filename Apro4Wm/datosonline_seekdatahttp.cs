@@ -152,13 +152,13 @@ namespace Telnorel
 				__main_qryconfig.CommandText=("SELECT LATITUD, LONGITUD, RUMBO, CARRETERA, PK, COMENTARIO, TIPO, CAST(FECHA AS TEXT) AS FECHA, LIMITE FROM DATOS_USUARIO ORDER BY FECHA");
 				__main_qryconfig.ExecuteTable(((System.Windows.Forms.DataGrid)CEnhancedObject.GetControlStringOrRef(("main"), ("TableDU"))), 0);
 				__main_dbconfig.EndTransaction();
-				if((((int)__main_tabledu.dataTable.DefaultView.Count).ToString(cul))==("0"))
+				if(((__main_tabledu.dataTable.DefaultView.Count).ToString(cul))==("0"))
 				{
 				MessageBox.Show(__main_msg_box(var__main_lang,("5")),"",MessageBoxButtons.OK,MessageBoxIcon.Stop,MessageBoxDefaultButton.Button1).ToString(cul);
 				}
 				else
 				{
-				__main_ver_registro_du(((int)__main_tabledu.CurrentCell.RowNumber).ToString(cul));
+				__main_ver_registro_du((__main_tabledu.CurrentCell.RowNumber).ToString(cul));
 				}
 				return "";
 			} catch (Exception e) {ShowError(e, "__main_fdatosusuarios_show"); return "";}
@@ -336,7 +336,7 @@ namespace Telnorel
 				var__funcionesgps_s=((24110.5d+(8640184.813d)*(var__funcionesgps_t0==""?0d:double.Parse(var__funcionesgps_t0, cul)))).ToString(cul);
 				var__funcionesgps_s=(((var__funcionesgps_s==""?0d:double.Parse(var__funcionesgps_s, cul))+(86636.6d)*(var__funcionesgps_z0==""?0d:double.Parse(var__funcionesgps_z0, cul))+(86400d)*(var__funcionesgps_l5==""?0d:double.Parse(var__funcionesgps_l5, cul)))).ToString(cul);
 				var__funcionesgps_s=(((var__funcionesgps_s==""?0d:double.Parse(var__funcionesgps_s, cul))/(86400d))).ToString(cul);
-				var__funcionesgps_s=(((var__funcionesgps_s==""?0d:double.Parse(var__funcionesgps_s, cul))-Math.Floor((double)(var__funcionesgps_s==""?0d:double.Parse(var__funcionesgps_s, cul))))).ToString(cul);
+				var__funcionesgps_s=(((var__funcionesgps_s==""?0d:double.Parse(var__funcionesgps_s, cul))-Math.Floor((var__funcionesgps_s==""?0d:double.Parse(var__funcionesgps_s, cul))))).ToString(cul);
 				var__funcionesgps_t0=(((var__funcionesgps_s==""?0d:double.Parse(var__funcionesgps_s, cul))*(360d)*(var__funcionesgps_r1==""?0d:double.Parse(var__funcionesgps_r1, cul)))).ToString(cul);
 				return "";
 			} catch (Exception e) {ShowError(e, "__funcionesgps_x245"); return "";}
@@ -370,15 +370,15 @@ namespace Telnorel
 				__main_qryconfig.CommandText=__main_qryconfig.CommandText+(" WHERE LATITUD =@lat");
 				__main_qryconfig.CommandText=__main_qryconfig.CommandText+(" AND LONGITUD =@lon");
 				__main_qryconfig.AddParameter("lat");
-				__main_qryconfig.SetParameter("lat",Convert.ToString(__main_tabledu.GetCell(("LATITUD"),(int)(__main_tabledu.CurrentCell.RowNumber),true),cul));
+				__main_qryconfig.SetParameter("lat",Convert.ToString(__main_tabledu.GetCell(("LATITUD"),__main_tabledu.CurrentCell.RowNumber,true),cul));
 				__main_qryconfig.AddParameter("lon");
-				__main_qryconfig.SetParameter("lon",Convert.ToString(__main_tabledu.GetCell(("LONGITUD"),(int)(__main_tabledu.CurrentCell.RowNumber),true),cul));
+				__main_qryconfig.SetParameter("lon",Convert.ToString(__main_tabledu.GetCell(("LONGITUD"),__main_tabledu.CurrentCell.RowNumber,true),cul));
 				__main_qryconfig.ExecuteNonQuery();
 				__main_dbconfig.EndTransaction();
-				__main_tabledu.dataTable.DefaultView[(int)(__main_tabledu.CurrentCell.RowNumber)].Delete();
+				__main_tabledu.dataTable.DefaultView[__main_tabledu.CurrentCell.RowNumber].Delete();
 				__main_tabledu.dataTable.AcceptChanges();
 				__main_tabledu.Refresh();
-				__main_ver_registro_du(((int)__main_tabledu.CurrentCell.RowNumber).ToString(cul));
+				__main_ver_registro_du((__main_tabledu.CurrentCell.RowNumber).ToString(cul));
 				return "";
 			} catch (Exception e) {ShowError(e, "__main_delete_du"); return "";}
 		}
