@@ -7,7 +7,6 @@ namespace Telnorel
     public partial class b4p
     {
 
-        // ### _main_nochescn_click
         string __main_nochescn()
         {try {
 
