@@ -79,7 +79,7 @@ namespace Telnorel
 				}
 				__funcionesgps_x450();
 				return "";
-			} catch (Exception e0) {ShowError(e0, "__funcionesgps_moon"); return "";}
+			} catch (Exception e) {ShowError(e, "__funcionesgps_moon"); return "";}
 		}
 		private string __main_fftpdowload_close()
 		{
@@ -327,7 +327,7 @@ namespace Telnorel
 				__main_txtficheroavisolimitador.Text=__main_dsconfig.GetValue(2);
 				__main_dsconfig.Close();
 				return "";
-			} catch (Exception e0) {ShowError(e0, "__main_flimitador_show"); return "";}
+			} catch (Exception e) {ShowError(e, "__main_flimitador_show"); return "";}
 		}
 		private string __funcionesgps_x245()
 		{

@@ -67,10 +67,10 @@ namespace Telnorel
             return "";
 
         }
-        catch (Exception ex17) {
+        catch (Exception ex) {
 
 
-            ShowError(ex17, "__main_nochescn");
+            ShowError(ex, "__main_nochescn");
 return "";
         }}
 
@@ -79,8 +79,8 @@ return "";
             __veralarmas_fveralarmas.show();
             return "";
         }
-        catch (Exception ex4) {
-            ShowError(ex4, "__main_chkconfigrdaver_click");
+        catch (Exception ex) {
+            ShowError(ex, "__main_chkconfigrdaver_click");
 return "";
         }}
 
@@ -243,8 +243,8 @@ return "";
             __main_lbldulim.Text = "Limit";
             return "";
         }
-        catch (Exception ex19) {
-            ShowError(ex19, "__main_cambiarcat");
+        catch (Exception ex) {
+            ShowError(ex, "__main_cambiarcat");
 return "";
         }}
 
@@ -386,8 +386,8 @@ errorLabel = 1;
             }
             return "";
         }
-        catch (Exception ex21) {
-            ShowError(ex21, "__main_fconfigrdc_close");
+        catch (Exception ex) {
+            ShowError(ex, "__main_fconfigrdc_close");
 return "";
         }}
 
@@ -397,8 +397,8 @@ return "";
             return "";
 
         }
-        catch (Exception ex22) {
-            ShowError(ex22, "__main_imgconfigrdaguardar_click");
+        catch (Exception ex) {
+            ShowError(ex, "__main_imgconfigrdaguardar_click");
 return "";
         }}
 
@@ -513,8 +513,8 @@ err = 1;
             __main_canalexceso.Value = __main_speaker.channel((int)(n == "" ? 0d : double.Parse(n, cul)));
             return "";
         }
-        catch (Exception ex27) {
-            ShowError(ex27, "__main_imagebutton4_click");
+        catch (Exception ex) {
+            ShowError(ex, "__main_imagebutton4_click");
 return "";
         }}
 

@@ -141,8 +141,8 @@ namespace Telnorel {
         __main_lblducomentario.Text = "Notes";
         __main_lbldulim.Text = "Neperken";
         return "";}
-    catch (Exception ex1) {
-		ShowError(ex1, "__main_cambiarnl");}
+    catch (Exception ex) {
+		ShowError(ex, "__main_cambiarnl");}
     return "";
 }
 private string __funcionesgps_phase() {
@@ -174,14 +174,14 @@ private string __funcionesgps_phase() {
         __funcionesgps_mimg.MyBitmap = Other.GetBitmapFromString(__funcionesgps_moonlist[(int)((var__funcionesgps_heb == "" ? 0 : double.Parse(var__funcionesgps_heb, cul)) - 1)]);
         return "1";
     }
-    catch (Exception ex1) {
+    catch (Exception ex) {
 		if (errorLabel > 0) {
-			lastError = ex1;
+			lastError = ex;
 			err__funcionesgps_phase = errorLabel;
 			localVars = new string[]{var__funcionesgps_diahebreo,var__funcionesgps_mesheb,var__funcionesgps_anyoheb,var__funcionesgps_diagreg,var__funcionesgps_mesgreg,var__funcionesgps_anyogreg,var__funcionesgps_grerut,var__funcionesgps_heb};
 			return __funcionesgps_phase();
 		}
-		ShowError(ex1, "__funcionesgps_phase");
+		ShowError(ex, "__funcionesgps_phase");
 	return "";     }
 }
 
@@ -196,8 +196,8 @@ string __main_imagebutton5_click()
         string var__main_result = __main_speaker.playSound(__main_sonidord.Value()).ToString(cul);
         __main_canalrd.Value = __main_speaker.channel((int)(var__main_result == "" ? 0 : double.Parse(var__main_result, cul)));
         return "";}
-    catch (Exception ex1) {
-		ShowError(ex1, "__main_imagebutton5_click");}
+    catch (Exception ex) {
+		ShowError(ex, "__main_imagebutton5_click");}
     return "";
 }
 string __main_mnuenviarsos_click()
@@ -205,8 +205,8 @@ string __main_mnuenviarsos_click()
     try {
         __main_btninformar_click();
         return "";}
-    catch (Exception ex1) {
-		ShowError(ex1, "__main_mnuenviarsos_click");}
+    catch (Exception ex) {
+		ShowError(ex, "__main_mnuenviarsos_click");}
     return "";
 }
 string __main_inicializar_registro()
@@ -295,38 +295,38 @@ string __main_calcular_angulo(string var__main_x)
             var__main_x = "" + ((var__main_x == "" ? 0 : double.Parse(var__main_x, cul)) - 360).ToString(cul) + "";
         }
         return var__main_x;}
-    catch (Exception ex1) {
-		ShowError(ex1, "__main_calcular_angulo");}
+    catch (Exception ex) {
+		ShowError(ex, "__main_calcular_angulo");}
     return "";
 }
 string __main_msg_box(string var__main_lng,string var__main_id)
 {
     try {
-		string switchVar0 = "" + var__main_lng + "";
+		string selectValue = "" + var__main_lng + "";
 		while (true) {
-			if (switchVar0 == "ES") {
+			if (selectValue == "ES") {
 				return __main_spain[(int)(var__main_id == "" ? 0 : double.Parse(var__main_id, cul))].ToString();
 			}
-			if (switchVar0 == "C") {
+			if (selectValue == "C") {
 				return __main_catalunya[(int)(var__main_id == "" ? 0 : double.Parse(var__main_id, cul))].ToString();
 			}
-			if (switchVar0 == "UK") {
+			if (selectValue == "UK") {
 				return __main_england[(int)(var__main_id == "" ? 0 : double.Parse(var__main_id, cul))].ToString();
 			}
-			if (switchVar0 == "F") {
+			if (selectValue == "F") {
 				return __main_france[(int)(var__main_id == "" ? 0 : double.Parse(var__main_id, cul))].ToString();
 			}
-			if (switchVar0 == "NL") {
+			if (selectValue == "NL") {
 				return __main_netherland[(int)(var__main_id == "" ? 0 : double.Parse(var__main_id, cul))].ToString();
 			}
-			if (switchVar0 != "") {
+			if (selectValue != "") {
 				break;
 			}
-			switchVar0 = "0";
+			selectValue = "0";
 		}
 		return "";}
-    catch (Exception ex1) {
-		ShowError(ex1, "__main_msg_box");}
+    catch (Exception ex) {
+		ShowError(ex, "__main_msg_box");}
     return "";
 }
 string __main_imggpsconfig_click()
@@ -334,8 +334,8 @@ string __main_imggpsconfig_click()
     try {
         __main_fgps.close();
         return "";}
-    catch (Exception ex1) {
-		ShowError(ex1, "__main_imggpsconfig_click");}
+    catch (Exception ex) {
+		ShowError(ex, "__main_imggpsconfig_click");}
     return "";
 }
 private string __main_cambiarf() {
@@ -475,8 +475,8 @@ private string __main_cambiarf() {
         __main_lblducomentario.Text = "Notes";
         __main_lbldulim.Text = "Limite";
         return "";}
-    catch (Exception ex1) {
-		ShowError(ex1, "__main_cambiarf");}
+    catch (Exception ex) {
+		ShowError(ex, "__main_cambiarf");}
     return "";
 }
 }
