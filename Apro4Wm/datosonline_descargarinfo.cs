@@ -251,7 +251,7 @@ namespace Telnorel
     {
         try
         {
-            ((System.Windows.Forms.ListControl)__main_numlimitadorvel).SelectedIndex = 7;
+            __main_numlimitadorvel.SelectedIndex = 7;
             return "";
         }
         catch (System.Exception ex)
@@ -263,7 +263,7 @@ namespace Telnorel
     }
     private string __main_dirrumbo(string var__main_x)
     {
-        int errorStep = 0;
+        int errorLabel = 0;
         try
         {
             if (err__main_dirrumbo > 0 && err__main_dirrumbo == 1)
@@ -272,7 +272,7 @@ namespace Telnorel
             }
             else
             {
-                errorStep = 1;
+                errorLabel = 1;
                 if ((var__main_x == "" ? 0d : double.Parse(var__main_x, cul)) >= 0d)
                 {
                     if ((var__main_x == "" ? 0d : double.Parse(var__main_x, cul)) <= 15d)
@@ -342,10 +342,10 @@ namespace Telnorel
         catch (System.Exception ex)
         {
 
-            if (errorStep > 0)
+            if (errorLabel > 0)
             {
                 lastError = ex;
-                err__main_dirrumbo = errorStep;
+                err__main_dirrumbo = errorLabel;
                 localVars = new string[0];
                 return __main_dirrumbo(var__main_x);
             }
@@ -562,7 +562,7 @@ namespace Telnorel
     }
     private string __main_encender_rd()
     {
-        int errorStep = 0;
+        int errorLabel = 0;
         try
         {
             if (err__main_encender_rd > 0 && err__main_encender_rd == 1)
@@ -571,12 +571,12 @@ namespace Telnorel
             }
             else
             {
-                errorStep = 1;
+                errorLabel = 1;
                 if (__main_serial2.PortOpen.ToString(cul).ToLower(cul) == "false")
                 {
                     __main_serial2.PortOpen = bool.Parse("true".ToLower(cul));
                 }
-                ((System.Windows.Forms.Control)__main_rdmonitor).Visible = bool.Parse("true".ToLower(cul));
+                __main_rdmonitor.Visible = bool.Parse("true".ToLower(cul));
                 switch (var__main_tipord)
                 {
                     case "1":
@@ -607,23 +607,23 @@ namespace Telnorel
             var__main_antenaencendida = "false";
             __main_activar_menu_rd();
             __main_imgbtnreset.Text = "";
-            if (htControls[(object)"__main_fmod1"] != null)
+            if (htControls["__main_fmod1"] != null)
             {
-                CEnhancedObject.htShemotAzamim.Remove(htControls[(object)"__main_fmod1"]);
+                CEnhancedObject.htShemotAzamim.Remove(htControls["__main_fmod1"]);
             }
             __main_fmod1 = new FMOD.FMOD();
-            htControls[(object)"__main_fmod1"] = (object)__main_fmod1;
-            CEnhancedObject.htShemotAzamim[(object)__main_fmod1] = (object)"__main_fmod1";
+            htControls["__main_fmod1"] = __main_fmod1;
+            CEnhancedObject.htShemotAzamim[__main_fmod1] = "__main_fmod1";
             __main_fmod1.Play(b4pdir + "\\woconn.mp3");
             return "";
 
         }
         catch (System.Exception ex)
         {
-            if (errorStep > 0)
+            if (errorLabel > 0)
             {
                 lastError = ex;
-                err__main_encender_rd = errorStep;
+                err__main_encender_rd = errorLabel;
                 localVars = new string[0];
                 return __main_encender_rd();
             }

@@ -7,7 +7,6 @@ namespace Telnorel
     public partial class b4p
     {
 
-        // ### _main_nochescn_click
         string __main_nochescn()
         {try {
 
@@ -68,10 +67,10 @@ namespace Telnorel
             return "";
 
         }
-        catch (Exception ex17) {
+        catch (Exception ex) {
 
 
-            ShowError(ex17, "__main_nochescn");
+            ShowError(ex, "__main_nochescn");
 return "";
         }}
 
@@ -80,8 +79,8 @@ return "";
             __veralarmas_fveralarmas.show();
             return "";
         }
-        catch (Exception ex4) {
-            ShowError(ex4, "__main_chkconfigrdaver_click");
+        catch (Exception ex) {
+            ShowError(ex, "__main_chkconfigrdaver_click");
 return "";
         }}
 
@@ -244,8 +243,8 @@ return "";
             __main_lbldulim.Text = "Limit";
             return "";
         }
-        catch (Exception ex19) {
-            ShowError(ex19, "__main_cambiarcat");
+        catch (Exception ex) {
+            ShowError(ex, "__main_cambiarcat");
 return "";
         }}
 
@@ -255,7 +254,7 @@ return "";
             String ssos = "";
             String telefono1 = "";
             String telefono2 = "";
-        int err = 0;try {
+        int errorLabel = 0;try {
 if (err__main_btninformar_click > 0) 
 {
 telefono2 = localVars[2]; telefono1 = localVars[1]; ssos = localVars[0];
@@ -266,7 +265,7 @@ System.Windows.Forms.MessageBox.Show(__main_msg_box(var__main_lang, "29"), "", S
 return "";
 }
 }
-err = 1;
+errorLabel = 1;
             ssos = "";
             telefono1 = "";
             telefono2 = "";
@@ -308,7 +307,7 @@ err = 1;
                 }
             }
             return "";
-        }		catch (Exception ex) {if (err>0) {lastError = ex;err__main_btninformar_click=err;localVars = new String[]{ssos, telefono1, telefono2};return __main_btninformar_click();}ShowError(ex, "__main_btninformar_click");return "";}
+        }		catch (Exception ex) {if (errorLabel>0) {lastError = ex;err__main_btninformar_click=errorLabel;localVars = new String[]{ssos, telefono1, telefono2};return __main_btninformar_click();}ShowError(ex, "__main_btninformar_click");return "";}
 
     }
 
@@ -387,8 +386,8 @@ err = 1;
             }
             return "";
         }
-        catch (Exception ex21) {
-            ShowError(ex21, "__main_fconfigrdc_close");
+        catch (Exception ex) {
+            ShowError(ex, "__main_fconfigrdc_close");
 return "";
         }}
 
@@ -398,21 +397,21 @@ return "";
             return "";
 
         }
-        catch (Exception ex22) {
-            ShowError(ex22, "__main_imgconfigrdaguardar_click");
+        catch (Exception ex) {
+            ShowError(ex, "__main_imgconfigrdaguardar_click");
 return "";
         }}
 
         //----Función: Funcion que abre el puerto Serial-RD.
         string __main_abrir_puertord()
-        {int err = 0;try {
+        {int errorLabel = 0;try {
 if (err__main_abrir_puertord == 1)
 {
 err__main_abrir_puertord = 0;
 }
 else
 {
-err = 1;
+errorLabel = 1;
             if ((var__main_tipord == "" ? 0d : double.Parse(var__main_tipord, cul)) > 0)
             {
                 System.Windows.Forms.Cursor.Current = Convert.ToBoolean(("true").ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default;
@@ -438,9 +437,9 @@ err = 1;
         }
         catch (Exception ex) 
         {
-        	if (err > 0) 
+        	if (errorLabel > 0) 
 	        {
-                lastError = ex; err__main_abrir_puertord = err; localVars = new String[]{};return __main_abrir_puertord();
+                lastError = ex; err__main_abrir_puertord = errorLabel; localVars = new String[]{};return __main_abrir_puertord();
 	        }
 
              ShowError(ex, "__main_abrir_puertord");
@@ -514,8 +513,8 @@ err = 1;
             __main_canalexceso.Value = __main_speaker.channel((int)(n == "" ? 0d : double.Parse(n, cul)));
             return "";
         }
-        catch (Exception ex27) {
-            ShowError(ex27, "__main_imagebutton4_click");
+        catch (Exception ex) {
+            ShowError(ex, "__main_imagebutton4_click");
 return "";
         }}
 

@@ -5,8 +5,6 @@ namespace Telnorel {
     public partial class b4p
     {
         private string __main_cambiarnl() {
-    dynamic _ex;
-
     try {
         __main_mnuopciones.Text = "Opties";
         __main_mnuusuario.Text = "Punten gebruiker";
@@ -143,15 +141,13 @@ namespace Telnorel {
         __main_lblducomentario.Text = "Notes";
         __main_lbldulim.Text = "Neperken";
         return "";}
-    catch (Exception ex1) {
-		_ex = ex1;
-		ShowError(_ex, "__main_cambiarnl");}
+    catch (Exception ex) {
+		ShowError(ex, "__main_cambiarnl");}
     return "";
 }
 private string __funcionesgps_phase() {
     string var__funcionesgps_diahebreo = "", var__funcionesgps_mesheb = "", var__funcionesgps_anyoheb = "", var__funcionesgps_diagreg = "", var__funcionesgps_mesgreg = "", var__funcionesgps_anyogreg = "", var__funcionesgps_grerut = "", var__funcionesgps_heb = "";
-    dynamic _ex;
-    int label = 0;
+    int errorLabel = 0;
     
     try {
 		if (err__funcionesgps_phase > 0) {
@@ -168,7 +164,7 @@ private string __funcionesgps_phase() {
 				return "1";
 			}
 		}
-		label = 1;
+		errorLabel = 1;
         var__funcionesgps_anyogreg = __funcionesgps_year.Text;
         var__funcionesgps_mesgreg = __funcionesgps_month.Text;
         var__funcionesgps_diagreg = __funcionesgps_day.Text;
@@ -178,21 +174,19 @@ private string __funcionesgps_phase() {
         __funcionesgps_mimg.MyBitmap = Other.GetBitmapFromString(__funcionesgps_moonlist[(int)((var__funcionesgps_heb == "" ? 0 : double.Parse(var__funcionesgps_heb, cul)) - 1)]);
         return "1";
     }
-    catch (Exception ex1) {
-		_ex = ex1;
-		if (label > 0) {
-			lastError = _ex;
-			err__funcionesgps_phase = label;
+    catch (Exception ex) {
+		if (errorLabel > 0) {
+			lastError = ex;
+			err__funcionesgps_phase = errorLabel;
 			localVars = new string[]{var__funcionesgps_diahebreo,var__funcionesgps_mesheb,var__funcionesgps_anyoheb,var__funcionesgps_diagreg,var__funcionesgps_mesgreg,var__funcionesgps_anyogreg,var__funcionesgps_grerut,var__funcionesgps_heb};
 			return __funcionesgps_phase();
 		}
-		ShowError(_ex, "__funcionesgps_phase");
+		ShowError(ex, "__funcionesgps_phase");
 	return "";     }
 }
 
 string __main_imagebutton5_click()
 {
-    dynamic _ex;
     try {
         __main_speaker.close();
         __main_speaker.open((44100), (16), bool.Parse("true".ToLower(cul)), 0, (16));
@@ -202,20 +196,17 @@ string __main_imagebutton5_click()
         string var__main_result = __main_speaker.playSound(__main_sonidord.Value()).ToString(cul);
         __main_canalrd.Value = __main_speaker.channel((int)(var__main_result == "" ? 0 : double.Parse(var__main_result, cul)));
         return "";}
-    catch (Exception ex1) {
-		_ex = ex1;
-		ShowError(_ex, "__main_imagebutton5_click");}
+    catch (Exception ex) {
+		ShowError(ex, "__main_imagebutton5_click");}
     return "";
 }
 string __main_mnuenviarsos_click()
 {
-    dynamic _ex;
     try {
         __main_btninformar_click();
         return "";}
-    catch (Exception ex1) {
-		_ex = ex1;
-		ShowError(_ex, "__main_mnuenviarsos_click");}
+    catch (Exception ex) {
+		ShowError(ex, "__main_mnuenviarsos_click");}
     return "";
 }
 string __main_inicializar_registro()
@@ -295,7 +286,6 @@ int label = 0;
 }
 string __main_calcular_angulo(string var__main_x)
 {
-    dynamic _ex;
     try {
         if ((var__main_x == "" ? 0 : double.Parse(var__main_x, cul)) > 0)
          {
@@ -305,57 +295,50 @@ string __main_calcular_angulo(string var__main_x)
             var__main_x = "" + ((var__main_x == "" ? 0 : double.Parse(var__main_x, cul)) - 360).ToString(cul) + "";
         }
         return var__main_x;}
-    catch (Exception ex1) {
-		_ex = ex1;
-		ShowError(_ex, "__main_calcular_angulo");}
+    catch (Exception ex) {
+		ShowError(ex, "__main_calcular_angulo");}
     return "";
 }
 string __main_msg_box(string var__main_lng,string var__main_id)
 {
-    dynamic _ex;
     try {
-		string switchVar0 = "" + var__main_lng + "";
+		string selectValue = "" + var__main_lng + "";
 		while (true) {
-			if (switchVar0 == "ES") {
+			if (selectValue == "ES") {
 				return __main_spain[(int)(var__main_id == "" ? 0 : double.Parse(var__main_id, cul))].ToString();
 			}
-			if (switchVar0 == "C") {
+			if (selectValue == "C") {
 				return __main_catalunya[(int)(var__main_id == "" ? 0 : double.Parse(var__main_id, cul))].ToString();
 			}
-			if (switchVar0 == "UK") {
+			if (selectValue == "UK") {
 				return __main_england[(int)(var__main_id == "" ? 0 : double.Parse(var__main_id, cul))].ToString();
 			}
-			if (switchVar0 == "F") {
+			if (selectValue == "F") {
 				return __main_france[(int)(var__main_id == "" ? 0 : double.Parse(var__main_id, cul))].ToString();
 			}
-			if (switchVar0 == "NL") {
+			if (selectValue == "NL") {
 				return __main_netherland[(int)(var__main_id == "" ? 0 : double.Parse(var__main_id, cul))].ToString();
 			}
-			if (switchVar0 != "") {
+			if (selectValue != "") {
 				break;
 			}
-			switchVar0 = "0";
+			selectValue = "0";
 		}
 		return "";}
-    catch (Exception ex1) {
-		_ex = ex1;
-		ShowError(_ex, "__main_msg_box");}
+    catch (Exception ex) {
+		ShowError(ex, "__main_msg_box");}
     return "";
 }
 string __main_imggpsconfig_click()
 {
-    dynamic _ex;
     try {
         __main_fgps.close();
         return "";}
-    catch (Exception ex1) {
-		_ex = ex1;
-		ShowError(_ex, "__main_imggpsconfig_click");}
+    catch (Exception ex) {
+		ShowError(ex, "__main_imggpsconfig_click");}
     return "";
 }
 private string __main_cambiarf() {
-    dynamic _ex;
-
     try {
         __main_mnuopciones.Text = "Options";
         __main_mnuusuario.Text = "Points utilisateur";
@@ -492,9 +475,8 @@ private string __main_cambiarf() {
         __main_lblducomentario.Text = "Notes";
         __main_lbldulim.Text = "Limite";
         return "";}
-    catch (Exception ex1) {
-		_ex = ex1;
-		ShowError(_ex, "__main_cambiarf");}
+    catch (Exception ex) {
+		ShowError(ex, "__main_cambiarf");}
     return "";
 }
 }
