@@ -102,12 +102,12 @@ namespace Telnorel {
 			}
 		}
 		private string __main_apagar_rd975() {
-			int currentErrNumber=0; string ret = "";
+			int errorLabel=0; string ret = "";
 			try {
 				if(((err__main_apagar_rd975 > 0)) && (err__main_apagar_rd975 == 1)){
 					err__main_apagar_rd975 = 0;}
 				else {
-					currentErrNumber=1;
+					errorLabel=1;
 					((byte[])var__main_enviord)[0] = ((byte)(0));
 					((byte[])var__main_enviord)[1] = ((byte)(0));
 					if(htControls["__main_bitwise1"] != null) CEnhancedObject.htShemotAzamim.Remove(htControls["__main_bitwise1"]);
@@ -159,8 +159,8 @@ namespace Telnorel {
 				ret = "";
 			}
 			catch (System.Exception e) {
-				if(currentErrNumber>0) {
-					lastError = e; err__main_apagar_rd975 = currentErrNumber;
+				if(errorLabel>0) {
+					lastError = e; err__main_apagar_rd975 = errorLabel;
 					localVars = new System.String[] {};
 					return __main_apagar_rd975();
 				}

@@ -73,7 +73,7 @@ return reversed;
     }
     private string __main_btnavisosgpscambiar_click() {
       
-    int errcount = 0;
+    int errorLabel = 0;
     try {
     string msgboxResult = "";
     if (err__main_btnavisosgpscambiar_click > 0 && err__main_btnavisosgpscambiar_click == 1) {
@@ -137,7 +137,7 @@ __main_qryconfig.CommandText = __main_qryconfig.CommandText + "SET DISTANCIA =@D
 __main_qryconfig.CommandText = __main_qryconfig.CommandText + ", NIVEL_AVISO=@NIVEL_AVISO";
 __main_qryconfig.CommandText = __main_qryconfig.CommandText + ", APROX=@APROX";
 __main_qryconfig.CommandText = __main_qryconfig.CommandText + " WHERE CODIGO=@CODIGO";
-errcount = 1;
+errorLabel = 1;
 __main_dbconfig.BeginTransaction();
 __main_qryconfig.ExecuteNonQuery();
 __main_dbconfig.EndTransaction();
@@ -149,8 +149,8 @@ return "";
     return "";
     }
     catch (Exception __ex__) {
-      if (errcount > 0) {
-        lastError = __ex__; err__main_btnavisosgpscambiar_click = errcount; localVars = new string[0];
+      if (errorLabel > 0) {
+        lastError = __ex__; err__main_btnavisosgpscambiar_click = errorLabel; localVars = new string[0];
         return __main_btnavisosgpscambiar_click();
       }
       ShowError(__ex__, "__main_btnavisosgpscambiar_click");
@@ -234,7 +234,7 @@ __main_rotate("0");
     }
     private string __main_mostrar_intensidad(string var__main_banda, string var__main_i) {
       
-    int errcount = 0;
+    int errorLabel = 0;
     try {
     if (err__main_mostrar_intensidad > 0 && err__main_mostrar_intensidad == 1) {
     err__main_mostrar_intensidad = 0;
@@ -242,7 +242,7 @@ __main_rotate("0");
     __main_lat.Visible = bool.Parse("false".ToLower(cul));
     __main_lon.Visible = bool.Parse("false".ToLower(cul));
     __main_alt.Visible = bool.Parse("false".ToLower(cul));
-    errcount = 1;
+    errorLabel = 1;
     var__main_i = ((var__main_i == "" ? 0 : double.Parse(var__main_i, cul)) + 2).ToString(cul);
     if (LCompareEqual(var__main_banda, "Ka")) {
     __main_progressbarka.Visible = bool.Parse("true".ToLower(cul));
@@ -268,8 +268,8 @@ __main_rotate("0");
     return "";
     }
     catch (Exception __ex__) {
-      if (errcount > 0) {
-        lastError = __ex__; err__main_mostrar_intensidad = errcount; localVars = new string[0];
+      if (errorLabel > 0) {
+        lastError = __ex__; err__main_mostrar_intensidad = errorLabel; localVars = new string[0];
         return __main_mostrar_intensidad(var__main_banda,var__main_i);
       }
       ShowError(__ex__, "__main_mostrar_intensidad");

@@ -16,7 +16,7 @@ namespace Telnorel {
 public partial class b4p {
 private string __main_btnmemorizar_click() {
 string localVar0="";string localVar1="";string localVar2="";string localVar3="";string localVar4="";string localVar5="";
-int i__ = 0;
+int errorLabel = 0;
 try {
 if (err__main_btnmemorizar_click > 0) {
 localVar5 = localVars[5];
@@ -42,7 +42,7 @@ return "";}
 if (((float)__main_gpsdrv.Heading).ToString(cul) == ((int)__main_gpsdrv.InvalidData).ToString(cul)) {
 return "";}
 }
-i__ = (int)(1);
+errorLabel = (int)(1);
 localVar3=((bool)__main_timer2.Enabled).ToString(cul).ToLower(cul);
 localVar0=((bool)__main_timer3.Enabled).ToString(cul).ToLower(cul);
 __main_timer2.Enabled=bool.Parse("false".ToLower(cul));
@@ -87,9 +87,9 @@ __main_btnmemorizar.Enabled=bool.Parse("true".ToLower(cul));
 return "";
 }
 catch (Exception _e0) {
-if (i__ > 0) {
+if (errorLabel > 0) {
 lastError=_e0;
-err__main_btnmemorizar_click=i__;
+err__main_btnmemorizar_click=errorLabel;
 localVars=new String [] {localVar0,localVar1,localVar2,localVar3,localVar4,localVar5};
 return __main_btnmemorizar_click();
 }
@@ -138,7 +138,7 @@ return "";}
 }
 private string __main_calcular_distancia(string var__main_lat1,string var__main_lon1,string var__main_lat2,string var__main_lon2) {
 string localVar0="";string localVar1="";string localVar2="";string localVar3="";string localVar4="";string localVar5="";
-int i__ = 0;
+int errorLabel = 0;
 try {
 if (err__main_calcular_distancia > 0) {
 localVar5 = localVars[5];
@@ -154,7 +154,7 @@ MessageBox.Show(__main_msg_box(var__main_lang,"14"),"",MessageBoxButtons.OK,Mess
 return "";
 }
 }
-i__ = (int)(1);
+errorLabel = (int)(1);
 localVar1=var__main_lat1;
 localVar4=var__main_lon1;
 ((double[])var__main_ll)[0]=(double)(var__main_lat2 == "" ? 0 : double.Parse(var__main_lat2,cul));
@@ -172,9 +172,9 @@ localVar2=((double)System.Math.Round((localVar5==null?0:Double.Parse(localVar5 =
 return localVar2;
 }
 catch (Exception _e0) {
-if (i__ > 0) {
+if (errorLabel > 0) {
 lastError=_e0;
-err__main_calcular_distancia=i__;
+err__main_calcular_distancia=errorLabel;
 localVars=new String [] {localVar0,localVar1,localVar2,localVar3,localVar4,localVar5};
 return __main_calcular_distancia(var__main_lat1,var__main_lon1,var__main_lat2,var__main_lon2);
 }

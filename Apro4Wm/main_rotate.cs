@@ -60,7 +60,7 @@ namespace Telnorel
 		// - ROTATE FUNCTION
 		private string __main_rotate(string var__main_course)
 		{
-			int b4pTrapNC = 0;
+			int errorLabel = 0;
 			string _cx = "";
 			string _cxt = "";
 			string _cyt = "";
@@ -94,7 +94,7 @@ namespace Telnorel
 						return "";
 					}
 				};
-				b4pTrapNC = 1;
+				errorLabel = 1;
 				var__main_course = System.Math.Floor(toNum(var__main_course)).ToString(cul);
 				if (LCompareEqual(var__main_orientacion,"P")) {
 					__main_fpral.circle(__main_fpral.foreGraphics,(int)(180 * toNum(var__main_gblfactorancho)),(int)(50 * System.Math.Floor(toNum(var__main_gblfactoralto))),(int)(40 * toNum(var__main_gblfactorancho)),System.Drawing.Color.FromArgb(Color.FromArgb(255,132,0,132).ToArgb()),true);
@@ -164,10 +164,10 @@ namespace Telnorel
 			}
 			catch (System.Exception ex)
 			{
-				if (b4pTrapNC > 0)
+				if (errorLabel > 0)
 				{
 					lastError = ex;
-					err__main_rotate = b4pTrapNC;
+					err__main_rotate = errorLabel;
 					localVars = new string[] {_cx,_cxt,_cyt,_cxt3,_angle,_cyt3,_cosa,_cxt2,_indic,_cy,_sina,_cyt2};
 					return __main_rotate(var__main_course);
 				}
