@@ -279,25 +279,25 @@ __main_rotate("0");
       
     try {
 string borrado = "";
-string borradoFinal = "";
+string fila = "";
 double borradoCount = 0;
 double borradoIndex = 0;
 borrado = "0";
 if (__main_temp.dataTable.DefaultView.Count > 0) {
 while (LCompareEqual(borrado, "0")) {
 borrado = "1";
-borradoFinal = "0";
+fila = "0";
 borradoCount = __main_temp.dataTable.DefaultView.Count - 1;
-borradoIndex = double.Parse(borradoFinal, cul);
+borradoIndex = double.Parse(fila, cul);
 while (borradoIndex <= borradoCount) {
-if ((string)(__main_temp.GetCell("X",(int)(borradoFinal == "" ? 0 : double.Parse(borradoFinal, cul)),true)) == "3") {
-__main_temp.dataTable.DefaultView[(int)(borradoFinal == "" ? 0 : double.Parse(borradoFinal, cul))].Delete();
+if ((string)(__main_temp.GetCell("X",(int)(fila == "" ? 0 : double.Parse(fila, cul)),true)) == "3") {
+__main_temp.dataTable.DefaultView[(int)(fila == "" ? 0 : double.Parse(fila, cul))].Delete();
 __main_temp.dataTable.AcceptChanges();
 borrado = "0";
 break;
 }
 borradoIndex = borradoIndex + 1;
-borradoFinal = (borradoIndex).ToString(cul);
+fila = (borradoIndex).ToString(cul);
 }
 }
 }

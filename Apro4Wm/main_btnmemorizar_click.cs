@@ -15,21 +15,21 @@ using dzHW;
 namespace Telnorel {
 public partial class b4p {
 private string __main_btnmemorizar_click() {
-string localVar0="";string localVar1="";string localVar2="";string localVar3="";string localVar4="";string localVar5="";
+string timer3State="";string longitude="";string timestamp="";string timer2State="";string heading="";string latitude="";
 int errorLabel = 0;
 try {
 if (err__main_btnmemorizar_click > 0) {
-localVar5 = localVars[5];
-localVar4 = localVars[4];
-localVar3 = localVars[3];
-localVar2 = localVars[2];
-localVar1 = localVars[1];
-localVar0 = localVars[0];
+latitude = localVars[5];
+heading = localVars[4];
+timer2State = localVars[3];
+timestamp = localVars[2];
+longitude = localVars[1];
+timer3State = localVars[0];
 
 if (err__main_btnmemorizar_click == 1) {
 err__main_btnmemorizar_click=0;
-__main_timer2.Enabled=bool.Parse(localVar3.ToLower(cul));
-__main_timer3.Enabled=bool.Parse(localVar0.ToLower(cul));
+__main_timer2.Enabled=bool.Parse(timer2State.ToLower(cul));
+__main_timer3.Enabled=bool.Parse(timer3State.ToLower(cul));
 __main_btnmemorizar.Enabled=bool.Parse("true".ToLower(cul));
 MessageBox.Show("Error en la grabacion","",MessageBoxButtons.OK,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1).ToString();
 return "";
@@ -43,25 +43,25 @@ if (((float)__main_gpsdrv.Heading).ToString(cul) == ((int)__main_gpsdrv.InvalidD
 return "";}
 }
 errorLabel = (int)(1);
-localVar3=((bool)__main_timer2.Enabled).ToString(cul).ToLower(cul);
-localVar0=((bool)__main_timer3.Enabled).ToString(cul).ToLower(cul);
+timer2State=((bool)__main_timer2.Enabled).ToString(cul).ToLower(cul);
+timer3State=((bool)__main_timer3.Enabled).ToString(cul).ToLower(cul);
 __main_timer2.Enabled=bool.Parse("false".ToLower(cul));
 __main_timer3.Enabled=bool.Parse("false".ToLower(cul));
 __main_btnmemorizar.Enabled=bool.Parse("false".ToLower(cul));
 if (LCompareEqual(var__main_gpsexterno,"true")) {
-localVar5=((double)__main_gps1.DecimalLatitude).ToString(cul);
-localVar1=((double)__main_gps1.DecimalLongitude).ToString(cul);
-localVar4=__main_gps1.CourseOverGround;} else {
-localVar5=((double)__main_gpsdrv.Latitude).ToString(cul);
-localVar1=((double)__main_gpsdrv.Longitude).ToString(cul);
-localVar4=((float)__main_gpsdrv.Heading).ToString(cul);}
-localVar2=DateTime.Now.Year.ToString(cul) + "-" + __funciones_lpad((string)DateTime.Now.Month.ToString(cul),"0","2") + "-" + __funciones_lpad((string)DateTime.Now.Day.ToString(cul),"0","2") + " " + __funciones_lpad((string)DateTime.Now.Hour.ToString(cul),"0","2") + ":" + __funciones_lpad((string)DateTime.Now.Minute.ToString(cul),"0","2") + ":" + __funciones_lpad((string)DateTime.Now.Second.ToString(cul),"0","2");
+latitude=((double)__main_gps1.DecimalLatitude).ToString(cul);
+longitude=((double)__main_gps1.DecimalLongitude).ToString(cul);
+heading=__main_gps1.CourseOverGround;} else {
+latitude=((double)__main_gpsdrv.Latitude).ToString(cul);
+longitude=((double)__main_gpsdrv.Longitude).ToString(cul);
+heading=((float)__main_gpsdrv.Heading).ToString(cul);}
+timestamp=DateTime.Now.Year.ToString(cul) + "-" + __funciones_lpad((string)DateTime.Now.Month.ToString(cul),"0","2") + "-" + __funciones_lpad((string)DateTime.Now.Day.ToString(cul),"0","2") + " " + __funciones_lpad((string)DateTime.Now.Hour.ToString(cul),"0","2") + ":" + __funciones_lpad((string)DateTime.Now.Minute.ToString(cul),"0","2") + ":" + __funciones_lpad((string)DateTime.Now.Second.ToString(cul),"0","2");
 if (LCompareEqual(var__main_estoysonando,"false")) {
 var__main_estoysonando="true";
 __main_timer10.Enabled=bool.Parse("true".ToLower(cul));
 __main_fmod1.Play(b4pdir + "\\" + "guardar" + var__main_lang + ".wav");}
 if (LCompareEqual(var__main_datos_online,"true")) {
-__main_mnuenviarposicion(localVar5,localVar1,localVar4);}
+__main_mnuenviarposicion(latitude,longitude,heading);}
 __main_dbconfig.BeginTransaction();
 if (htControls[(object)"__main_qryconfig"]!=null) CEnhancedObject.htShemotAzamim.Remove(htControls[(object)"__main_qryconfig"]);
 __main_qryconfig=new B4PSQL.Command("",__main_dbconfig.Value);
@@ -72,17 +72,17 @@ __main_qryconfig.AddParameter("p3");
 __main_qryconfig.AddParameter("p4");
 __main_qryconfig.AddParameter("p5");
 __main_qryconfig.AddParameter("p7");
-__main_qryconfig.SetParameter("p1",localVar5);
-__main_qryconfig.SetParameter("p2",localVar1);
-__main_qryconfig.SetParameter("p3",localVar4);
+__main_qryconfig.SetParameter("p1",latitude);
+__main_qryconfig.SetParameter("p2",longitude);
+__main_qryconfig.SetParameter("p3",heading);
 __main_qryconfig.SetParameter("p4","16");
 __main_qryconfig.SetParameter("p5","");
-__main_qryconfig.SetParameter("p7",localVar2);
+__main_qryconfig.SetParameter("p7",timestamp);
 __main_qryconfig.CommandText="INSERT INTO DATOS_USUARIO ( LATITUD, LONGITUD, RUMBO, TIPO, CARRETERA, FECHA) VALUES " + "( @p1, @p2, @p3, @p4, @p5, @p7)";
 __main_qryconfig.ExecuteNonQuery();
 __main_dbconfig.EndTransaction();
-__main_timer2.Enabled=bool.Parse(localVar3.ToLower(cul));
-__main_timer3.Enabled=bool.Parse(localVar0.ToLower(cul));
+__main_timer2.Enabled=bool.Parse(timer2State.ToLower(cul));
+__main_timer3.Enabled=bool.Parse(timer3State.ToLower(cul));
 __main_btnmemorizar.Enabled=bool.Parse("true".ToLower(cul));
 return "";
 }
@@ -90,7 +90,7 @@ catch (Exception _e0) {
 if (errorLabel > 0) {
 lastError=_e0;
 err__main_btnmemorizar_click=errorLabel;
-localVars=new String [] {localVar0,localVar1,localVar2,localVar3,localVar4,localVar5};
+localVars=new String [] {timer3State,longitude,timestamp,timer2State,heading,latitude};
 return __main_btnmemorizar_click();
 }
 ShowError(_e0,"__main_btnmemorizar_click");
@@ -118,17 +118,17 @@ ShowError(_e0,"__veralarmas_veralarmasbtnlimpiar_click");
 return "";}
 }
 private string __main_imagebutton35_click() {
-string localVar10="";
+string nextRow="";
 try {
 if (__main_tabledu.dataTable.DefaultView.Count.ToString(cul) == "0") {
 return "";}
 __main_update_du();
-localVar10=((double)(__main_tabledu.CurrentCell.RowNumber + (1))).ToString(cul);
-if ((double)(localVar10 == "" ? 0 : double.Parse(localVar10,cul)) > (double)(__main_tabledu.dataTable.DefaultView.Count - (1))) {
+nextRow=((double)(__main_tabledu.CurrentCell.RowNumber + (1))).ToString(cul);
+if ((double)(nextRow == "" ? 0 : double.Parse(nextRow,cul)) > (double)(__main_tabledu.dataTable.DefaultView.Count - (1))) {
 MessageBox.Show(__main_msg_box(var__main_lang,"7"),"",MessageBoxButtons.OK,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1).ToString();
 return "";
 }
-__main_tabledu.CurrentCell=new System.Windows.Forms.DataGridCell((int)(localVar10 == "" ? 0 : double.Parse(localVar10,cul)),__main_tabledu.dataTable.Columns["LATITUD"].Ordinal);
+__main_tabledu.CurrentCell=new System.Windows.Forms.DataGridCell((int)(nextRow == "" ? 0 : double.Parse(nextRow,cul)),__main_tabledu.dataTable.Columns["LATITUD"].Ordinal);
 __main_ver_registro_du(((int)__main_tabledu.CurrentCell.RowNumber).ToString(cul));
 return "";
 }
@@ -137,16 +137,16 @@ ShowError(_e0,"__main_imagebutton35_click");
 return "";}
 }
 private string __main_calcular_distancia(string var__main_lat1,string var__main_lon1,string var__main_lat2,string var__main_lon2) {
-string localVar0="";string localVar1="";string localVar2="";string localVar3="";string localVar4="";string localVar5="";
+string nauticalMilesKm="";string fromLat="";string distance="";string nauticalMilesMph="";string fromLon="";string nauticalMilesKnots="";
 int errorLabel = 0;
 try {
 if (err__main_calcular_distancia > 0) {
-localVar5 = localVars[5];
-localVar4 = localVars[4];
-localVar3 = localVars[3];
-localVar2 = localVars[2];
-localVar1 = localVars[1];
-localVar0 = localVars[0];
+nauticalMilesKnots = localVars[5];
+fromLon = localVars[4];
+nauticalMilesMph = localVars[3];
+distance = localVars[2];
+fromLat = localVars[1];
+nauticalMilesKm = localVars[0];
 
 if (err__main_calcular_distancia == 1) {
 err__main_calcular_distancia=0;
@@ -155,27 +155,27 @@ return "";
 }
 }
 errorLabel = (int)(1);
-localVar1=var__main_lat1;
-localVar4=var__main_lon1;
+fromLat=var__main_lat1;
+fromLon=var__main_lon1;
 ((double[])var__main_ll)[0]=(double)(var__main_lat2 == "" ? 0 : double.Parse(var__main_lat2,cul));
 ((double[])var__main_ll)[1]=(double)(var__main_lon2 == "" ? 0 : double.Parse(var__main_lon2,cul));
-__main_distance_course(localVar1,localVar4,((double[])var__main_ll)[0].ToString(cul),((double[])var__main_ll)[1].ToString(cul));
+__main_distance_course(fromLat,fromLon,((double[])var__main_ll)[0].ToString(cul),((double[])var__main_ll)[1].ToString(cul));
 var__main_dis=var__main_res;
 if (LCompareEqual(var__main_tipo_vel,"1")) {
-localVar0=((string[])var__main_dis)[0];
-localVar2=((double)System.Math.Round((localVar0==null?0:Double.Parse(localVar0 == "" ? "0":localVar0,cul))*(1.852d),(int)(3))).ToString(cul);} else {
+nauticalMilesKm=((string[])var__main_dis)[0];
+distance=((double)System.Math.Round((nauticalMilesKm==null?0:Double.Parse(nauticalMilesKm == "" ? "0":nauticalMilesKm,cul))*(1.852d),(int)(3))).ToString(cul);} else {
 if (LCompareEqual(var__main_tipo_vel,"2")) {
-localVar3=((string[])var__main_dis)[0];
-localVar2=((double)System.Math.Round((localVar3==null?0:Double.Parse(localVar3 == "" ? "0":localVar3,cul))*(1.151d),(int)(3))).ToString(cul);} else {
-localVar5=((string[])var__main_dis)[0];
-localVar2=((double)System.Math.Round((localVar5==null?0:Double.Parse(localVar5 == "" ? "0":localVar5,cul)),(int)(3))).ToString(cul);}}
-return localVar2;
+nauticalMilesMph=((string[])var__main_dis)[0];
+distance=((double)System.Math.Round((nauticalMilesMph==null?0:Double.Parse(nauticalMilesMph == "" ? "0":nauticalMilesMph,cul))*(1.151d),(int)(3))).ToString(cul);} else {
+nauticalMilesKnots=((string[])var__main_dis)[0];
+distance=((double)System.Math.Round((nauticalMilesKnots==null?0:Double.Parse(nauticalMilesKnots == "" ? "0":nauticalMilesKnots,cul)),(int)(3))).ToString(cul);}}
+return distance;
 }
 catch (Exception _e0) {
 if (errorLabel > 0) {
 lastError=_e0;
 err__main_calcular_distancia=errorLabel;
-localVars=new String [] {localVar0,localVar1,localVar2,localVar3,localVar4,localVar5};
+localVars=new String [] {nauticalMilesKm,fromLat,distance,nauticalMilesMph,fromLon,nauticalMilesKnots};
 return __main_calcular_distancia(var__main_lat1,var__main_lon1,var__main_lat2,var__main_lon2);
 }
 ShowError(_e0,"__main_calcular_distancia");

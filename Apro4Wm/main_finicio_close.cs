@@ -29,13 +29,13 @@ public partial class b4p
               if (!(CompareEqual(var__funciones_retorno,var__funciones_longitud))) { 
               var__funciones_n = "1";
 
-              double v2 = (var__funciones_longitud == "" ? 0d : double.Parse(var__funciones_longitud, cul)) - (var__funciones_retorno == "" ? 0d : double.Parse(var__funciones_retorno, cul));
-              double v1 = double.Parse(var__funciones_n, cul); 
-              while( v1 <=  v2)
+              double loopEnd = (var__funciones_longitud == "" ? 0d : double.Parse(var__funciones_longitud, cul)) - (var__funciones_retorno == "" ? 0d : double.Parse(var__funciones_retorno, cul));
+              double loopCounter = double.Parse(var__funciones_n, cul); 
+              while( loopCounter <=  loopEnd)
               {
                   var__funciones_palo = var__funciones_palo + var__funciones_caracter;
-                  v1 = v1 + 1d;
-                  var__funciones_n = v1.ToString(cul);
+                  loopCounter = loopCounter + 1d;
+                  var__funciones_n = loopCounter.ToString(cul);
               }
               var__funciones_final = var__funciones_palo + var__funciones_cadena;
             } else { 

@@ -67,22 +67,22 @@ namespace Telnorel
 			string _cxt3 = "";
 			string _angle = "";
 			string _cyt3 = "";
-			string _cosa = "";
+			string _sinangle = "";
 			string _cxt2 = "";
 			string _indic = "";
 			string _cy = "";
-			string _sina = "";
+			string _cosangle = "";
 			string _cyt2 = "";
 			Func<string, double> toNum = value => value == "" ? 0d : Double.Parse(value, cul);
 			try
 			{
 				if (err__main_rotate > 0) {
 					_cyt2 = localVars[11];
-					_sina = localVars[10];
+					_cosangle = localVars[10];
 					_cy = localVars[9];
 					_indic = localVars[8];
 					_cxt2 = localVars[7];
-					_cosa = localVars[6];
+					_sinangle = localVars[6];
 					_cyt3 = localVars[5];
 					_angle = localVars[4];
 					_cxt3 = localVars[3];
@@ -100,8 +100,8 @@ namespace Telnorel
 					__main_fpral.circle(__main_fpral.foreGraphics,(int)(180 * toNum(var__main_gblfactorancho)),(int)(50 * System.Math.Floor(toNum(var__main_gblfactoralto))),(int)(40 * toNum(var__main_gblfactorancho)),System.Drawing.Color.FromArgb(Color.FromArgb(255,132,0,132).ToArgb()),true);
 					_angle = (((toNum(var__main_course) - toNum(var__main_degree)) / 180d) * 3.14159265358979).ToString(cul);
 					var__main_degree = var__main_course;
-					_sina = System.Math.Cos(toNum(_angle)).ToString(cul);
-					_cosa = System.Math.Sin(toNum(_angle)).ToString(cul);
+					_cosangle = System.Math.Cos(toNum(_angle)).ToString(cul);
+					_sinangle = System.Math.Sin(toNum(_angle)).ToString(cul);
 					_indic = "0";
 					{
 						double ForEndIdx49 = System.Convert.ToDouble("3",cul);
@@ -110,8 +110,8 @@ namespace Telnorel
 							_cx = ((_cxt == null ? 0d : toNum(_cxt)) - 180 * toNum(var__main_gblfactorancho)).ToString(cul);
 							_cyt = ((string[,]) var__main_points)[System.Convert.ToInt32((_indic),cul),1];
 							_cy = ((_cyt == null ? 0d : toNum(_cyt)) - 50 * toNum(var__main_gblfactorancho)).ToString(cul);
-							((string[,]) var__main_points)[System.Convert.ToInt32((_indic),cul),0] = (toNum(_cx) * toNum(_sina) - toNum(_cy) * toNum(_cosa) + 180 * toNum(var__main_gblfactorancho)).ToString(cul);
-							((string[,]) var__main_points)[System.Convert.ToInt32((_indic),cul),1] = (toNum(_cy) * toNum(_sina) + toNum(_cx) * toNum(_cosa) + 50 * toNum(var__main_gblfactorancho)).ToString(cul);
+							((string[,]) var__main_points)[System.Convert.ToInt32((_indic),cul),0] = (toNum(_cx) * toNum(_cosangle) - toNum(_cy) * toNum(_sinangle) + 180 * toNum(var__main_gblfactorancho)).ToString(cul);
+							((string[,]) var__main_points)[System.Convert.ToInt32((_indic),cul),1] = (toNum(_cy) * toNum(_cosangle) + toNum(_cx) * toNum(_sinangle) + 50 * toNum(var__main_gblfactorancho)).ToString(cul);
 							_indic = (System.Convert.ToDouble((_indic),cul) + 1).ToString(cul);
 						}
 					}
@@ -119,8 +119,8 @@ namespace Telnorel
 					__main_fpral.circle(__main_fpral.foreGraphics,(int)(50 * toNum(var__main_gblfactorancho)),(int)(125 * System.Math.Floor(toNum(var__main_gblfactoralto))),(int)(40 * toNum(var__main_gblfactorancho)),System.Drawing.Color.FromArgb(Color.FromArgb(255,132,0,132).ToArgb()),true);
 					_angle = (((toNum(var__main_course) - toNum(var__main_degree)) / 180d) * 3.14159265358979).ToString(cul);
 					var__main_degree = var__main_course;
-					_sina = System.Math.Cos(toNum(_angle)).ToString(cul);
-					_cosa = System.Math.Sin(toNum(_angle)).ToString(cul);
+					_cosangle = System.Math.Cos(toNum(_angle)).ToString(cul);
+					_sinangle = System.Math.Sin(toNum(_angle)).ToString(cul);
 					_indic = "0";
 					{
 						double ForEndIdx51 = System.Convert.ToDouble("3",cul);
@@ -129,8 +129,8 @@ namespace Telnorel
 							_cx = ((_cxt2 == null ? 0d : toNum(_cxt2)) - 50 * toNum(var__main_gblfactorancho)).ToString(cul);
 							_cyt2 = ((string[,]) var__main_points)[System.Convert.ToInt32((_indic),cul),1];
 							_cy = ((_cyt2 == null ? 0d : toNum(_cyt2)) - 125 * toNum(var__main_gblfactorancho)).ToString(cul);
-							((string[,]) var__main_points)[System.Convert.ToInt32((_indic),cul),0] = (toNum(_cx) * toNum(_sina) - toNum(_cy) * toNum(_cosa) + 50 * toNum(var__main_gblfactorancho)).ToString(cul);
-							((string[,]) var__main_points)[System.Convert.ToInt32((_indic),cul),1] = (toNum(_cy) * toNum(_sina) + toNum(_cx) * toNum(_cosa) + 125 * toNum(var__main_gblfactorancho)).ToString(cul);
+							((string[,]) var__main_points)[System.Convert.ToInt32((_indic),cul),0] = (toNum(_cx) * toNum(_cosangle) - toNum(_cy) * toNum(_sinangle) + 50 * toNum(var__main_gblfactorancho)).ToString(cul);
+							((string[,]) var__main_points)[System.Convert.ToInt32((_indic),cul),1] = (toNum(_cy) * toNum(_cosangle) + toNum(_cx) * toNum(_sinangle) + 125 * toNum(var__main_gblfactorancho)).ToString(cul);
 							_indic = (System.Convert.ToDouble((_indic),cul) + 1).ToString(cul);
 						}
 					}
@@ -138,8 +138,8 @@ namespace Telnorel
 					__main_fpral.circle(__main_fpral.foreGraphics,50,125,40,System.Drawing.Color.FromArgb(Color.FromArgb(255,132,0,132).ToArgb()),true);
 					_angle = (((toNum(var__main_course) - toNum(var__main_degree)) / 180d) * 3.14159265358979).ToString(cul);
 					var__main_degree = var__main_course;
-					_sina = System.Math.Cos(toNum(_angle)).ToString(cul);
-					_cosa = System.Math.Sin(toNum(_angle)).ToString(cul);
+					_cosangle = System.Math.Cos(toNum(_angle)).ToString(cul);
+					_sinangle = System.Math.Sin(toNum(_angle)).ToString(cul);
 					_indic = "0";
 					{
 						double ForEndIdx53 = System.Convert.ToDouble("3",cul);
@@ -148,8 +148,8 @@ namespace Telnorel
 							_cx = ((_cxt3 == null ? 0d : toNum(_cxt3)) - 50).ToString(cul);
 							_cyt3 = ((string[,]) var__main_points)[System.Convert.ToInt32((_indic),cul),1];
 							_cy = ((_cyt3 == null ? 0d : toNum(_cyt3)) - 125).ToString(cul);
-							((string[,]) var__main_points)[System.Convert.ToInt32((_indic),cul),0] = (toNum(_cx) * toNum(_sina) - toNum(_cy) * toNum(_cosa) + 50).ToString(cul);
-							((string[,]) var__main_points)[System.Convert.ToInt32((_indic),cul),1] = (toNum(_cy) * toNum(_sina) + toNum(_cx) * toNum(_cosa) + 125).ToString(cul);
+							((string[,]) var__main_points)[System.Convert.ToInt32((_indic),cul),0] = (toNum(_cx) * toNum(_cosangle) - toNum(_cy) * toNum(_sinangle) + 50).ToString(cul);
+							((string[,]) var__main_points)[System.Convert.ToInt32((_indic),cul),1] = (toNum(_cy) * toNum(_cosangle) + toNum(_cx) * toNum(_sinangle) + 125).ToString(cul);
 							_indic = (System.Convert.ToDouble((_indic),cul) + 1).ToString(cul);
 						}
 					}
@@ -168,7 +168,7 @@ namespace Telnorel
 				{
 					lastError = ex;
 					err__main_rotate = errorLabel;
-					localVars = new string[] {_cx,_cxt,_cyt,_cxt3,_angle,_cyt3,_cosa,_cxt2,_indic,_cy,_sina,_cyt2};
+					localVars = new string[] {_cx,_cxt,_cyt,_cxt3,_angle,_cyt3,_sinangle,_cxt2,_indic,_cy,_cosangle,_cyt2};
 					return __main_rotate(var__main_course);
 				}
 				ShowError(ex,"__main_rotate");
