@@ -82,7 +82,7 @@ namespace Telnorel {
 		private string __main_mnudu1_click() {
 			string ret = "";
 			try {
-				__main_mnuenviarposicion1((__main_txtdulat).Text, (__main_txtdulong).Text, (__main_txtdurumbo).Text, ((((__main_combodutipo).SelectedIndex+1)).ToString(cul)), __funciones_trim(this.Other.SubString((((__main_txtdulim).Items[(Int32)(((__main_txtdulim).SelectedIndex))])).ToString(), 0, 3)));
+				__main_mnuenviarposicion1((__main_txtdulat).Text, (__main_txtdulong).Text, (__main_txtdurumbo).Text, ((((__main_combodutipo).SelectedIndex+1)).ToString(cul)), __funciones_trim(this.Other.SubString((((__main_txtdulim).Items[(__main_txtdulim).SelectedIndex])).ToString(), 0, 3)));
 				ret = ""; 
 			}
 			catch (System.Exception e) {
@@ -114,48 +114,48 @@ namespace Telnorel {
 					__main_bitwise1 = new Bitwise.Bitwise();
 					htControls["__main_bitwise1"] = __main_bitwise1;
 					CEnhancedObject.htShemotAzamim[__main_bitwise1] = "__main_bitwise1";
-					((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.AND(((((byte[])var__main_enviord)[0])), (int)(127))));
+					((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.AND(((((byte[])var__main_enviord)[0])), 127)));
 					if(LCompareEqual(var__main_actrd_x, "S")){
-						((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.OR(((((byte[])var__main_enviord)[0])), (int)(64))));}
+						((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.OR(((((byte[])var__main_enviord)[0])), 64)));}
 					else {
-						((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.AND(((((byte[])var__main_enviord)[0])), (int)(191))));
+						((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.AND(((((byte[])var__main_enviord)[0])), 191)));
 					}
 					if(LCompareEqual(var__main_actrd_k, "S")){
-						((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.OR(((((byte[])var__main_enviord)[0])), (int)(32))));}
+						((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.OR(((((byte[])var__main_enviord)[0])), 32)));}
 					else {
-						((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.AND(((((byte[])var__main_enviord)[0])), (int)(223))));
+						((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.AND(((((byte[])var__main_enviord)[0])), 223)));
 					}
 					if(LCompareEqual(var__main_actrd_ka, "S")){
-						((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.OR(((((byte[])var__main_enviord)[0])), (int)(8))));}
+						((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.OR(((((byte[])var__main_enviord)[0])), 8)));}
 					else {
-						((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.AND(((((byte[])var__main_enviord)[0])), (int)(247))));
+						((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.AND(((((byte[])var__main_enviord)[0])), 247)));
 					}
 					if(LCompareEqual(var__main_actrd_ka1, "S")){
-						((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.OR(((((byte[])var__main_enviord)[0])), (int)(4))));}
+						((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.OR(((((byte[])var__main_enviord)[0])), 4)));}
 					else {
-						((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.AND(((((byte[])var__main_enviord)[0])), (int)(251))));
+						((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.AND(((((byte[])var__main_enviord)[0])), 251)));
 					}
 					if(LCompareEqual(var__main_actrd_ka2, "S")){
-						((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.OR(((((byte[])var__main_enviord)[0])), (int)(2))));}
+						((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.OR(((((byte[])var__main_enviord)[0])), 2)));}
 					else {
-						((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.AND(((((byte[])var__main_enviord)[0])), (int)(253))));
+						((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.AND(((((byte[])var__main_enviord)[0])), 253)));
 					}
 					if(LCompareEqual(var__main_actrd_ka3, "S")){
-						((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.OR(((((byte[])var__main_enviord)[0])), (int)(1))));}
+						((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.OR(((((byte[])var__main_enviord)[0])), 1)));}
 					else {
-						((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.AND(((((byte[])var__main_enviord)[0])), (int)(254))));
+						((byte[])var__main_enviord)[0] = ((byte)(__main_bitwise1.AND(((((byte[])var__main_enviord)[0])), 254)));
 					}
 					if(LCompareEqual(var__main_actrd_ka4, "S")){
-						((byte[])var__main_enviord)[1] = ((byte)(__main_bitwise1.OR(((((byte[])var__main_enviord)[1])), (int)(128))));}
+						((byte[])var__main_enviord)[1] = ((byte)(__main_bitwise1.OR(((((byte[])var__main_enviord)[1])), 128)));}
 					else {
-						((byte[])var__main_enviord)[1] = ((byte)(__main_bitwise1.AND(((((byte[])var__main_enviord)[1])), (int)(127))));
+						((byte[])var__main_enviord)[1] = ((byte)(__main_bitwise1.AND(((((byte[])var__main_enviord)[1])), 127)));
 					}
-					((byte[])var__main_enviord)[1] = ((byte)(__main_bitwise1.OR(((((byte[])var__main_enviord)[1])), (int)(64))));
+					((byte[])var__main_enviord)[1] = ((byte)(__main_bitwise1.OR(((((byte[])var__main_enviord)[1])), 64)));
 					if(((__main_serial2.PortOpen).ToString(cul)).ToLower(cul) == "true") (__main_serial2).Output(((byte[])var__main_enviord));
 					ret = ""; 
 					return ret;
 				}
-				((System.Windows.Forms.MessageBox.Show(((string)(__main_msg_box(var__main_lang, "32"))), "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul);
+				((System.Windows.Forms.MessageBox.Show(__main_msg_box(var__main_lang, "32"), "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul);
 				ret = "";
 			}
 			catch (System.Exception e) {
@@ -242,7 +242,7 @@ namespace Telnorel {
 					htControls["__main_popup"] = __main_popup;
 					CEnhancedObject.htShemotAzamim[__main_popup] = "__main_popup";}
 				else {
-					((System.Windows.Forms.MessageBox.Show(((string)(var__main_msg)), "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul);
+					((System.Windows.Forms.MessageBox.Show(var__main_msg, "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul);
 				}
 				ret = "";
 			} catch (System.Exception e) {
@@ -254,8 +254,8 @@ namespace Telnorel {
 			try {
 				var__main_vmedia = ((__main_vel).Text);
 				var__main_tmedia = "1";
-				(__main_formlib).TextAlignment((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "LblTCCGpsVelActual")), (Int32)(__main_formlib.alRight));
-				(__main_formlib).TextAlignment((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "LblTCCGpsVMedia")), (Int32)(__main_formlib.alRight));
+				(__main_formlib).TextAlignment((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "LblTCCGpsVelActual")), __main_formlib.alRight);
+				(__main_formlib).TextAlignment((System.Windows.Forms.Control)(CEnhancedObject.GetControlStringOrRef("main", "LblTCCGpsVMedia")), __main_formlib.alRight);
 				(__main_timer5).Enabled = bool.Parse("true".ToLower(cul));
 				return "";
 			}

@@ -184,44 +184,44 @@ return "";
       
     try {
 var__main_dianoche = "1";
-__main_fpral.BackColor = System.Drawing.Color.FromArgb((int)(255),(int)(255),(int)(255));
-__main_alt.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(255));
-__main_lat.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_lon.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_lbltipovel.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_rumbo.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_lblka.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_lblk.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_lblx.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_lblku.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_fecha.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_hora.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_label1.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_label1.BackColor = System.Drawing.Color.FromArgb((int)(255),(int)(255),(int)(255));
-__main_vel.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
+__main_fpral.BackColor = System.Drawing.Color.FromArgb(255,255,255);
+__main_alt.ForeColor = System.Drawing.Color.FromArgb(0,0,255);
+__main_lat.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_lon.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_lbltipovel.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_rumbo.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_lblka.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_lblk.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_lblx.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_lblku.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_fecha.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_hora.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_label1.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_label1.BackColor = System.Drawing.Color.FromArgb(255,255,255);
+__main_vel.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
 __main_btnmemorizar1.MyBitmap = Other.GetBitmapFromString(b4pdir+"\\inverso.jpg");
 __main_btnmemorizar360.MyBitmap = Other.GetBitmapFromString(b4pdir+"\\Red_Button1.gif");
 __main_btnmemorizar.MyBitmap = Other.GetBitmapFromString(b4pdir+"\\frente.jpg");
 __main_btninformar.MyBitmap = Other.GetBitmapFromString(b4pdir+"\\icono_CruzRoja1.gif");
-__main_panelalarmaaviso.BackColor = System.Drawing.Color.FromArgb((int)(255),(int)(255),(int)(255));
-__main_lblavisocrta.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_lblavisocrta.BackColor = System.Drawing.Color.FromArgb((int)(255),(int)(255),(int)(255));
+__main_panelalarmaaviso.BackColor = System.Drawing.Color.FromArgb(255,255,255);
+__main_lblavisocrta.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_lblavisocrta.BackColor = System.Drawing.Color.FromArgb(255,255,255);
 __main_imglimitegps.MyBitmap = Other.GetBitmapFromString(b4pdir+"\\signal.gif");
-__main_imglimitegps.BackColor = System.Drawing.Color.FromArgb((int)(212),(int)(208),(int)(200));
-__main_lbldistancia.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_lbldistancia.BackColor = System.Drawing.Color.FromArgb((int)(255),(int)(255),(int)(255));
-__main_label13.ForeColor = System.Drawing.Color.FromArgb((int)(-16777216));
+__main_imglimitegps.BackColor = System.Drawing.Color.FromArgb(212,208,200);
+__main_lbldistancia.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_lbldistancia.BackColor = System.Drawing.Color.FromArgb(255,255,255);
+__main_label13.ForeColor = System.Drawing.Color.FromArgb(-16777216);
 if (LCompareEqual(var__main_orientacion, "P")) {
 if ((var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul)) <= 1) {
-__main_fpral.drawImage(__main_fpral.graphics,Other.GetBitmapFromString(b4pdir+"\\brujula1.gif"),(int)((130 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul)))),(int)((0 * (System.Math.Floor((double)(var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, cul)))))));
+__main_fpral.drawImage(__main_fpral.graphics,Other.GetBitmapFromString(b4pdir+"\\brujula1.gif"),(int)((130 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul)))),(int)((0 * (System.Math.Floor(var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, cul))))));
 } else {
-__main_fpral.drawImage(__main_fpral.graphics,Other.GetBitmapFromString(b4pdir+"\\brujula1big.gif"),(int)((130 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul)))),(int)((0 * (System.Math.Floor((double)(var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, cul)))))));
+__main_fpral.drawImage(__main_fpral.graphics,Other.GetBitmapFromString(b4pdir+"\\brujula1big.gif"),(int)((130 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul)))),(int)((0 * (System.Math.Floor(var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, cul))))));
 }
 } else {
 if ((var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul)) <= 1) {
-__main_fpral.drawImage(__main_fpral.graphics,Other.GetBitmapFromString(b4pdir+"\\brujula1.gif"),(int)((0 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul)))),(int)((75 * (System.Math.Floor((double)(var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, cul)))))));
+__main_fpral.drawImage(__main_fpral.graphics,Other.GetBitmapFromString(b4pdir+"\\brujula1.gif"),(int)((0 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul)))),(int)((75 * (System.Math.Floor(var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, cul))))));
 } else {
-__main_fpral.drawImage(__main_fpral.graphics,Other.GetBitmapFromString(b4pdir+"\\brujula1big.gif"),(int)((0 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul)))),(int)((75 * (System.Math.Floor((double)(var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, cul)))))));
+__main_fpral.drawImage(__main_fpral.graphics,Other.GetBitmapFromString(b4pdir+"\\brujula1big.gif"),(int)((0 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul)))),(int)((75 * (System.Math.Floor(var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, cul))))));
 }
 }
 __main_rotate("0");
@@ -332,9 +332,9 @@ var__main_tmedia = ((var__main_tmedia == "" ? 0 : double.Parse(var__main_tmedia,
 if (Other.IsNumber(__main_vel.Text).ToLower(cul) == "true") {
 __main_lbltccgpsvelactual.Text = __main_vel.Text;
 }
-__main_lbltccgpsvmedia.Text = (System.Math.Floor((double)((var__main_vmedia == "" ? 0 : double.Parse(var__main_vmedia, cul)) / (var__main_tmedia == "" ? 0 : double.Parse(var__main_tmedia, cul))))).ToString(cul);
+__main_lbltccgpsvmedia.Text = (System.Math.Floor((var__main_vmedia == "" ? 0 : double.Parse(var__main_vmedia, cul)) / (var__main_tmedia == "" ? 0 : double.Parse(var__main_tmedia, cul)))).ToString(cul);
 if (double.Parse(__main_lbltccgpsvmedia.Text, cul) > double.Parse(__main_imgbtntccgpsvmedia.Text, cul)) {
-__main_lbltccgpsvmedia.ForeColor = System.Drawing.Color.FromArgb((int)(-65536));
+__main_lbltccgpsvmedia.ForeColor = System.Drawing.Color.FromArgb(-65536);
 if (LCompareEqual(var__main_actalarmatramo, "false")) {
 if (htControls["__main_fmod1"] != null) {
 CEnhancedObject.htShemotAzamim.Remove(htControls["__main_fmod1"]);
@@ -359,7 +359,7 @@ CEnhancedObject.htShemotAzamim[__main_fmod1] = "__main_fmod1";
 __main_fmod1.Play("");
 __main_fmod1.Stop1();
 }
-__main_lbltccgpsvmedia.ForeColor = System.Drawing.Color.FromArgb((int)(-16777216));
+__main_lbltccgpsvmedia.ForeColor = System.Drawing.Color.FromArgb(-16777216);
 var__main_actalarmatramo = "false";
 }
 if ((var__main_tmedia == "" ? 0 : double.Parse(var__main_tmedia, cul)) >= 900) {

@@ -39,23 +39,23 @@ if (LCompareEqual(var__main_gpsexterno,"true")) {
 if (__main_gps1.CourseOverGround == "") {
 return "";}
 } else {
-if (((float)__main_gpsdrv.Heading).ToString(cul) == ((int)__main_gpsdrv.InvalidData).ToString(cul)) {
+if (((float)__main_gpsdrv.Heading).ToString(cul) == __main_gpsdrv.InvalidData.ToString(cul)) {
 return "";}
 }
-errorLabel = (int)(1);
-timer2State=((bool)__main_timer2.Enabled).ToString(cul).ToLower(cul);
-timer3State=((bool)__main_timer3.Enabled).ToString(cul).ToLower(cul);
+errorLabel = 1;
+timer2State=__main_timer2.Enabled.ToString(cul).ToLower(cul);
+timer3State=__main_timer3.Enabled.ToString(cul).ToLower(cul);
 __main_timer2.Enabled=bool.Parse("false".ToLower(cul));
 __main_timer3.Enabled=bool.Parse("false".ToLower(cul));
 __main_btnmemorizar.Enabled=bool.Parse("false".ToLower(cul));
 if (LCompareEqual(var__main_gpsexterno,"true")) {
-latitude=((double)__main_gps1.DecimalLatitude).ToString(cul);
-longitude=((double)__main_gps1.DecimalLongitude).ToString(cul);
+latitude=__main_gps1.DecimalLatitude.ToString(cul);
+longitude=__main_gps1.DecimalLongitude.ToString(cul);
 heading=__main_gps1.CourseOverGround;} else {
-latitude=((double)__main_gpsdrv.Latitude).ToString(cul);
-longitude=((double)__main_gpsdrv.Longitude).ToString(cul);
+latitude=__main_gpsdrv.Latitude.ToString(cul);
+longitude=__main_gpsdrv.Longitude.ToString(cul);
 heading=((float)__main_gpsdrv.Heading).ToString(cul);}
-timestamp=DateTime.Now.Year.ToString(cul) + "-" + __funciones_lpad((string)DateTime.Now.Month.ToString(cul),"0","2") + "-" + __funciones_lpad((string)DateTime.Now.Day.ToString(cul),"0","2") + " " + __funciones_lpad((string)DateTime.Now.Hour.ToString(cul),"0","2") + ":" + __funciones_lpad((string)DateTime.Now.Minute.ToString(cul),"0","2") + ":" + __funciones_lpad((string)DateTime.Now.Second.ToString(cul),"0","2");
+timestamp=DateTime.Now.Year.ToString(cul) + "-" + __funciones_lpad(DateTime.Now.Month.ToString(cul),"0","2") + "-" + __funciones_lpad(DateTime.Now.Day.ToString(cul),"0","2") + " " + __funciones_lpad(DateTime.Now.Hour.ToString(cul),"0","2") + ":" + __funciones_lpad(DateTime.Now.Minute.ToString(cul),"0","2") + ":" + __funciones_lpad(DateTime.Now.Second.ToString(cul),"0","2");
 if (LCompareEqual(var__main_estoysonando,"false")) {
 var__main_estoysonando="true";
 __main_timer10.Enabled=bool.Parse("true".ToLower(cul));
@@ -63,9 +63,9 @@ __main_fmod1.Play(b4pdir + "\\" + "guardar" + var__main_lang + ".wav");}
 if (LCompareEqual(var__main_datos_online,"true")) {
 __main_mnuenviarposicion(latitude,longitude,heading);}
 __main_dbconfig.BeginTransaction();
-if (htControls[(object)"__main_qryconfig"]!=null) CEnhancedObject.htShemotAzamim.Remove(htControls[(object)"__main_qryconfig"]);
+if (htControls["__main_qryconfig"]!=null) CEnhancedObject.htShemotAzamim.Remove(htControls["__main_qryconfig"]);
 __main_qryconfig=new B4PSQL.Command("",__main_dbconfig.Value);
-htControls[(object)"__main_qryconfig"]=(object)__main_qryconfig;CEnhancedObject.htShemotAzamim[(object)__main_qryconfig]="__main_qryconfig";
+htControls["__main_qryconfig"]=__main_qryconfig;CEnhancedObject.htShemotAzamim[__main_qryconfig]="__main_qryconfig";
 __main_qryconfig.AddParameter("p1");
 __main_qryconfig.AddParameter("p2");
 __main_qryconfig.AddParameter("p3");
@@ -124,12 +124,12 @@ if (__main_tabledu.dataTable.DefaultView.Count.ToString(cul) == "0") {
 return "";}
 __main_update_du();
 nextRow=((double)(__main_tabledu.CurrentCell.RowNumber + (1))).ToString(cul);
-if ((double)(nextRow == "" ? 0 : double.Parse(nextRow,cul)) > (double)(__main_tabledu.dataTable.DefaultView.Count - (1))) {
+if ((nextRow == "" ? 0 : double.Parse(nextRow,cul)) > (double)(__main_tabledu.dataTable.DefaultView.Count - (1))) {
 MessageBox.Show(__main_msg_box(var__main_lang,"7"),"",MessageBoxButtons.OK,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1).ToString();
 return "";
 }
 __main_tabledu.CurrentCell=new System.Windows.Forms.DataGridCell((int)(nextRow == "" ? 0 : double.Parse(nextRow,cul)),__main_tabledu.dataTable.Columns["LATITUD"].Ordinal);
-__main_ver_registro_du(((int)__main_tabledu.CurrentCell.RowNumber).ToString(cul));
+__main_ver_registro_du(__main_tabledu.CurrentCell.RowNumber.ToString(cul));
 return "";
 }
 catch (Exception _e0) {
@@ -154,21 +154,21 @@ MessageBox.Show(__main_msg_box(var__main_lang,"14"),"",MessageBoxButtons.OK,Mess
 return "";
 }
 }
-errorLabel = (int)(1);
+errorLabel = 1;
 fromLat=var__main_lat1;
 fromLon=var__main_lon1;
-((double[])var__main_ll)[0]=(double)(var__main_lat2 == "" ? 0 : double.Parse(var__main_lat2,cul));
-((double[])var__main_ll)[1]=(double)(var__main_lon2 == "" ? 0 : double.Parse(var__main_lon2,cul));
+((double[])var__main_ll)[0]=(var__main_lat2 == "" ? 0 : double.Parse(var__main_lat2,cul));
+((double[])var__main_ll)[1]=(var__main_lon2 == "" ? 0 : double.Parse(var__main_lon2,cul));
 __main_distance_course(fromLat,fromLon,((double[])var__main_ll)[0].ToString(cul),((double[])var__main_ll)[1].ToString(cul));
 var__main_dis=var__main_res;
 if (LCompareEqual(var__main_tipo_vel,"1")) {
 nauticalMilesKm=((string[])var__main_dis)[0];
-distance=((double)System.Math.Round((nauticalMilesKm==null?0:Double.Parse(nauticalMilesKm == "" ? "0":nauticalMilesKm,cul))*(1.852d),(int)(3))).ToString(cul);} else {
+distance=System.Math.Round((nauticalMilesKm==null?0:Double.Parse(nauticalMilesKm == "" ? "0":nauticalMilesKm,cul))*(1.852d),3).ToString(cul);} else {
 if (LCompareEqual(var__main_tipo_vel,"2")) {
 nauticalMilesMph=((string[])var__main_dis)[0];
-distance=((double)System.Math.Round((nauticalMilesMph==null?0:Double.Parse(nauticalMilesMph == "" ? "0":nauticalMilesMph,cul))*(1.151d),(int)(3))).ToString(cul);} else {
+distance=System.Math.Round((nauticalMilesMph==null?0:Double.Parse(nauticalMilesMph == "" ? "0":nauticalMilesMph,cul))*(1.151d),3).ToString(cul);} else {
 nauticalMilesKnots=((string[])var__main_dis)[0];
-distance=((double)System.Math.Round((nauticalMilesKnots==null?0:Double.Parse(nauticalMilesKnots == "" ? "0":nauticalMilesKnots,cul)),(int)(3))).ToString(cul);}}
+distance=System.Math.Round((nauticalMilesKnots==null?0:Double.Parse(nauticalMilesKnots == "" ? "0":nauticalMilesKnots,cul)),3).ToString(cul);}}
 return distance;
 }
 catch (Exception _e0) {
@@ -183,7 +183,7 @@ return "";}
 }
 private string __main_mid(string var__main_str,string var__main_x,string var__main_n) {
 try {
-return this.Other.SubString(var__main_str,(int)((double)(var__main_x == "" ? 0 : double.Parse(var__main_x,cul)) - (1)),(int)(var__main_n == "" ? 0 : double.Parse(var__main_n,cul)));
+return this.Other.SubString(var__main_str,(int)((var__main_x == "" ? 0 : double.Parse(var__main_x,cul)) - (1)),(int)(var__main_n == "" ? 0 : double.Parse(var__main_n,cul)));
 }
 catch (Exception _e0) {
 ShowError(_e0,"__main_mid");
@@ -195,7 +195,7 @@ if ((double)__main_temp.dataTable.DefaultView.Count > (0)) {
 __main_temp.SetCell("Mute",(int)(var__main_tempi == "" ? 0 : double.Parse(var__main_tempi,cul)),"S");
 }
 if (LCompareEqual(var__main_estoysonando,"true")) {
-if (((string)__main_temp.GetCell("Nivel",(int)(var__main_tempi == "" ? 0 : double.Parse(var__main_tempi,cul)),(bool)true)) == "3" || (((string)__main_temp.GetCell("Nivel",(int)(var__main_tempi == "" ? 0 : double.Parse(var__main_tempi,cul)),(bool)true)) == "4" || ((string)__main_temp.GetCell("Nivel",(int)(var__main_tempi == "" ? 0 : double.Parse(var__main_tempi,cul)),(bool)true)) == "1")) {
+if (((string)__main_temp.GetCell("Nivel",(int)(var__main_tempi == "" ? 0 : double.Parse(var__main_tempi,cul)),true)) == "3" || (((string)__main_temp.GetCell("Nivel",(int)(var__main_tempi == "" ? 0 : double.Parse(var__main_tempi,cul)),true)) == "4" || ((string)__main_temp.GetCell("Nivel",(int)(var__main_tempi == "" ? 0 : double.Parse(var__main_tempi,cul)),true)) == "1")) {
 
 var__main_estoysonando="false";
 if (LCompareEqual(var__main_hekkusvar,"2")) {
