@@ -7,7 +7,6 @@ namespace Telnorel
 {
 	public partial class b4p
 	{
-		// - IMAGE GPS CLICK
 		private string __main_imagebutton34_click()
 		{
 			string _indice = "";
