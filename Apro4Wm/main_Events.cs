@@ -73,7 +73,7 @@ return reversed;
     }
     private string __main_btnavisosgpscambiar_click() {
       
-    int errcount = 0;
+    int errorLabel = 0;
     try {
     string msgboxResult = "";
     if (err__main_btnavisosgpscambiar_click > 0 && err__main_btnavisosgpscambiar_click == 1) {
@@ -137,7 +137,7 @@ __main_qryconfig.CommandText = __main_qryconfig.CommandText + "SET DISTANCIA =@D
 __main_qryconfig.CommandText = __main_qryconfig.CommandText + ", NIVEL_AVISO=@NIVEL_AVISO";
 __main_qryconfig.CommandText = __main_qryconfig.CommandText + ", APROX=@APROX";
 __main_qryconfig.CommandText = __main_qryconfig.CommandText + " WHERE CODIGO=@CODIGO";
-errcount = 1;
+errorLabel = 1;
 __main_dbconfig.BeginTransaction();
 __main_qryconfig.ExecuteNonQuery();
 __main_dbconfig.EndTransaction();
@@ -149,8 +149,8 @@ return "";
     return "";
     }
     catch (Exception __ex__) {
-      if (errcount > 0) {
-        lastError = __ex__; err__main_btnavisosgpscambiar_click = errcount; localVars = new string[0];
+      if (errorLabel > 0) {
+        lastError = __ex__; err__main_btnavisosgpscambiar_click = errorLabel; localVars = new string[0];
         return __main_btnavisosgpscambiar_click();
       }
       ShowError(__ex__, "__main_btnavisosgpscambiar_click");
@@ -184,44 +184,44 @@ return "";
       
     try {
 var__main_dianoche = "1";
-__main_fpral.BackColor = System.Drawing.Color.FromArgb((int)(255),(int)(255),(int)(255));
-__main_alt.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(255));
-__main_lat.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_lon.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_lbltipovel.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_rumbo.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_lblka.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_lblk.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_lblx.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_lblku.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_fecha.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_hora.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_label1.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_label1.BackColor = System.Drawing.Color.FromArgb((int)(255),(int)(255),(int)(255));
-__main_vel.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
+__main_fpral.BackColor = System.Drawing.Color.FromArgb(255,255,255);
+__main_alt.ForeColor = System.Drawing.Color.FromArgb(0,0,255);
+__main_lat.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_lon.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_lbltipovel.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_rumbo.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_lblka.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_lblk.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_lblx.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_lblku.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_fecha.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_hora.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_label1.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_label1.BackColor = System.Drawing.Color.FromArgb(255,255,255);
+__main_vel.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
 __main_btnmemorizar1.MyBitmap = Other.GetBitmapFromString(b4pdir+"\\inverso.jpg");
 __main_btnmemorizar360.MyBitmap = Other.GetBitmapFromString(b4pdir+"\\Red_Button1.gif");
 __main_btnmemorizar.MyBitmap = Other.GetBitmapFromString(b4pdir+"\\frente.jpg");
 __main_btninformar.MyBitmap = Other.GetBitmapFromString(b4pdir+"\\icono_CruzRoja1.gif");
-__main_panelalarmaaviso.BackColor = System.Drawing.Color.FromArgb((int)(255),(int)(255),(int)(255));
-__main_lblavisocrta.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_lblavisocrta.BackColor = System.Drawing.Color.FromArgb((int)(255),(int)(255),(int)(255));
+__main_panelalarmaaviso.BackColor = System.Drawing.Color.FromArgb(255,255,255);
+__main_lblavisocrta.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_lblavisocrta.BackColor = System.Drawing.Color.FromArgb(255,255,255);
 __main_imglimitegps.MyBitmap = Other.GetBitmapFromString(b4pdir+"\\signal.gif");
-__main_imglimitegps.BackColor = System.Drawing.Color.FromArgb((int)(212),(int)(208),(int)(200));
-__main_lbldistancia.ForeColor = System.Drawing.Color.FromArgb((int)(0),(int)(0),(int)(0));
-__main_lbldistancia.BackColor = System.Drawing.Color.FromArgb((int)(255),(int)(255),(int)(255));
-__main_label13.ForeColor = System.Drawing.Color.FromArgb((int)(-16777216));
+__main_imglimitegps.BackColor = System.Drawing.Color.FromArgb(212,208,200);
+__main_lbldistancia.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
+__main_lbldistancia.BackColor = System.Drawing.Color.FromArgb(255,255,255);
+__main_label13.ForeColor = System.Drawing.Color.FromArgb(-16777216);
 if (LCompareEqual(var__main_orientacion, "P")) {
 if ((var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul)) <= 1) {
-__main_fpral.drawImage(__main_fpral.graphics,Other.GetBitmapFromString(b4pdir+"\\brujula1.gif"),(int)((130 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul)))),(int)((0 * (System.Math.Floor((double)(var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, cul)))))));
+__main_fpral.drawImage(__main_fpral.graphics,Other.GetBitmapFromString(b4pdir+"\\brujula1.gif"),(int)((130 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul)))),(int)((0 * (System.Math.Floor(var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, cul))))));
 } else {
-__main_fpral.drawImage(__main_fpral.graphics,Other.GetBitmapFromString(b4pdir+"\\brujula1big.gif"),(int)((130 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul)))),(int)((0 * (System.Math.Floor((double)(var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, cul)))))));
+__main_fpral.drawImage(__main_fpral.graphics,Other.GetBitmapFromString(b4pdir+"\\brujula1big.gif"),(int)((130 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul)))),(int)((0 * (System.Math.Floor(var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, cul))))));
 }
 } else {
 if ((var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul)) <= 1) {
-__main_fpral.drawImage(__main_fpral.graphics,Other.GetBitmapFromString(b4pdir+"\\brujula1.gif"),(int)((0 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul)))),(int)((75 * (System.Math.Floor((double)(var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, cul)))))));
+__main_fpral.drawImage(__main_fpral.graphics,Other.GetBitmapFromString(b4pdir+"\\brujula1.gif"),(int)((0 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul)))),(int)((75 * (System.Math.Floor(var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, cul))))));
 } else {
-__main_fpral.drawImage(__main_fpral.graphics,Other.GetBitmapFromString(b4pdir+"\\brujula1big.gif"),(int)((0 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul)))),(int)((75 * (System.Math.Floor((double)(var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, cul)))))));
+__main_fpral.drawImage(__main_fpral.graphics,Other.GetBitmapFromString(b4pdir+"\\brujula1big.gif"),(int)((0 * (var__main_gblfactorancho == "" ? 0 : double.Parse(var__main_gblfactorancho, cul)))),(int)((75 * (System.Math.Floor(var__main_gblfactoralto == "" ? 0 : double.Parse(var__main_gblfactoralto, cul))))));
 }
 }
 __main_rotate("0");
@@ -234,7 +234,7 @@ __main_rotate("0");
     }
     private string __main_mostrar_intensidad(string var__main_banda, string var__main_i) {
       
-    int errcount = 0;
+    int errorLabel = 0;
     try {
     if (err__main_mostrar_intensidad > 0 && err__main_mostrar_intensidad == 1) {
     err__main_mostrar_intensidad = 0;
@@ -242,7 +242,7 @@ __main_rotate("0");
     __main_lat.Visible = bool.Parse("false".ToLower(cul));
     __main_lon.Visible = bool.Parse("false".ToLower(cul));
     __main_alt.Visible = bool.Parse("false".ToLower(cul));
-    errcount = 1;
+    errorLabel = 1;
     var__main_i = ((var__main_i == "" ? 0 : double.Parse(var__main_i, cul)) + 2).ToString(cul);
     if (LCompareEqual(var__main_banda, "Ka")) {
     __main_progressbarka.Visible = bool.Parse("true".ToLower(cul));
@@ -268,8 +268,8 @@ __main_rotate("0");
     return "";
     }
     catch (Exception __ex__) {
-      if (errcount > 0) {
-        lastError = __ex__; err__main_mostrar_intensidad = errcount; localVars = new string[0];
+      if (errorLabel > 0) {
+        lastError = __ex__; err__main_mostrar_intensidad = errorLabel; localVars = new string[0];
         return __main_mostrar_intensidad(var__main_banda,var__main_i);
       }
       ShowError(__ex__, "__main_mostrar_intensidad");
@@ -279,25 +279,25 @@ __main_rotate("0");
       
     try {
 string borrado = "";
-string borradoFinal = "";
+string fila = "";
 double borradoCount = 0;
 double borradoIndex = 0;
 borrado = "0";
 if (__main_temp.dataTable.DefaultView.Count > 0) {
 while (LCompareEqual(borrado, "0")) {
 borrado = "1";
-borradoFinal = "0";
+fila = "0";
 borradoCount = __main_temp.dataTable.DefaultView.Count - 1;
-borradoIndex = double.Parse(borradoFinal, cul);
+borradoIndex = double.Parse(fila, cul);
 while (borradoIndex <= borradoCount) {
-if ((string)(__main_temp.GetCell("X",(int)(borradoFinal == "" ? 0 : double.Parse(borradoFinal, cul)),true)) == "3") {
-__main_temp.dataTable.DefaultView[(int)(borradoFinal == "" ? 0 : double.Parse(borradoFinal, cul))].Delete();
+if ((string)(__main_temp.GetCell("X",(int)(fila == "" ? 0 : double.Parse(fila, cul)),true)) == "3") {
+__main_temp.dataTable.DefaultView[(int)(fila == "" ? 0 : double.Parse(fila, cul))].Delete();
 __main_temp.dataTable.AcceptChanges();
 borrado = "0";
 break;
 }
 borradoIndex = borradoIndex + 1;
-borradoFinal = (borradoIndex).ToString(cul);
+fila = (borradoIndex).ToString(cul);
 }
 }
 }
@@ -332,9 +332,9 @@ var__main_tmedia = ((var__main_tmedia == "" ? 0 : double.Parse(var__main_tmedia,
 if (Other.IsNumber(__main_vel.Text).ToLower(cul) == "true") {
 __main_lbltccgpsvelactual.Text = __main_vel.Text;
 }
-__main_lbltccgpsvmedia.Text = (System.Math.Floor((double)((var__main_vmedia == "" ? 0 : double.Parse(var__main_vmedia, cul)) / (var__main_tmedia == "" ? 0 : double.Parse(var__main_tmedia, cul))))).ToString(cul);
+__main_lbltccgpsvmedia.Text = (System.Math.Floor((var__main_vmedia == "" ? 0 : double.Parse(var__main_vmedia, cul)) / (var__main_tmedia == "" ? 0 : double.Parse(var__main_tmedia, cul)))).ToString(cul);
 if (double.Parse(__main_lbltccgpsvmedia.Text, cul) > double.Parse(__main_imgbtntccgpsvmedia.Text, cul)) {
-__main_lbltccgpsvmedia.ForeColor = System.Drawing.Color.FromArgb((int)(-65536));
+__main_lbltccgpsvmedia.ForeColor = System.Drawing.Color.FromArgb(-65536);
 if (LCompareEqual(var__main_actalarmatramo, "false")) {
 if (htControls["__main_fmod1"] != null) {
 CEnhancedObject.htShemotAzamim.Remove(htControls["__main_fmod1"]);
@@ -359,7 +359,7 @@ CEnhancedObject.htShemotAzamim[__main_fmod1] = "__main_fmod1";
 __main_fmod1.Play("");
 __main_fmod1.Stop1();
 }
-__main_lbltccgpsvmedia.ForeColor = System.Drawing.Color.FromArgb((int)(-16777216));
+__main_lbltccgpsvmedia.ForeColor = System.Drawing.Color.FromArgb(-16777216);
 var__main_actalarmatramo = "false";
 }
 if ((var__main_tmedia == "" ? 0 : double.Parse(var__main_tmedia, cul)) >= 900) {
