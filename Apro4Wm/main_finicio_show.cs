@@ -248,7 +248,7 @@ namespace Telnorel
 
         private string __main_desactivar_alarma_gps()
         {
-            int errLine = 0;
+            int errorLabel = 0;
             try
             {
                 if ((err__main_desactivar_alarma_gps > 0) && (err__main_desactivar_alarma_gps == 1))
@@ -257,7 +257,7 @@ namespace Telnorel
                 }
                 else
                 {
-                    errLine = 1;
+                    errorLabel = 1;
                     __main_timer3.Enabled = (bool.Parse("false".ToLower(cul)));
                     ((Control)__main_panelalarmaaviso).Visible = (bool.Parse("false".ToLower(cul)));
                     ((Control)__main_temp).Visible = (bool.Parse("true".ToLower(cul)));
@@ -298,10 +298,10 @@ namespace Telnorel
             }
             catch (Exception e)
             {
-                if (errLine > 0)
+                if (errorLabel > 0)
                 {
                     lastError = e;
-                    err__main_desactivar_alarma_gps = errLine;
+                    err__main_desactivar_alarma_gps = errorLabel;
                     localVars = new string[0];
                     return __main_desactivar_alarma_gps();
                 }

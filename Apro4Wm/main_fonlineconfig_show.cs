@@ -205,7 +205,7 @@ namespace Telnorel
            }
           string __main_mnuconnect_click()
           {
-        int resumeStep = 0;
+        int errorLabel = 0;
           try{
 	          if (err__main_mnuconnect_click > 0 && err__main_mnuconnect_click == 1)
 	          {
@@ -213,7 +213,7 @@ namespace Telnorel
 	              __main_label1.Text=__main_msg_box(var__main_lang,"43")+var__main_puerto;
 	              return "";
 	          }
-	          resumeStep=1;
+	          errorLabel=1;
         if(LCompareEqual(var__main_gpsexterno,"true"))
         {
         if(__main_serial1.PortOpen.ToString(cul).ToLower(cul).ToLower(cul)=="true")
@@ -249,9 +249,9 @@ namespace Telnorel
         return "";
 }
         catch(Exception __eee){ 
-        if (resumeStep>0 ){
+        if (errorLabel>0 ){
             lastError=__eee;
-            err__main_mnuconnect_click =resumeStep;
+            err__main_mnuconnect_click =errorLabel;
             localVars= new string[0];
             return __main_mnuconnect_click();
         }ShowError(__eee, "__main_mnuconnect_click");return "";}
@@ -273,14 +273,14 @@ namespace Telnorel
            }
           string __main_apagar_rd()
           {
-        int resumeStep = 0;
+        int errorLabel = 0;
           try{
 	          if (err__main_apagar_rd > 0 && err__main_apagar_rd == 1)
 	          {
 	              err__main_apagar_rd=0;
 	              return "";
 	          }
-	          resumeStep=1;
+	          errorLabel=1;
         var__main_antenaencendida="false";
                 bool __sw1 = false;
                 string __switchVar1 = (var__main_tipord);
@@ -320,9 +320,9 @@ namespace Telnorel
         return "";
 }
         catch(Exception __eee){ 
-        if (resumeStep>0 ){
+        if (errorLabel>0 ){
             lastError=__eee;
-            err__main_apagar_rd =resumeStep;
+            err__main_apagar_rd =errorLabel;
             localVars= new string[0];
             return __main_apagar_rd();
         }ShowError(__eee, "__main_apagar_rd");return "";}
@@ -531,7 +531,7 @@ namespace Telnorel
           string __main_distance_course( string var__main_lat1, string var__main_lon1, string var__main_lat2, string var__main_lon2)
           {
 	          String cosa="";String var__main_x="";String var__main_y="";
-	          int resumeStep = 0;
+	          int errorLabel = 0;
 	          Func<string, double> num = s => s == "" ? 0d : double.Parse(s, cul);
           try{
 	          if (err__main_distance_course > 0)
@@ -544,7 +544,7 @@ namespace Telnorel
 	                  return "";
 	              }
 	          }
-	          resumeStep=1;
+	          errorLabel=1;
         var__main_lat1=((num(var__main_lat1)*3.14159265358979)/180).ToString(cul);
         var__main_lon1=((0-num(var__main_lon1))*3.14159265358979/180).ToString(cul);
         var__main_lat2=((num(var__main_lat2)*3.14159265358979)/180).ToString(cul);
@@ -579,9 +579,9 @@ namespace Telnorel
         return "";
 }
         catch(Exception __eee){ 
-        if (resumeStep>0){
+        if (errorLabel>0){
             lastError=__eee;
-            err__main_distance_course =resumeStep;
+            err__main_distance_course =errorLabel;
             localVars= new string[3]{ var__main_x,  var__main_y,  cosa};
             return __main_distance_course(var__main_lat1, var__main_lon1, var__main_lat2, var__main_lon2);
         }ShowError(__eee, "__main_distance_course");return "";}

@@ -229,14 +229,14 @@ public partial class b4p {
         }
     }
     private string __main_apagar_merlin() {
-        int step = 0;
+        int errorLabel = 0;
         try {
             if (err__main_apagar_merlin == 1) {
                 err__main_apagar_merlin = 0;
                 System.Windows.Forms.MessageBox.Show(__main_msg_box(var__main_lang, "31"), "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                 return "";
             }
-            step = 1;
+            errorLabel = 1;
             ((byte[])var__main_enviord)[0] = 0x80;
             ((byte[])var__main_enviord)[1] = 0xA1;
             if (__main_serial2.PortOpen.ToString(cul).ToLower(cul) == "true") { 
@@ -245,9 +245,9 @@ public partial class b4p {
             return "";
         }
         catch(System.Exception ex) {
-            if (step > 0) {
+            if (errorLabel > 0) {
                 lastError = ex;
-                err__main_apagar_merlin = step;
+                err__main_apagar_merlin = errorLabel;
                 localVars = new string[] {};
                 return __main_apagar_merlin();
             }
@@ -266,7 +266,7 @@ public partial class b4p {
         }
     }
     private string __main_esconder_intensidad() {
-        int step = 0;
+        int errorLabel = 0;
         try {
             if (err__main_esconder_intensidad == 1) {
                 err__main_esconder_intensidad = 0;
@@ -275,7 +275,7 @@ public partial class b4p {
             __main_lat.Visible = bool.Parse("true".ToLower(cul));
             __main_lon.Visible = bool.Parse("true".ToLower(cul));
             __main_alt.Visible = bool.Parse("true".ToLower(cul));
-            step = 1;
+            errorLabel = 1;
             __main_progressbarka.Visible = bool.Parse("false".ToLower(cul));
             __main_lblka.Visible = bool.Parse("false".ToLower(cul));
             __main_progressbark.Visible = bool.Parse("false".ToLower(cul));
@@ -287,9 +287,9 @@ public partial class b4p {
             return "";
         }
         catch(System.Exception ex) {
-            if (step > 0) {
+            if (errorLabel > 0) {
                 lastError = ex;
-                err__main_esconder_intensidad = step;
+                err__main_esconder_intensidad = errorLabel;
                 localVars = new string[] {};
                 return __main_esconder_intensidad();
             }
@@ -415,13 +415,13 @@ public partial class b4p {
         }
     }
     private string __main_encender_975() {
-        int step = 0;
+        int errorLabel = 0;
         try {
             if (err__main_encender_975 == 1) {
                 err__main_encender_975 = 0;
                 return "";
             }
-            step = 1;
+            errorLabel = 1;
             ((byte[])var__main_enviord)[0] = (byte) (0d);
             ((byte[])var__main_enviord)[1] = (byte) (0d);
             if (htControls["__main_bitwise1"] != null) {
@@ -481,9 +481,9 @@ public partial class b4p {
             return "";
         }
         catch(System.Exception ex) {
-            if (step > 0) {
+            if (errorLabel > 0) {
                 lastError = ex;
-                err__main_encender_975 = step;
+                err__main_encender_975 = errorLabel;
                 localVars = new string[] {};
                 return __main_encender_975();
             }
