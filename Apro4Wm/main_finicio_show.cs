@@ -138,9 +138,9 @@ namespace Telnorel
                     }
                 }
                 __main_av = "0";
-                double __main__tmpvarout3983 = __main_comboconfighuso.Items.Count - 1d;
-                double __main__tmpvarout__av94 = double.Parse(__main_av, (IFormatProvider)cul);
-                while (__main__tmpvarout__av94 <= __main__tmpvarout3983)
+                double loopEnd = __main_comboconfighuso.Items.Count - 1d;
+                double loopCounter = double.Parse(__main_av, (IFormatProvider)cul);
+                while (loopCounter <= loopEnd)
                 {
                     if (__main_dsconfig.GetValue(7) == __main_comboconfighuso.Items[(int)(__main_av == "" ? 0d : double.Parse(__main_av, (IFormatProvider)cul))].ToString())
                     {
@@ -148,8 +148,8 @@ namespace Telnorel
                         break;
                     }
                     double __main__tmpvarin__av123;
-                    __main__tmpvarout__av94 = (__main__tmpvarin__av123 = (__main_av == "" ? 0d : double.Parse(__main_av, (IFormatProvider)cul))) + 1d;
-                    __main_av = __main__tmpvarout__av94.ToString(cul);
+                    loopCounter = (__main__tmpvarin__av123 = (__main_av == "" ? 0d : double.Parse(__main_av, (IFormatProvider)cul))) + 1d;
+                    __main_av = loopCounter.ToString(cul);
                 }
                 if (__main_dsconfig.GetValue(8) == "0")
                 {
@@ -186,56 +186,56 @@ namespace Telnorel
                     }
                 }
                 __main_dsconfig.Close();
-                bool funcsout9624 = false;
-                string expout60 = var__main_mododianoche;
+                bool matched = false;
+                string selectValue = var__main_mododianoche;
                 while (true)
                 {
-                    if (expout60 == "0")
+                    if (selectValue == "0")
                     {
                         __main_radiobtn1.Checked = (bool.Parse("true".ToLower(cul)));
                         __main_radiobtn2.Checked = (bool.Parse("false".ToLower(cul)));
                         __main_radiobtn3.Checked = (bool.Parse("false".ToLower(cul)));
-                        funcsout9624 = true;
+                        matched = true;
                     }
-                    else if (expout60 == "1")
+                    else if (selectValue == "1")
                     {
                         __main_radiobtn1.Checked = (bool.Parse("false".ToLower(cul)));
                         __main_radiobtn2.Checked = (bool.Parse("true".ToLower(cul)));
                         __main_radiobtn3.Checked = (bool.Parse("false".ToLower(cul)));
-                        funcsout9624 = true;
+                        matched = true;
                     }
-                    else if (expout60 == "2")
+                    else if (selectValue == "2")
                     {
                         __main_radiobtn1.Checked = (bool.Parse("false".ToLower(cul)));
                         __main_radiobtn2.Checked = (bool.Parse("false".ToLower(cul)));
                         __main_radiobtn3.Checked = (bool.Parse("true".ToLower(cul)));
-                        funcsout9624 = true;
+                        matched = true;
                     }
-                    if (funcsout9624 || !(expout60 == ""))
+                    if (matched || !(selectValue == ""))
                     {
                         break;
                     }
-                    expout60 = "0";
+                    selectValue = "0";
                 }
-                bool funcsout17905 = false;
-                string expout8 = var__main_checkforupdates;
+                matched = false;
+                selectValue = var__main_checkforupdates;
                 while (true)
                 {
-                    if (expout8 == "0")
+                    if (selectValue == "0")
                     {
                         __main_checkconfigupdates.Checked = (bool.Parse("false".ToLower(cul)));
-                        funcsout17905 = true;
+                        matched = true;
                     }
-                    else if (expout8 == "1")
+                    else if (selectValue == "1")
                     {
                         __main_checkconfigupdates.Checked = (bool.Parse("true".ToLower(cul)));
-                        funcsout17905 = true;
+                        matched = true;
                     }
-                    if (funcsout17905 || !(expout8 == ""))
+                    if (matched || !(selectValue == ""))
                     {
                         break;
                     }
-                    expout8 = "0";
+                    selectValue = "0";
                 }
                 return "";
             }
@@ -326,29 +326,17 @@ namespace Telnorel
         private string __datosonline_cargardatosonline2temp(string var__datosonline_localvarlat1, string var__datosonline_localvarlat2, string var__datosonline_localvarlon1, string var__datosonline_localvarlon2)
         {
             string var__datosonline_line = "";
-            string var__datosonline_direccion_en_castellano = "";
-            string var__datosonline_codigo_direccion = "";
-            string var__datosonline_codigo_rumbo = "";
-            string var__datosonline_velocidad_maxima = "";
-            string var__datosonline_coordenada1_a_comparar = "";
-            string var__datosonline_longitud_en_decimales = "";
-            string var__datosonline_tipo_limitador = "";
-            string var__datosonline_coordenada2_a_comparar = "";
-            string var__datosonline_direccion_en_ingles = "";
-            string var__datosonline_direccion_en_frances = "";
-            string var__datosonline_direccion_en_alemany = "";
-            string var__datosonline_direccion_en_italiano = "";
-            string var__datosonline_id = "";
-            string var__datosonline_multiplicador = "";
-            string var__datosonline_letranorte = "";
-            string var__datosonline_letrasur = "";
+            string id = "";
+            string lat = "";
+            string lon = "";
+            string vel = "";
+            string rbo = "";
+            string carretera = "";
+            string pk = "";
+            string tipo = "";
             string var__datosonline_variable_temp = "";
-            string var__datosonline_pais_codigo = "";
-            string var__datosonline_ciudad_codigo = "";
-            string var__datosonline_municipio_codigo = "";
-            string var__datosonline_nombre_radar = "";
 
-            string _FN_datosonline__cargardatosonline2temp = "";
+            string loopIndex = "";
 
             try
             {
@@ -360,38 +348,38 @@ namespace Telnorel
                 while (!(LCompareEqual(var__datosonline_line, "@eof@")))
                 {
                     var__datosonline_words = var__datosonline_line.Split((",").ToCharArray());
-                    if (Math.Min((var__datosonline_localvarlat1 == "" ? 0d : double.Parse(var__datosonline_localvarlat1, (IFormatProvider)cul)), (var__datosonline_localvarlat2 == "" ? 0d : double.Parse(var__datosonline_localvarlat2, (IFormatProvider)cul))) <= ((var__datosonline_coordenada1_a_comparar = ((string[])var__datosonline_words)[1]) == null ? 0d : double.Parse(var__datosonline_coordenada1_a_comparar == "" ? "0" : var__datosonline_coordenada1_a_comparar, (IFormatProvider)cul)))
+                    if (Math.Min((var__datosonline_localvarlat1 == "" ? 0d : double.Parse(var__datosonline_localvarlat1, (IFormatProvider)cul)), (var__datosonline_localvarlat2 == "" ? 0d : double.Parse(var__datosonline_localvarlat2, (IFormatProvider)cul))) <= ((lat = ((string[])var__datosonline_words)[1]) == null ? 0d : double.Parse(lat == "" ? "0" : lat, (IFormatProvider)cul)))
                     {
-                        if (Math.Max((var__datosonline_localvarlat1 == "" ? 0d : double.Parse(var__datosonline_localvarlat1, (IFormatProvider)cul)), (var__datosonline_localvarlat2 == "" ? 0d : double.Parse(var__datosonline_localvarlat2, (IFormatProvider)cul))) >= ((var__datosonline_coordenada2_a_comparar = ((string[])var__datosonline_words)[1]) == null ? 0d : double.Parse(var__datosonline_coordenada2_a_comparar == "" ? "0" : var__datosonline_coordenada2_a_comparar, (IFormatProvider)cul)))
+                        if (Math.Max((var__datosonline_localvarlat1 == "" ? 0d : double.Parse(var__datosonline_localvarlat1, (IFormatProvider)cul)), (var__datosonline_localvarlat2 == "" ? 0d : double.Parse(var__datosonline_localvarlat2, (IFormatProvider)cul))) >= ((lat = ((string[])var__datosonline_words)[1]) == null ? 0d : double.Parse(lat == "" ? "0" : lat, (IFormatProvider)cul)))
                         {
-                            if (Math.Min((var__datosonline_localvarlon1 == "" ? 0d : double.Parse(var__datosonline_localvarlon1, (IFormatProvider)cul)), (var__datosonline_localvarlon2 == "" ? 0d : double.Parse(var__datosonline_localvarlon2, (IFormatProvider)cul))) <= ((var__datosonline_longitud_en_decimales = ((string[])var__datosonline_words)[2]) == null ? 0d : double.Parse(var__datosonline_longitud_en_decimales == "" ? "0" : var__datosonline_longitud_en_decimales, (IFormatProvider)cul)))
+                            if (Math.Min((var__datosonline_localvarlon1 == "" ? 0d : double.Parse(var__datosonline_localvarlon1, (IFormatProvider)cul)), (var__datosonline_localvarlon2 == "" ? 0d : double.Parse(var__datosonline_localvarlon2, (IFormatProvider)cul))) <= ((lon = ((string[])var__datosonline_words)[2]) == null ? 0d : double.Parse(lon == "" ? "0" : lon, (IFormatProvider)cul)))
                             {
-                                if (Math.Max((var__datosonline_localvarlon1 == "" ? 0d : double.Parse(var__datosonline_localvarlon1, (IFormatProvider)cul)), (var__datosonline_localvarlon2 == "" ? 0d : double.Parse(var__datosonline_localvarlon2, (IFormatProvider)cul))) >= ((var__datosonline_coordenada2_a_comparar = ((string[])var__datosonline_words)[2]) == null ? 0d : double.Parse(var__datosonline_coordenada2_a_comparar == "" ? "0" : var__datosonline_coordenada2_a_comparar, (IFormatProvider)cul)))
+                                if (Math.Max((var__datosonline_localvarlon1 == "" ? 0d : double.Parse(var__datosonline_localvarlon1, (IFormatProvider)cul)), (var__datosonline_localvarlon2 == "" ? 0d : double.Parse(var__datosonline_localvarlon2, (IFormatProvider)cul))) >= ((lon = ((string[])var__datosonline_words)[2]) == null ? 0d : double.Parse(lon == "" ? "0" : lon, (IFormatProvider)cul)))
                                 {
                                     ((Control)__main_temp).Enabled = (bool.Parse("false".ToLower(cul)));
-                                    double __datosonline__tmpvarout3983 = __main_temp.dataTable.DefaultView.Count - 1d;
-                                    if (__datosonline__tmpvarout3983 >= 0d)
+                                    double loopEnd = __main_temp.dataTable.DefaultView.Count - 1d;
+                                    if (loopEnd >= 0d)
                                     {
-                                        _FN_datosonline__cargardatosonline2temp = "0";
-                                        double __datosonline__tmpvarout__FN_datosonline__cargardatosonline2temp94 = double.Parse(_FN_datosonline__cargardatosonline2temp, (IFormatProvider)cul);
-                                        while (__datosonline__tmpvarout__FN_datosonline__cargardatosonline2temp94 <= __datosonline__tmpvarout3983)
+                                        loopIndex = "0";
+                                        double loopCounter = double.Parse(loopIndex, (IFormatProvider)cul);
+                                        while (loopCounter <= loopEnd)
                                         {
-                                            if (RCompareEqual((string)__main_temp.GetCell("ID", (int)(_FN_datosonline__cargardatosonline2temp == "" ? 0d : double.Parse(_FN_datosonline__cargardatosonline2temp, (IFormatProvider)cul)), true), ((var__datosonline_velocidad_maxima = ((string[])var__datosonline_words)[0]) == null ? "" : var__datosonline_velocidad_maxima)))
+                                            if (RCompareEqual((string)__main_temp.GetCell("ID", (int)(loopIndex == "" ? 0d : double.Parse(loopIndex, (IFormatProvider)cul)), true), ((id = ((string[])var__datosonline_words)[0]) == null ? "" : id)))
                                             {
                                                 break;
                                             }
                                             double __datosonline__tmpvarin_FN_datosonline__cargardatosonline2temp194;
-                                            __datosonline__tmpvarout__FN_datosonline__cargardatosonline2temp94 = (__datosonline__tmpvarin_FN_datosonline__cargardatosonline2temp194 = (_FN_datosonline__cargardatosonline2temp == "" ? 0d : double.Parse(_FN_datosonline__cargardatosonline2temp, (IFormatProvider)cul))) + 1d;
-                                            _FN_datosonline__cargardatosonline2temp = __datosonline__tmpvarout__FN_datosonline__cargardatosonline2temp94.ToString(cul);
+                                            loopCounter = (__datosonline__tmpvarin_FN_datosonline__cargardatosonline2temp194 = (loopIndex == "" ? 0d : double.Parse(loopIndex, (IFormatProvider)cul))) + 1d;
+                                            loopIndex = loopCounter.ToString(cul);
                                         }
-                                        if (__datosonline__tmpvarout__FN_datosonline__cargardatosonline2temp94 > __datosonline__tmpvarout3983)
+                                        if (loopCounter > loopEnd)
                                         {
-                                            __main_temp.AddRow(((var__datosonline_letranorte = ((string[])var__datosonline_words)[0]) == null ? "" : var__datosonline_letranorte), ((var__datosonline_letrasur = ((string[])var__datosonline_words)[1]) == null ? "" : var__datosonline_letrasur), ((var__datosonline_nombre_radar = ((string[])var__datosonline_words)[2]) == null ? "" : var__datosonline_nombre_radar), ((var__datosonline_multiplicador = ((string[])var__datosonline_words)[3]) == null ? "" : var__datosonline_multiplicador), ((var__datosonline_id = ((string[])var__datosonline_words)[4]) == null ? "" : var__datosonline_id), ((var__datosonline_tipo_limitador = ((string[])var__datosonline_words)[5]) == null ? "" : var__datosonline_tipo_limitador), ((var__datosonline_codigo_direccion = ((string[])var__datosonline_words)[6]) == null ? "" : var__datosonline_codigo_direccion), ((var__datosonline_codigo_rumbo = ((string[])var__datosonline_words)[7]) == null ? "" : var__datosonline_codigo_rumbo), "1000", "0", "N", "1000", "0", "N", "3", "S");
+                                            __main_temp.AddRow(((id = ((string[])var__datosonline_words)[0]) == null ? "" : id), ((lat = ((string[])var__datosonline_words)[1]) == null ? "" : lat), ((lon = ((string[])var__datosonline_words)[2]) == null ? "" : lon), ((vel = ((string[])var__datosonline_words)[3]) == null ? "" : vel), ((rbo = ((string[])var__datosonline_words)[4]) == null ? "" : rbo), ((carretera = ((string[])var__datosonline_words)[5]) == null ? "" : carretera), ((pk = ((string[])var__datosonline_words)[6]) == null ? "" : pk), ((tipo = ((string[])var__datosonline_words)[7]) == null ? "" : tipo), "1000", "0", "N", "1000", "0", "N", "3", "S");
                                         }
                                     }
                                     else
                                     {
-                                        __main_temp.AddRow(((var__datosonline_pais_codigo = ((string[])var__datosonline_words)[0]) == null ? "" : var__datosonline_pais_codigo), ((var__datosonline_ciudad_codigo = ((string[])var__datosonline_words)[1]) == null ? "" : var__datosonline_ciudad_codigo), ((var__datosonline_municipio_codigo = ((string[])var__datosonline_words)[2]) == null ? "" : var__datosonline_municipio_codigo), ((var__datosonline_direccion_en_ingles = ((string[])var__datosonline_words)[3]) == null ? "" : var__datosonline_direccion_en_ingles), ((var__datosonline_direccion_en_frances = ((string[])var__datosonline_words)[4]) == null ? "" : var__datosonline_direccion_en_frances), ((var__datosonline_direccion_en_alemany = ((string[])var__datosonline_words)[5]) == null ? "" : var__datosonline_direccion_en_alemany), ((var__datosonline_direccion_en_italiano = ((string[])var__datosonline_words)[6]) == null ? "" : var__datosonline_direccion_en_italiano), ((var__datosonline_direccion_en_castellano = ((string[])var__datosonline_words)[7]) == null ? "" : var__datosonline_direccion_en_castellano), "1000", "0", "N", "1000", "0", "N", "3", "S");
+                                        __main_temp.AddRow(((id = ((string[])var__datosonline_words)[0]) == null ? "" : id), ((lat = ((string[])var__datosonline_words)[1]) == null ? "" : lat), ((lon = ((string[])var__datosonline_words)[2]) == null ? "" : lon), ((vel = ((string[])var__datosonline_words)[3]) == null ? "" : vel), ((rbo = ((string[])var__datosonline_words)[4]) == null ? "" : rbo), ((carretera = ((string[])var__datosonline_words)[5]) == null ? "" : carretera), ((pk = ((string[])var__datosonline_words)[6]) == null ? "" : pk), ((tipo = ((string[])var__datosonline_words)[7]) == null ? "" : tipo), "1000", "0", "N", "1000", "0", "N", "3", "S");
                                     }
                                 }
                             }
