@@ -139,16 +139,16 @@ namespace Telnorel
                 }
                 __main_av = "0";
                 double loopEnd = __main_comboconfighuso.Items.Count - 1d;
-                double loopCounter = double.Parse(__main_av, (IFormatProvider)cul);
+                double loopCounter = double.Parse(__main_av, cul);
                 while (loopCounter <= loopEnd)
                 {
-                    if (__main_dsconfig.GetValue(7) == __main_comboconfighuso.Items[(int)(__main_av == "" ? 0d : double.Parse(__main_av, (IFormatProvider)cul))].ToString())
+                    if (__main_dsconfig.GetValue(7) == __main_comboconfighuso.Items[(int)(__main_av == "" ? 0d : double.Parse(__main_av, cul))].ToString())
                     {
-                        __main_comboconfighuso.SelectedIndex = ((int)(double)(__main_av == "" ? 0d : double.Parse(__main_av, (IFormatProvider)cul)));
+                        __main_comboconfighuso.SelectedIndex = ((int)(__main_av == "" ? 0d : double.Parse(__main_av, cul)));
                         break;
                     }
                     double __main__tmpvarin__av123;
-                    loopCounter = (__main__tmpvarin__av123 = (__main_av == "" ? 0d : double.Parse(__main_av, (IFormatProvider)cul))) + 1d;
+                    loopCounter = (__main__tmpvarin__av123 = (__main_av == "" ? 0d : double.Parse(__main_av, cul))) + 1d;
                     __main_av = loopCounter.ToString(cul);
                 }
                 if (__main_dsconfig.GetValue(8) == "0")
@@ -162,7 +162,7 @@ namespace Telnorel
                         __main_checkconfigavisohora.Checked = (bool.Parse("true".ToLower(cul)));
                     }
                 }
-                ((Control)__main_txtficheroavisohora).Text = (__main_dsconfig.GetValue(9));
+                __main_txtficheroavisohora.Text = (__main_dsconfig.GetValue(9));
                 if (__main_dsconfig.GetValue(21) == "0")
                 {
                     __main_checkconfigluceson.Checked = (bool.Parse("false".ToLower(cul)));
@@ -259,9 +259,9 @@ namespace Telnorel
                 {
                     errorLabel = 1;
                     __main_timer3.Enabled = (bool.Parse("false".ToLower(cul)));
-                    ((Control)__main_panelalarmaaviso).Visible = (bool.Parse("false".ToLower(cul)));
-                    ((Control)__main_temp).Visible = (bool.Parse("true".ToLower(cul)));
-                    ((Control)__main_temp).Enabled = (bool.Parse("true".ToLower(cul)));
+                    __main_panelalarmaaviso.Visible = (bool.Parse("false".ToLower(cul)));
+                    __main_temp.Visible = (bool.Parse("true".ToLower(cul)));
+                    __main_temp.Enabled = (bool.Parse("true".ToLower(cul)));
                     __main_btnmemorizar.Visible = (bool.Parse("true".ToLower(cul)));
                     __main_btnmemorizar1.Visible = (bool.Parse("true".ToLower(cul)));
                     __main_btnmemorizar360.Visible = (bool.Parse("true".ToLower(cul)));
@@ -314,7 +314,7 @@ namespace Telnorel
         {
             try
             {
-                return Other.SubString(var__main_str, 0, ((int)(double)(var__main_n == "" ? 0d : double.Parse(var__main_n, (IFormatProvider)cul))));
+                return Other.SubString(var__main_str, 0, ((int)(var__main_n == "" ? 0d : double.Parse(var__main_n, cul))));
             }
             catch (Exception e)
             {
@@ -340,7 +340,7 @@ namespace Telnorel
 
             try
             {
-                var__datosonline_variable_temp = ((Control)__main_temp).Enabled.ToString(cul).ToLower(cul);
+                var__datosonline_variable_temp = __main_temp.Enabled.ToString(cul).ToLower(cul);
 
                 htStreams.Add("_datosonline_consms", new CStreamReader(System.IO.Path.Combine(b4pdir, b4pdir + "\\SMS.txt"), Encoding.ASCII));
                 string __datosonline__loopvar = ((System.IO.StreamReader)htStreams["_datosonline_consms"]).ReadLine();
@@ -348,28 +348,28 @@ namespace Telnorel
                 while (!(LCompareEqual(var__datosonline_line, "@eof@")))
                 {
                     var__datosonline_words = var__datosonline_line.Split((",").ToCharArray());
-                    if (Math.Min((var__datosonline_localvarlat1 == "" ? 0d : double.Parse(var__datosonline_localvarlat1, (IFormatProvider)cul)), (var__datosonline_localvarlat2 == "" ? 0d : double.Parse(var__datosonline_localvarlat2, (IFormatProvider)cul))) <= ((lat = ((string[])var__datosonline_words)[1]) == null ? 0d : double.Parse(lat == "" ? "0" : lat, (IFormatProvider)cul)))
+                    if (Math.Min((var__datosonline_localvarlat1 == "" ? 0d : double.Parse(var__datosonline_localvarlat1, cul)), (var__datosonline_localvarlat2 == "" ? 0d : double.Parse(var__datosonline_localvarlat2, cul))) <= ((lat = ((string[])var__datosonline_words)[1]) == null ? 0d : double.Parse(lat == "" ? "0" : lat, cul)))
                     {
-                        if (Math.Max((var__datosonline_localvarlat1 == "" ? 0d : double.Parse(var__datosonline_localvarlat1, (IFormatProvider)cul)), (var__datosonline_localvarlat2 == "" ? 0d : double.Parse(var__datosonline_localvarlat2, (IFormatProvider)cul))) >= ((lat = ((string[])var__datosonline_words)[1]) == null ? 0d : double.Parse(lat == "" ? "0" : lat, (IFormatProvider)cul)))
+                        if (Math.Max((var__datosonline_localvarlat1 == "" ? 0d : double.Parse(var__datosonline_localvarlat1, cul)), (var__datosonline_localvarlat2 == "" ? 0d : double.Parse(var__datosonline_localvarlat2, cul))) >= ((lat = ((string[])var__datosonline_words)[1]) == null ? 0d : double.Parse(lat == "" ? "0" : lat, cul)))
                         {
-                            if (Math.Min((var__datosonline_localvarlon1 == "" ? 0d : double.Parse(var__datosonline_localvarlon1, (IFormatProvider)cul)), (var__datosonline_localvarlon2 == "" ? 0d : double.Parse(var__datosonline_localvarlon2, (IFormatProvider)cul))) <= ((lon = ((string[])var__datosonline_words)[2]) == null ? 0d : double.Parse(lon == "" ? "0" : lon, (IFormatProvider)cul)))
+                            if (Math.Min((var__datosonline_localvarlon1 == "" ? 0d : double.Parse(var__datosonline_localvarlon1, cul)), (var__datosonline_localvarlon2 == "" ? 0d : double.Parse(var__datosonline_localvarlon2, cul))) <= ((lon = ((string[])var__datosonline_words)[2]) == null ? 0d : double.Parse(lon == "" ? "0" : lon, cul)))
                             {
-                                if (Math.Max((var__datosonline_localvarlon1 == "" ? 0d : double.Parse(var__datosonline_localvarlon1, (IFormatProvider)cul)), (var__datosonline_localvarlon2 == "" ? 0d : double.Parse(var__datosonline_localvarlon2, (IFormatProvider)cul))) >= ((lon = ((string[])var__datosonline_words)[2]) == null ? 0d : double.Parse(lon == "" ? "0" : lon, (IFormatProvider)cul)))
+                                if (Math.Max((var__datosonline_localvarlon1 == "" ? 0d : double.Parse(var__datosonline_localvarlon1, cul)), (var__datosonline_localvarlon2 == "" ? 0d : double.Parse(var__datosonline_localvarlon2, cul))) >= ((lon = ((string[])var__datosonline_words)[2]) == null ? 0d : double.Parse(lon == "" ? "0" : lon, cul)))
                                 {
-                                    ((Control)__main_temp).Enabled = (bool.Parse("false".ToLower(cul)));
+                                    __main_temp.Enabled = (bool.Parse("false".ToLower(cul)));
                                     double loopEnd = __main_temp.dataTable.DefaultView.Count - 1d;
                                     if (loopEnd >= 0d)
                                     {
                                         loopIndex = "0";
-                                        double loopCounter = double.Parse(loopIndex, (IFormatProvider)cul);
+                                        double loopCounter = double.Parse(loopIndex, cul);
                                         while (loopCounter <= loopEnd)
                                         {
-                                            if (RCompareEqual((string)__main_temp.GetCell("ID", (int)(loopIndex == "" ? 0d : double.Parse(loopIndex, (IFormatProvider)cul)), true), ((id = ((string[])var__datosonline_words)[0]) == null ? "" : id)))
+                                            if (RCompareEqual((string)__main_temp.GetCell("ID", (int)(loopIndex == "" ? 0d : double.Parse(loopIndex, cul)), true), ((id = ((string[])var__datosonline_words)[0]) == null ? "" : id)))
                                             {
                                                 break;
                                             }
                                             double __datosonline__tmpvarin_FN_datosonline__cargardatosonline2temp194;
-                                            loopCounter = (__datosonline__tmpvarin_FN_datosonline__cargardatosonline2temp194 = (loopIndex == "" ? 0d : double.Parse(loopIndex, (IFormatProvider)cul))) + 1d;
+                                            loopCounter = (__datosonline__tmpvarin_FN_datosonline__cargardatosonline2temp194 = (loopIndex == "" ? 0d : double.Parse(loopIndex, cul))) + 1d;
                                             loopIndex = loopCounter.ToString(cul);
                                         }
                                         if (loopCounter > loopEnd)
@@ -401,7 +401,7 @@ namespace Telnorel
 
                     GC.Collect();
                 }
-                ((Control)__main_temp).Enabled = bool.Parse(var__datosonline_variable_temp.ToLower(cul));
+                __main_temp.Enabled = bool.Parse(var__datosonline_variable_temp.ToLower(cul));
                 return "";
             }
             catch (Exception e)
@@ -472,9 +472,9 @@ namespace Telnorel
 
                 do
                 {
-                    var__funciones_cont = ((var__funciones_cont == "" ? 0d : double.Parse(var__funciones_cont, (IFormatProvider)cul)) + 1d).ToString(cul);
-                } while ((var__funciones_cont == "" ? 0d : double.Parse(var__funciones_cont, (IFormatProvider)cul)) < var__funciones_str.Length && var__funciones_str.Substring(((int)(double)(var__funciones_cont == "" ? 0d : double.Parse(var__funciones_cont, (IFormatProvider)cul))), 1) == " ");
-                return _FN_funciones__ltrim = Other.SubString(var__funciones_str, ((int)(double)(var__funciones_cont == "" ? 0d : double.Parse(var__funciones_cont, (IFormatProvider)cul))), ((int)(double)(var__funciones_str.Length - (var__funciones_cont == "" ? 0d : double.Parse(var__funciones_cont, (IFormatProvider)cul)))));
+                    var__funciones_cont = ((var__funciones_cont == "" ? 0d : double.Parse(var__funciones_cont, cul)) + 1d).ToString(cul);
+                } while ((var__funciones_cont == "" ? 0d : double.Parse(var__funciones_cont, cul)) < var__funciones_str.Length && var__funciones_str.Substring(((int)(var__funciones_cont == "" ? 0d : double.Parse(var__funciones_cont, cul))), 1) == " ");
+                return _FN_funciones__ltrim = Other.SubString(var__funciones_str, ((int)(var__funciones_cont == "" ? 0d : double.Parse(var__funciones_cont, cul))), ((int)(var__funciones_str.Length - (var__funciones_cont == "" ? 0d : double.Parse(var__funciones_cont, cul)))));
             }
             catch (Exception e)
             {
