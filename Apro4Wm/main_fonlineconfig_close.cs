@@ -29,8 +29,8 @@ namespace Telnorel {
                     __main_txtdupk.Text = ("");
                     __main_txtducomentario.Text = ("");
                     __main_txtdufecha.Text = (""); 
-                    __main_combodutipo.SelectedIndex = (int)(0);
-                    __main_txtdulim.SelectedIndex = (int)(0);
+                    __main_combodutipo.SelectedIndex = 0;
+                    __main_txtdulim.SelectedIndex = 0;
                     return  "";
                 }
                 if (((string)(__main_tabledu.GetCell(("LATITUD"), (int)(LVal(var__main_i)), true))).Length > 0) {
@@ -79,13 +79,13 @@ namespace Telnorel {
                     __main_combodutipo.SelectedIndex = (int)((((double)(__main_tabledu.GetCell(("TIPO"), (int)(LVal(var__main_i)), false))) - 1));
                 }
                 else {
-                    __main_combodutipo.SelectedIndex = (int)(0);
+                    __main_combodutipo.SelectedIndex = 0;
                 }
                 if (((string)(__main_tabledu.GetCell(("LIMITE"), (int)(LVal(var__main_i)), true))).Length > 0) {
                     string var__main_j = (("0"));
                     double loopEnd = LVal(((__main_txtdulim.Items.Count)-1).ToString(cul));
                     for (double loopCounter = LVal(var__main_j), loopStep = 1; (loopStep > 0 && loopCounter <= loopEnd) || (loopStep <= 0 && loopCounter >= loopEnd); loopCounter = loopCounter + loopStep) {
-                        if (((object)__main_txtdulim.Items[(int)(LVal(var__main_j))]).ToString()==(string)(__main_tabledu.GetCell(("LIMITE"), (int)(LVal(var__main_i)), true))) {
+                        if (__main_txtdulim.Items[(int)(LVal(var__main_j))].ToString()==(string)(__main_tabledu.GetCell(("LIMITE"), (int)(LVal(var__main_i)), true))) {
                             __main_txtdulim.SelectedIndex = (int)(LVal(var__main_j));
                             break;
                         }
@@ -93,7 +93,7 @@ namespace Telnorel {
                     }
                 }
                 else {
-                    __main_txtdulim.SelectedIndex = (int)(0);
+                    __main_txtdulim.SelectedIndex = 0;
                 }
                 return "";
             } catch (Exception __ex__) {
@@ -105,36 +105,36 @@ namespace Telnorel {
             try {
                 switch (var__main_i) {
                     case "1":
-                        __main_timersonidos.Interval = (int)(2000);
+                        __main_timersonidos.Interval = 2000;
                         break;
                     case "2":
-                        __main_timersonidos.Interval = (int)(1800);
+                        __main_timersonidos.Interval = 1800;
                         break;
                     case "3":
-                        __main_timersonidos.Interval = (int)(1400);
+                        __main_timersonidos.Interval = 1400;
                         break;
                     case "4":
-                        __main_timersonidos.Interval = (int)(1200);
+                        __main_timersonidos.Interval = 1200;
                         break;
                     case "5":
-                        __main_timersonidos.Interval = (int)(1000);
+                        __main_timersonidos.Interval = 1000;
                         break;
                     case "6":
-                        __main_timersonidos.Interval = (int)(900);
+                        __main_timersonidos.Interval = 900;
                         break;
                     case "7":
-                        __main_timersonidos.Interval = (int)(800);
+                        __main_timersonidos.Interval = 800;
                         break;
                     case "8":
                     case "9":
                     case "10":
-                        __main_timersonidos.Interval = (int)(700);
+                        __main_timersonidos.Interval = 700;
                         break;
                     default:
                         if (""==var__main_i) {
                             var__main_i = (("0"));
                         }
-                        __main_timersonidos.Interval = (int)(700);
+                        __main_timersonidos.Interval = 700;
                         break;
                 }
                 return "";
@@ -335,7 +335,7 @@ namespace Telnorel {
 
         private string  __main_imglimvel70_click() {
             try {
-                __main_numlimitadorvel.SelectedIndex = (int)(6);
+                __main_numlimitadorvel.SelectedIndex = 6;
                 return "";
             } catch (Exception __ex__) {
                 ShowError(__ex__, "__main_imglimvel70_click"); return "";
@@ -344,7 +344,7 @@ namespace Telnorel {
 
         private string  __main_imglimvel30_click() {
             try {
-                __main_numlimitadorvel.SelectedIndex = (int)(2);
+                __main_numlimitadorvel.SelectedIndex = 2;
                 return "";
             } catch (Exception __ex__) {
                 ShowError(__ex__, "__main_imglimvel30_click"); return "";
@@ -353,21 +353,21 @@ namespace Telnorel {
 
         private string  __main_fvolumen_close() {
             try {
-                __main_reg1.SetDWordValue(var__main_regkey,"SonidoVolVoz",(int)(__main_trackvolvoz.Value));
+                __main_reg1.SetDWordValue(var__main_regkey,"SonidoVolVoz",__main_trackvolvoz.Value);
                 var__main_sonidovolvoz=(__main_trackvolvoz.Value.ToString(cul));
-                __main_reg1.SetDWordValue(var__main_regkey,"SonidoPanVoz",(int)(__main_trackpanvoz.Value));
+                __main_reg1.SetDWordValue(var__main_regkey,"SonidoPanVoz",__main_trackpanvoz.Value);
                 var__main_sonidopanvoz=(__main_trackpanvoz.Value.ToString(cul));
-                __main_reg1.SetDWordValue(var__main_regkey,"SonidoVolRD",(int)(__main_trackvolrd.Value));
+                __main_reg1.SetDWordValue(var__main_regkey,"SonidoVolRD",__main_trackvolrd.Value);
                 var__main_sonidovolrd=(__main_trackvolrd.Value.ToString(cul));
-                __main_reg1.SetDWordValue(var__main_regkey,"SonidoPanRD",(int)(__main_trackpanrd.Value));
+                __main_reg1.SetDWordValue(var__main_regkey,"SonidoPanRD",__main_trackpanrd.Value);
                 var__main_sonidopanrd=(__main_trackpanrd.Value.ToString(cul));
-                __main_reg1.SetDWordValue(var__main_regkey,"SonidoVolProx",(int)(__main_trackvolprox.Value));
+                __main_reg1.SetDWordValue(var__main_regkey,"SonidoVolProx",__main_trackvolprox.Value);
                 var__main_sonidovolprox=(__main_trackvolprox.Value.ToString(cul));
-                __main_reg1.SetDWordValue(var__main_regkey,"SonidoPanProx",(int)(__main_trackpanprox.Value));
+                __main_reg1.SetDWordValue(var__main_regkey,"SonidoPanProx",__main_trackpanprox.Value);
                 var__main_sonidopanprox=(__main_trackpanprox.Value.ToString(cul));
-                __main_reg1.SetDWordValue(var__main_regkey,"SonidoVolEx",(int)(__main_trackvolex.Value));
+                __main_reg1.SetDWordValue(var__main_regkey,"SonidoVolEx",__main_trackvolex.Value);
                 var__main_sonidovolex=(__main_trackvolex.Value.ToString(cul));
-                __main_reg1.SetDWordValue(var__main_regkey,"SonidoPanEx",(int)(__main_trackpanex.Value));
+                __main_reg1.SetDWordValue(var__main_regkey,"SonidoPanEx",__main_trackpanex.Value);
                 var__main_sonidopanex=(__main_trackpanex.Value.ToString(cul));
                 return "";
             } catch (Exception __ex__) {
@@ -390,7 +390,7 @@ namespace Telnorel {
                 string var__main_s = ((System.Math.Floor(__main_response.ContentLength/4096d))).ToString(cul);
                 string var__main_j = (("0"));
                 string var__main_i = (var__main_s);
-                __main_progressbarupdate.Minimum = (int)(0);
+                __main_progressbarupdate.Minimum = 0;
                 __main_progressbarupdate.Maximum = (int)((LVal(var__main_i)+200));
                 var__main_j = (("0"));
                 if (htControls["__main_reader"]!=null) {
