@@ -201,7 +201,7 @@ namespace Telnorel
 					return "";
 				}
 				__main_update_du();
-				__main_tabledu.CurrentCell = new DataGridCell((int)(double)(__main_tabledu.dataTable.DefaultView.Count - 1), __main_tabledu.dataTable.Columns["LATITUD"].Ordinal);
+				__main_tabledu.CurrentCell = new DataGridCell(__main_tabledu.dataTable.DefaultView.Count - 1, __main_tabledu.dataTable.Columns["LATITUD"].Ordinal);
 				__main_ver_registro_du(__main_tabledu.CurrentCell.RowNumber.ToString(cul));
 				return "";
 			} catch (Exception __ex__) {
@@ -320,8 +320,8 @@ namespace Telnorel
 				__main_qryconfig.SetParameter("COM", Other.SubString(__main_txtducomentario.Text, 0, 100));
 				__main_qryconfig.SetParameter("FECHA", __main_txtdufecha.Text);
 				__main_qryconfig.SetParameter("TIPO", __funciones_trim(Other.SubString(__main_combodutipo.Items[__main_combodutipo.SelectedIndex].ToString(), 0, 3)));
-				__main_qryconfig.SetParameter("LAT1", (string)(__main_tabledu.GetCell("LATITUD", (int)(double)(__main_tabledu.CurrentCell.RowNumber), true)));
-				__main_qryconfig.SetParameter("LON1", (string)(__main_tabledu.GetCell("LONGITUD", (int)(double)(__main_tabledu.CurrentCell.RowNumber), true)));
+				__main_qryconfig.SetParameter("LAT1", (string)(__main_tabledu.GetCell("LATITUD", __main_tabledu.CurrentCell.RowNumber, true)));
+				__main_qryconfig.SetParameter("LON1", (string)(__main_tabledu.GetCell("LONGITUD", __main_tabledu.CurrentCell.RowNumber, true)));
 				if (__main_txtdulim.SelectedIndex.ToString(cul) == (-1d).ToString(cul)) {
 					__main_qryconfig.SetParameter("LIM", "0");
 					__main_txtdulim.SelectedIndex = 0;
@@ -343,15 +343,15 @@ namespace Telnorel
 				__main_qryconfig.CommandText = __main_qryconfig.CommandText + " AND LONGITUD =@LON1";
 				__main_qryconfig.ExecuteNonQuery();
 				__main_dbconfig.EndTransaction();
-				__main_tabledu.SetCell("LATITUD", (int)(double)(__main_tabledu.CurrentCell.RowNumber), __main_txtdulat.Text);
-				__main_tabledu.SetCell("LONGITUD", (int)(double)(__main_tabledu.CurrentCell.RowNumber), __main_txtdulong.Text);
-				__main_tabledu.SetCell("RUMBO", (int)(double)(__main_tabledu.CurrentCell.RowNumber), __main_txtdurumbo.Text);
-				__main_tabledu.SetCell("CARRETERA", (int)(double)(__main_tabledu.CurrentCell.RowNumber), __main_txtducarretera.Text);
-				__main_tabledu.SetCell("PK", (int)(double)(__main_tabledu.CurrentCell.RowNumber), __main_txtdupk.Text);
-				__main_tabledu.SetCell("COMENTARIO", (int)(double)(__main_tabledu.CurrentCell.RowNumber), __main_txtducomentario.Text);
-				__main_tabledu.SetCell("FECHA", (int)(double)(__main_tabledu.CurrentCell.RowNumber), __main_txtdufecha.Text);
-				__main_tabledu.SetCell("TIPO", (int)(double)(__main_tabledu.CurrentCell.RowNumber), __funciones_trim(Other.SubString(__main_combodutipo.Items[__main_combodutipo.SelectedIndex].ToString(), 0, 3)));
-				__main_tabledu.SetCell("LIMITE", (int)(double)(__main_tabledu.CurrentCell.RowNumber), __funciones_trim(Other.SubString(__main_txtdulim.Items[__main_txtdulim.SelectedIndex].ToString(), 0, 3)));
+				__main_tabledu.SetCell("LATITUD", __main_tabledu.CurrentCell.RowNumber, __main_txtdulat.Text);
+				__main_tabledu.SetCell("LONGITUD", __main_tabledu.CurrentCell.RowNumber, __main_txtdulong.Text);
+				__main_tabledu.SetCell("RUMBO", __main_tabledu.CurrentCell.RowNumber, __main_txtdurumbo.Text);
+				__main_tabledu.SetCell("CARRETERA", __main_tabledu.CurrentCell.RowNumber, __main_txtducarretera.Text);
+				__main_tabledu.SetCell("PK", __main_tabledu.CurrentCell.RowNumber, __main_txtdupk.Text);
+				__main_tabledu.SetCell("COMENTARIO", __main_tabledu.CurrentCell.RowNumber, __main_txtducomentario.Text);
+				__main_tabledu.SetCell("FECHA", __main_tabledu.CurrentCell.RowNumber, __main_txtdufecha.Text);
+				__main_tabledu.SetCell("TIPO", __main_tabledu.CurrentCell.RowNumber, __funciones_trim(Other.SubString(__main_combodutipo.Items[__main_combodutipo.SelectedIndex].ToString(), 0, 3)));
+				__main_tabledu.SetCell("LIMITE", __main_tabledu.CurrentCell.RowNumber, __funciones_trim(Other.SubString(__main_txtdulim.Items[__main_txtdulim.SelectedIndex].ToString(), 0, 3)));
 				return "";
 			} catch (Exception __ex__) {
 				__main_dbconfig.EndTransaction();
