@@ -339,7 +339,7 @@ public partial class b4p {
         string months = "";
         try {
             var__funcionesgps_nyearh = ((var__funcionesgps_nyearh == "" ? 0d : double.Parse(var__funcionesgps_nyearh, cul)) - 1d).ToString(cul);
-            months = (System.Math.Floor((double)((var__funcionesgps_nyearh == "" ? 0d : double.Parse(var__funcionesgps_nyearh, cul)) / 19d)) * 235d).ToString(cul);
+            months = (System.Math.Floor((var__funcionesgps_nyearh == "" ? 0d : double.Parse(var__funcionesgps_nyearh, cul)) / 19d) * 235d).ToString(cul);
             var__funcionesgps_nyearh = ((var__funcionesgps_nyearh == "" ? 0d : double.Parse(var__funcionesgps_nyearh, cul)) % 19d).ToString(cul);
             months = ((months == "" ? 0d : double.Parse(months, cul)) + (12d * (var__funcionesgps_nyearh == "" ? 0d : double.Parse(var__funcionesgps_nyearh, cul)))).ToString(cul);
             if ((var__funcionesgps_nyearh == "" ? 0d : double.Parse(var__funcionesgps_nyearh, cul)) >= 17d) { 
