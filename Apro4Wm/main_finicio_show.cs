@@ -147,8 +147,7 @@ namespace Telnorel
                         __main_comboconfighuso.SelectedIndex = ((int)(__main_av == "" ? 0d : double.Parse(__main_av, cul)));
                         break;
                     }
-                    double __main__tmpvarin__av123;
-                    loopCounter = (__main__tmpvarin__av123 = (__main_av == "" ? 0d : double.Parse(__main_av, cul))) + 1d;
+                    loopCounter = (__main_av == "" ? 0d : double.Parse(__main_av, cul)) + 1d;
                     __main_av = loopCounter.ToString(cul);
                 }
                 if (__main_dsconfig.GetValue(8) == "0")
@@ -368,8 +367,7 @@ namespace Telnorel
                                             {
                                                 break;
                                             }
-                                            double __datosonline__tmpvarin_FN_datosonline__cargardatosonline2temp194;
-                                            loopCounter = (__datosonline__tmpvarin_FN_datosonline__cargardatosonline2temp194 = (loopIndex == "" ? 0d : double.Parse(loopIndex, cul))) + 1d;
+                                            loopCounter = (loopIndex == "" ? 0d : double.Parse(loopIndex, cul)) + 1d;
                                             loopIndex = loopCounter.ToString(cul);
                                         }
                                         if (loopCounter > loopEnd)
@@ -465,7 +463,6 @@ namespace Telnorel
         private string __funciones_ltrim(string var__funciones_str)
         {
             string var__funciones_cont = "";
-            string _FN_funciones__ltrim = "";
             try
             {
                 var__funciones_cont = ((int)(double)(-1d)).ToString(cul);
@@ -474,7 +471,7 @@ namespace Telnorel
                 {
                     var__funciones_cont = ((var__funciones_cont == "" ? 0d : double.Parse(var__funciones_cont, cul)) + 1d).ToString(cul);
                 } while ((var__funciones_cont == "" ? 0d : double.Parse(var__funciones_cont, cul)) < var__funciones_str.Length && var__funciones_str.Substring(((int)(var__funciones_cont == "" ? 0d : double.Parse(var__funciones_cont, cul))), 1) == " ");
-                return _FN_funciones__ltrim = Other.SubString(var__funciones_str, ((int)(var__funciones_cont == "" ? 0d : double.Parse(var__funciones_cont, cul))), ((int)(var__funciones_str.Length - (var__funciones_cont == "" ? 0d : double.Parse(var__funciones_cont, cul)))));
+                return Other.SubString(var__funciones_str, ((int)(var__funciones_cont == "" ? 0d : double.Parse(var__funciones_cont, cul))), ((int)(var__funciones_str.Length - (var__funciones_cont == "" ? 0d : double.Parse(var__funciones_cont, cul)))));
             }
             catch (Exception e)
             {
