@@ -91,10 +91,10 @@ namespace Registry
 				(IntPtr)0,
 				ref lkey,
 				ref disposition);
+			Close(parent);
 			if(retval != 0)
 				throw new System.Runtime.InteropServices.ExternalException("An error occured creating the registry key.");
 
-			Close(parent);
 			Close(lkey);
 		}
 
@@ -217,6 +217,7 @@ namespace Registry
 			int result= RegQueryValueEx(handle,ValueName,0,ref lpType,null,ref bufferSize);
 			if(result == 87)
 			{
+				Close(handle);
 				return null;
 			}
 
@@ -352,6 +353,8 @@ namespace Registry
 			Close(handle);
 			if(retval == 87)
 				throw new System.ArgumentException("name is not a valid reference to a value (and throwOnMissingValue is true) or name is null");
+			if(retval != 0)
+				throw new System.Runtime.InteropServices.ExternalException("An error occured deleting the value");
 		}
 
 
