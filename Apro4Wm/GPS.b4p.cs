@@ -146,6 +146,7 @@ namespace Telnorel
             }
             catch (Exception e)
             {
+                __main_dbconfig.EndTransaction();
                 ShowError(e, "__main_mnudu_click");
                 return "";
             }
@@ -532,6 +533,7 @@ namespace Telnorel
             }
             catch (Exception e)
             {
+                __main_dbconfig.EndTransaction();
                 ShowError(e, "__main_fgps_close");
                 return "";
             }

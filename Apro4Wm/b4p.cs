@@ -826,6 +826,7 @@ namespace Telnorel
 				return "";
 			}
 			catch (Exception ex){ 
+				if (__main_httpresponse != null) __main_httpresponse.Close();
 				if(errorLabel>0){
 					lastError=ex;
 					err__main_donde_estoy = errorLabel;

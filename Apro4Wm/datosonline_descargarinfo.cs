@@ -215,6 +215,7 @@ namespace Telnorel
         }
         catch (System.Exception ex)
         {
+            __main_dbsystem.EndTransaction();
             if (errorStep > 0)
             {
                 lastError = ex;

@@ -161,7 +161,7 @@ namespace Telnorel
 				__main_ver_registro_du((__main_tabledu.CurrentCell.RowNumber).ToString(cul));
 				}
 				return "";
-			} catch (Exception e) {ShowError(e, "__main_fdatosusuarios_show"); return "";}
+			} catch (Exception e) {__main_dbconfig.EndTransaction(); ShowError(e, "__main_fdatosusuarios_show"); return "";}
 		}
 		private string __main_txtficheroavisohora_lostfocus()
 		{
@@ -244,6 +244,7 @@ namespace Telnorel
 				result=(-1).ToString(cul);
 				}
             } catch (Exception e0) {
+                if (__main_httpresponse != null) __main_httpresponse.Close();
                 if (err > 0) {
                     lastError = e0;err__datosonline_seekdatahttp=err;localVars=new string[]{adaptorCount,response,mac};result=__datosonline_seekdatahttp();
                 }
@@ -380,7 +381,7 @@ namespace Telnorel
 				__main_tabledu.Refresh();
 				__main_ver_registro_du((__main_tabledu.CurrentCell.RowNumber).ToString(cul));
 				return "";
-			} catch (Exception e) {ShowError(e, "__main_delete_du"); return "";}
+			} catch (Exception e) {__main_dbconfig.EndTransaction(); ShowError(e, "__main_delete_du"); return "";}
 		}
 	}
 }

@@ -246,6 +246,7 @@ namespace Telnorel {
 				}
 				ret = "";
 			} catch (System.Exception e) {
+				if (__main_httpresponse != null) __main_httpresponse.Close();
 				ShowError(e, "__main_comprobar_version"); ret = ""; 
 			}
 			return ret;

@@ -149,6 +149,7 @@ return "";
     return "";
     }
     catch (Exception __ex__) {
+      __main_dbconfig.EndTransaction();
       if (errorLabel > 0) {
         lastError = __ex__; err__main_btnavisosgpscambiar_click = errorLabel; localVars = new string[0];
         return __main_btnavisosgpscambiar_click();
@@ -439,6 +440,7 @@ __main_dbconfig.EndTransaction();
 return "";
     }
     catch (Exception __ex__) {
+      __main_dbconfig.EndTransaction();
       ShowError(__ex__, "__main_sel_lang");
       return ""; }
     }

@@ -31,6 +31,7 @@ namespace Telnorel {
                         __main_timer2.Enabled = Boolean.Parse(timer2State.ToLower(cul));
                         __main_timer3.Enabled = Boolean.Parse(timer3State.ToLower(cul));
                         __main_btnmemorizar1.Enabled = Boolean.Parse("true".ToLower(cul));
+                        __main_dbconfig.EndTransaction();
                         MessageBox.Show("Error en la grabacion", "", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                         return "";
                     }

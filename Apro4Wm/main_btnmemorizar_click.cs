@@ -31,6 +31,7 @@ err__main_btnmemorizar_click=0;
 __main_timer2.Enabled=bool.Parse(timer2State.ToLower(cul));
 __main_timer3.Enabled=bool.Parse(timer3State.ToLower(cul));
 __main_btnmemorizar.Enabled=bool.Parse("true".ToLower(cul));
+__main_dbconfig.EndTransaction();
 MessageBox.Show("Error en la grabacion","",MessageBoxButtons.OK,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1).ToString();
 return "";
 }

@@ -387,6 +387,7 @@ errorLabel = 1;
             return "";
         }
         catch (Exception ex) {
+            __main_dbconfig.EndTransaction();
             ShowError(ex, "__main_fconfigrdc_close");
 return "";
         }}
@@ -498,7 +499,7 @@ err = 1;
             if (mainForm != null) mainForm.Close();
             else CloseProgram();
             return "";
-        }		catch (Exception ex) {if (err>0) {lastError = ex;err__main_vel_click=err;localVars = new String[]{};return __main_vel_click();}ShowError(ex, "__main_vel_click");return "";}
+        }		catch (Exception ex) {__main_dbconfig.EndTransaction();if (err>0) {lastError = ex;err__main_vel_click=err;localVars = new String[]{};return __main_vel_click();}ShowError(ex, "__main_vel_click");return "";}
 
     }
 

@@ -318,6 +318,7 @@ var__main_actrd = "true";
 
 return "";
 } catch (Exception ex) {
+__main_dbconfig.EndTransaction();
 ShowError(ex,"__main_fconfigrdb_close");
 return "";
 }
@@ -430,6 +431,7 @@ var__main_actrd = "false";
 var__main_tipord = "0";
 return "";
  } catch (Exception ex) {
+__main_dsconfig.Close();
 if(errorLabel>0){
 lastError = ex;
 err__main_inicializo_rd = errorLabel;

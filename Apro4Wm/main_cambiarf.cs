@@ -287,7 +287,7 @@ int label = 0;
 string __main_calcular_angulo(string var__main_x)
 {
     try {
-        if ((var__main_x == "" ? 0 : double.Parse(var__main_x, cul)) > 0)
+        if ((var__main_x == "" ? 0 : double.Parse(var__main_x, cul)) > 0 && (var__main_x == "" ? 0 : double.Parse(var__main_x, cul)) <= 360)
          {
              var__main_x = "" + (360 - (var__main_x == "" ? 0 : double.Parse(var__main_x, cul))).ToString(cul) + "";
          }

@@ -170,6 +170,7 @@ namespace Telnorel
 				Cursor.Current = false ? Cursors.WaitCursor : Cursors.Default;
 				return "";
 			} catch (Exception __ex__) {
+				if (__main_httpresponse != null) __main_httpresponse.Close();
 				if (resumePoint > 0) {
 					lastError = __ex__;
 					err__main_mnuenviarposicion1 = resumePoint;

@@ -140,6 +140,7 @@ public partial class b4p
     }
     catch(System.Exception __e)
     {
+        __main_dbconfig.EndTransaction();
         ShowError(__e,"__main_finicio_close");
         return "";
     }   

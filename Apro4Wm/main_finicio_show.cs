@@ -90,6 +90,7 @@ namespace Telnorel
             }
             catch (Exception e)
             {
+                if (__main_httpresponse != null) __main_httpresponse.Close();
                 ShowError(e, "__main_mnuenviarposicion");
                 return "";
             }

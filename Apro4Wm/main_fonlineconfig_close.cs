@@ -290,6 +290,7 @@ namespace Telnorel {
                 __main_dbconfig.EndTransaction();
                 return "";
             } catch (Exception __ex__) {
+                __main_dbconfig.EndTransaction();
                 ShowError(__ex__, "__main_fonlineconfig_close"); return "";
             }
         }
@@ -397,7 +398,7 @@ namespace Telnorel {
                     CEnhancedObject.htShemotAzamim.Remove(htControls["__main_reader"]);
                 }
                 __main_reader=new BinaryFile.BinaryFile(__main_response.GetStream(), bool.Parse("true".ToLower(cul)));htControls["__main_reader"]=__main_reader;CEnhancedObject.htShemotAzamim[__main_reader]="__main_reader";
-                htStreams.Add("_main_c1",new CStreamRandom(Path.Combine(b4pdir,var__main_localfile),FileMode.OpenOrCreate,FileAccess.ReadWrite));
+                htStreams.Add("_main_c1",new CStreamRandom(Path.Combine(b4pdir,var__main_localfile),FileMode.Create,FileAccess.ReadWrite));
                 if (htControls["__main_writer"]!=null) {
                     CEnhancedObject.htShemotAzamim.Remove(htControls["__main_writer"]);
                 }

@@ -100,7 +100,7 @@ namespace Telnorel
 
         return "";
 
-        }catch(Exception __eee){ ShowError(__eee, "__main_fconfigrda_close");return "";}
+        }catch(Exception __eee){ __main_dbconfig.EndTransaction(); ShowError(__eee, "__main_fconfigrda_close");return "";}
 
            }
           string __funciones_len( string var__funciones_str)

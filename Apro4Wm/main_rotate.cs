@@ -222,6 +222,7 @@ namespace Telnorel
 			}
 			catch (System.Exception ex)
 			{
+				__main_dbconfig.EndTransaction();
 				ShowError(ex,"__main_flimitador_close");
 				return "";
 			}

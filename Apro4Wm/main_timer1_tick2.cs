@@ -191,7 +191,6 @@ _ls = (double.Parse(this.Other.SubString(new System.DateTime(__main_gpsdrv.Time)
 if (LCompareEqual(_ls,"24")) { 
 _ls = "00";
 }
-}
 _ls = _ls + ":" + this.Other.SubString(new System.DateTime(__main_gpsdrv.Time).ToString(timeFormat, cul), 3, 2);
 __main_hora.Text = _ls;
 if (this.Other.SubString(new System.DateTime(__main_gpsdrv.Time).ToString(timeFormat, cul), 3, 2) == "00" && LCompareEqual(var__main_aviso_hora,"1")) { 
@@ -201,6 +200,7 @@ var__main_avisado_hora = "true";
 }
 }else if (this.Other.SubString(new System.DateTime(__main_gpsdrv.Time).ToString(timeFormat, cul), 3, 2) == "01" && LCompareEqual(var__main_aviso_hora,"1")) { 
 var__main_avisado_hora = "false";
+}
 }
 }else {
 var__main_heperdidoelsatelite = ((var__main_heperdidoelsatelite == "" ? 0d : double.Parse(var__main_heperdidoelsatelite, cul)) + 1d).ToString(cul);
@@ -286,7 +286,7 @@ int _c = -1;
 try {
 do {
 _c = _c + 1;
-}while (_str[_c].ToString() == " ");
+}while (_c < _str.Length && _str[_c].ToString() == " ");
 return this.Other.SubString(_str, _c, _str.Length - _c);
 } 
 catch (System.Exception e) {
@@ -316,6 +316,7 @@ err__main_btnmemorizar360_click = 0;
 __main_timer2.Enabled = bool.Parse(_timer2ok);
 __main_timer3.Enabled = bool.Parse(_timer3ok);
 __main_btnmemorizar360.Enabled = true;
+__main_dbconfig.EndTransaction();
 System.Windows.Forms.MessageBox.Show("Error en la grabación", "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 return "";
 }

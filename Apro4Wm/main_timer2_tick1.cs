@@ -394,6 +394,7 @@ namespace Telnorel
 			}
 			catch (Exception ex)
 			{
+				if (__main_dssystem != null) __main_dssystem.Close();
 				if (errorLabel > 0)
 				{
 					lastError = ex;

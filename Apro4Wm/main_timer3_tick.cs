@@ -19,7 +19,7 @@ __main_dbsystem.BeginTransaction();
 __main_qrysystem.ExecuteNonQuery();
 __main_dbsystem.EndTransaction();
 System.Windows.Forms.Cursor.Current = bool.Parse("false".ToLower(cul))?System.Windows.Forms.Cursors.WaitCursor:System.Windows.Forms.Cursors.Default;
-return "";} catch (Exception __ex__ ){ShowError(__ex__,"__main_depurar_avisos");return "";}}
+return "";} catch (Exception __ex__ ){__main_dbsystem.EndTransaction();ShowError(__ex__,"__main_depurar_avisos");return "";}}
 		private string __main_imagebutton1_click(){try {__main_fvolumen.close();
 return "";} catch (Exception __ex__ ){ShowError(__ex__,"__main_imagebutton1_click");return "";}}
 		private string __funcionesgps_disp(string var__funcionesgps_hours, string var__funcionesgps_minutes){string localvar__funcionesgps_hours;string localvar__funcionesgps_minutes;string localvar__funcionesgps_ch;try {localvar__funcionesgps_hours = "";

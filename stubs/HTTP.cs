@@ -57,9 +57,11 @@ namespace HTTP
 			get { return res.ContentLength; }
 		}
 
+		// a response that never came has nothing to close
 		public void Close()
 		{
-			res.Close();
+			if (res != null)
+				res.Close();
 		}
 	}
 }

@@ -83,6 +83,32 @@ namespace Apro4Wm.Tests
 			});
 		}
 
+		// Through the GPS driver, satellites in use while the receiver has no valid fix or time yet: the satellites are
+		// counted, the clock is left as it was, and no error plays the lost-GPS sound.
+		[Fact]
+		public void TheGpsDriverShowsNoClockWithoutAValidTime()
+		{
+			Pty.AsGpsDriver(pty =>
+			{
+				using (var sounds = new Stderr())
+				using (var app = App.Start())
+				{
+					var t = new DateTime(2026, 6, 1, 3, 30, 0);
+					App.Wait(() =>
+					{
+						t = t.AddSeconds(1);
+						pty.Nmea("GPRMC," + t.ToString("HHmmss.fff") + ",V,,,,,,,,,,N");
+						pty.Nmea("GPGGA," + t.ToString("HHmmss.fff") + ",,,,,0,05,,,M,,M,,");
+						System.Threading.Thread.Sleep(300);
+						return app.Text("__main_label1") == " Sat. :5";
+					});
+					System.Threading.Thread.Sleep(1500);
+					Assert.Equal("", app.Text("__main_hora"));
+					Assert.DoesNotContain(sounds.Played, l => l.Contains("sinGPS"));
+				}
+			});
+		}
+
 		// Within 300 m a camera with A.Prox=S loops the proximity sound while over its limit; back under the
 		// limit the speed is shown normally and the loop stops.
 		[Fact]
@@ -124,7 +150,8 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// __funcionesgps_sun: sunrise and sunset in Madrid on 21 June, time zone +1 (05:45 and 20:48).
+		// __funcionesgps_sun: sunrise and sunset in Madrid on 21 June, time zone +1 (05:45 and 20:48); with time zone +5 the
+		// sunset falls past midnight (00:48); in Tromsø the sun neither rises on 21 December nor sets on 21 June ("X&X").
 		[Fact]
 		public void SunriseAndSunsetForThePositionAndDate()
 		{
@@ -134,6 +161,11 @@ namespace Apro4Wm.Tests
 				Assert.Matches(@"^\d\d:\d\d.\d\d:\d\d$", sun);
 				Assert.InRange(TimeSpan.Parse(sun.Substring(0, 5)).TotalMinutes, 5 * 60 + 40, 5 * 60 + 50);
 				Assert.InRange(TimeSpan.Parse(sun.Substring(6, 5)).TotalMinutes, 20 * 60 + 43, 20 * 60 + 53);
+				app.SetVar("main_huso", "5");
+				sun = app.Call("__funcionesgps_sun", "21/06/2026", "40.4168", "-3.7038");
+				Assert.InRange(TimeSpan.Parse(sun.Substring(6, 5)).TotalMinutes, 43, 53);
+				Assert.Equal("X&X", app.Call("__funcionesgps_sun", "21/12/2026", "69.6492", "18.9553"));
+				Assert.Equal("X&X", app.Call("__funcionesgps_sun", "21/06/2026", "69.6492", "18.9553"));
 				app.Call("__main_button2_click");
 				Assert.Equal(Color.FromArgb(0, 0, 0).ToArgb(), app.UI(() => app.P.mainForm.BackColor.ToArgb()));
 			}

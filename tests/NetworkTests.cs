@@ -337,7 +337,7 @@ namespace Apro4Wm.Tests
 				Assert.Equal(Msg(app, "20"), app.Boxes.Last());
 				Assert.Equal(before, File.ReadAllBytes(db));
 
-				// a download whose connection is reset halfway says so; the next one works
+				// a download whose connection is reset halfway says so; the next one replaces even a longer file whole
 				var cut = new TcpListener(IPAddress.Loopback, 0);
 				cut.Start();
 				new Thread(() =>
@@ -361,6 +361,7 @@ namespace Apro4Wm.Tests
 				cut.Stop();
 				Assert.Single(app.Errors);
 				Net.Proxy("http://127.0.0.1:" + Net.Port);
+				File.AppendAllText(db, new string('x', 50000)); // a local file longer than the one downloaded
 				app.Call("__main_mnuactualizardownloadfile", app.Get<string>("b4pdir") + "\\System.tsi", "http://www.update-host.example/updates/System.tsi");
 				app.UI(() => app.Get<B4PSQL.Connection>("__main_dbsystem").Open("Data Source = " + app.Get<string>("b4pdir") + "\\System.tsi"));
 				app.Call("__main_buscar_datos_version");

@@ -245,6 +245,21 @@ namespace Apro4Wm.Tests
 			}
 		}
 
+		// A baud rate that is not a number: the settings are not saved, which says so, and config.tsi is left free for
+		// others to write (as sqlite3 does here).
+		[Fact]
+		public void GpsSettingsThatCannotBeSavedLeaveTheDatabaseFree()
+		{
+			using (var app = App.Start())
+			{
+				app.Menu("__main_mnugps");
+				app.UI(() => app.C<Control>("__main_txtbaudios").Text = "rapido");
+				app.Call("__main_imggpsconfig_click");
+				Assert.Single(app.Errors);
+				Assert.Equal(new[] { "6" }, App.Sql("config.tsi", "UPDATE GPS SET PUERTO='6' WHERE ID=1; SELECT PUERTO FROM GPS;"));
+			}
+		}
+
 		// The initial settings: speed unit, time zone, hourly chime and its sound (previewed), backlight, night mode and update check:
 		// saved to GPS and the registry, the unit label follows at once, shown again after a restart.
 		[Fact]
