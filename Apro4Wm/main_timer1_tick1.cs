@@ -574,7 +574,7 @@ errorLabel = 1;
 						if (__main_gps1.UTCDate != "")
 						{ /*Source/main.bas(267.6)*/
 #line 267 "Source/main.bas"
-							__main_fecha.Text = Other.SubString(__main_gps1.UTCDate, 0, 2) + "/" + Other.SubString(__main_gps1.UTCDate, 2, 2) + "/" + Other.SubString(__main_gps1.UTCDate, 4, 2); /*Source/main.bas(268.7)*/
+							__main_fecha.Text = DateTime.ParseExact(__main_gps1.UTCDate + Other.SubString(__main_gps1.UTCTime, 0, 2), "ddMMyyHH", cul).AddHours(var__main_huso==""? 0.0: double.Parse(var__main_huso, cul)).ToString("dd/MM/yy", cul); /*Source/main.bas(268.7)*/
 #line 268 "Source/main.bas"
 							if (double.Parse(Other.SubString(__main_gps1.UTCTime, 0, 2), cul) + (var__main_huso==""? 0.0: double.Parse(var__main_huso, cul)) > 24.0)
 							{ /*Source/main.bas(272.7)*/

@@ -178,7 +178,7 @@ __main_imgsignal.Visible = false;
 }
 }
 if (__main_gpsdrv.Time.ToString(cul) != __main_gpsdrv.InvalidData.ToString(cul)) { 
-_ls = new System.DateTime(__main_gpsdrv.Time).ToString(dateFormat, cul);
+_ls = new System.DateTime(__main_gpsdrv.Time).AddHours(var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul)).ToString(dateFormat, cul);
 _ls = this.Other.SubString(_ls, 0, 6) + this.Other.SubString(_ls, 8, 2);
 __main_fecha.Text = _ls;
 if (double.Parse(this.Other.SubString(new System.DateTime(__main_gpsdrv.Time).ToString(timeFormat, cul), 0, 2), cul) + (var__main_huso == "" ? 0d : double.Parse(var__main_huso, cul)) > 24) { 

@@ -59,7 +59,7 @@ namespace Apro4Wm.Tests
 		}
 
 		// Through the GPS driver, wrapping around 0: a camera watching 355 warns a car heading 2 (the heading window
-		// passes north); with time zone -5, 03:30 UTC shows 22:30.
+		// passes north); with time zone -5, 03:30 UTC on 1 June shows 22:30 on 31 May.
 		[Fact]
 		public void TheGpsDriverWrapsTheHeadingPastNorthAndTheHourPastMidnight()
 		{
@@ -75,6 +75,7 @@ namespace Apro4Wm.Tests
 					Action<Func<bool>> fixUntil = taken => App.Wait(() => { t = t.AddSeconds(1); pty.Fix(42.0, 2.5, 30, 2, t); System.Threading.Thread.Sleep(300); return taken(); });
 					fixUntil(() => app.Text("__main_lat") != "");
 					Assert.Equal("22:30", app.Text("__main_hora"));
+					Assert.Equal("31/05/26", app.Text("__main_fecha"));
 					app.SetVar("main_contadortick2", "5");
 					fixUntil(() => app.Var("main_actgps") == "true");
 					Assert.Equal("Norte", app.Text("__main_lblavisocrta"));
@@ -129,7 +130,7 @@ namespace Apro4Wm.Tests
 			}
 		}
 
-		// Speed in mph and knots; the hour with the time zone past midnight shows 00, and before it (time zone -5) the day before's hour.
+		// Speed in mph and knots; the hour with the time zone past midnight shows 00 on the next day, and before it (time zone -5) the day before's hour and date.
 		[Fact]
 		public void SpeedUnitsAndTheHourPastMidnight()
 		{
@@ -140,6 +141,7 @@ namespace Apro4Wm.Tests
 				d.At(41.30, 2.0, 30);
 				Assert.Equal("35", app.Text("__main_vel"));
 				Assert.Equal("00:30:00", app.Text("__main_hora"));
+				Assert.Equal("02/06/26", app.Text("__main_fecha"));
 				app.SetVar("main_tipo_vel", "3");
 				d.At(41.30, 2.0, 30);
 				Assert.Equal("30", app.Text("__main_vel"));
@@ -147,6 +149,7 @@ namespace Apro4Wm.Tests
 				d.Utc = new DateTime(2026, 6, 2, 3, 29, 59);
 				d.At(41.30, 2.0, 30);
 				Assert.Equal("22:30:00", app.Text("__main_hora"));
+				Assert.Equal("01/06/26", app.Text("__main_fecha"));
 			}
 		}
 
