@@ -98,8 +98,7 @@ namespace Apro4Wm.Tests
 					App.Wait(() =>
 					{
 						t = t.AddSeconds(1);
-						pty.Nmea("GPRMC," + t.ToString("HHmmss.fff") + ",V,,,,,,,,,,N");
-						pty.Nmea("GPGGA," + t.ToString("HHmmss.fff") + ",,,,,0,05,,,M,,M,,");
+						pty.NoFix(t, 5);
 						System.Threading.Thread.Sleep(300);
 						return app.Text("__main_label1") == " Sat. :5";
 					});

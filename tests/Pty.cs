@@ -111,11 +111,11 @@ namespace Apro4Wm.Tests
 			Nmea("GPGGA," + utc.ToString("HHmmss.fff", c) + "," + pos + ",1," + satellites.ToString("00", c) + ",1.0," + altitude.ToString("0.0", c) + ",M,50.0,M,,");
 		}
 
-		// A receiver without a fix.
-		public void NoFix(DateTime utc)
+		// A receiver without a fix (which may count satellites in use all the same).
+		public void NoFix(DateTime utc, int satellites = 0)
 		{
 			Nmea("GPRMC," + utc.ToString("HHmmss.fff", CultureInfo.InvariantCulture) + ",V,,,,,,,,,,N");
-			Nmea("GPGGA," + utc.ToString("HHmmss.fff", CultureInfo.InvariantCulture) + ",,,,,0,00,,,M,,M,,");
+			Nmea("GPGGA," + utc.ToString("HHmmss.fff", CultureInfo.InvariantCulture) + ",,,,,0," + satellites.ToString("00", CultureInfo.InvariantCulture) + ",,,M,,M,,");
 		}
 
 		static string Angle(double deg, int width)
